@@ -1,0 +1,421 @@
+namespace 跟反长龙
+{
+    partial class UC_PlanConf
+    {
+        /// <summary> 
+        /// 必需的设计器变量。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region 组件设计器生成的代码
+
+        /// <summary> 
+        /// 设计器支持所需的方法 - 不要
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
+            this.dataGridViewX_BetGroupConf = new DevComponents.DotNetBar.Controls.DataGridViewX();
+            this.开关 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.正投大小 = new DevComponents.DotNetBar.Controls.DataGridViewCheckBoxXColumn();
+            this.反投大小 = new DevComponents.DotNetBar.Controls.DataGridViewCheckBoxXColumn();
+            this.正投单双 = new DevComponents.DotNetBar.Controls.DataGridViewCheckBoxXColumn();
+            this.反投单双 = new DevComponents.DotNetBar.Controls.DataGridViewCheckBoxXColumn();
+            this.正投龙虎 = new DevComponents.DotNetBar.Controls.DataGridViewCheckBoxXColumn();
+            this.反投龙虎 = new DevComponents.DotNetBar.Controls.DataGridViewCheckBoxXColumn();
+            this.labelX1 = new DevComponents.DotNetBar.LabelX();
+            this.textBoxX_BetMoeny = new DevComponents.DotNetBar.Controls.TextBoxX();
+            this.labelX3 = new DevComponents.DotNetBar.LabelX();
+            this.comboBoxEx_PlanMode = new DevComponents.DotNetBar.Controls.ComboBoxEx();
+            this.comboBoxEx_DoubleMode = new DevComponents.DotNetBar.Controls.ComboBoxEx();
+            this.labelX4 = new DevComponents.DotNetBar.LabelX();
+            this.comboBoxEx_QQGconf = new DevComponents.DotNetBar.Controls.ComboBoxEx();
+            this.labelX5 = new DevComponents.DotNetBar.LabelX();
+            this.linkLabel1 = new System.Windows.Forms.LinkLabel();
+            this.checkBox_OpenPlan = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.linkLabel2 = new System.Windows.Forms.LinkLabel();
+            this.labelX8 = new DevComponents.DotNetBar.LabelX();
+            this.numericUpDown_FollowLength = new System.Windows.Forms.NumericUpDown();
+            this.numericUpDown_StopBuyLength = new System.Windows.Forms.NumericUpDown();
+            this.labelX2 = new DevComponents.DotNetBar.LabelX();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewX_BetGroupConf)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDown_FollowLength)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDown_StopBuyLength)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // dataGridViewX_BetGroupConf
+            // 
+            this.dataGridViewX_BetGroupConf.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right));
+            this.dataGridViewX_BetGroupConf.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+            dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+            dataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Control;
+            dataGridViewCellStyle1.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            dataGridViewCellStyle1.ForeColor = System.Drawing.SystemColors.WindowText;
+            dataGridViewCellStyle1.SelectionBackColor = System.Drawing.SystemColors.Highlight;
+            dataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.WindowText;
+            dataGridViewCellStyle1.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
+            this.dataGridViewX_BetGroupConf.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle1;
+            this.dataGridViewX_BetGroupConf.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dataGridViewX_BetGroupConf.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.开关,
+            this.正投大小,
+            this.反投大小,
+            this.正投单双,
+            this.反投单双,
+            this.正投龙虎,
+            this.反投龙虎});
+            dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+            dataGridViewCellStyle2.BackColor = System.Drawing.SystemColors.Window;
+            dataGridViewCellStyle2.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            dataGridViewCellStyle2.ForeColor = System.Drawing.SystemColors.WindowText;
+            dataGridViewCellStyle2.SelectionBackColor = System.Drawing.SystemColors.Highlight;
+            dataGridViewCellStyle2.SelectionForeColor = System.Drawing.SystemColors.WindowText;
+            dataGridViewCellStyle2.WrapMode = System.Windows.Forms.DataGridViewTriState.False;
+            this.dataGridViewX_BetGroupConf.DefaultCellStyle = dataGridViewCellStyle2;
+            this.dataGridViewX_BetGroupConf.EnableHeadersVisualStyles = false;
+            this.dataGridViewX_BetGroupConf.GridColor = System.Drawing.Color.FromArgb(((int)(((byte)(208)))), ((int)(((byte)(215)))), ((int)(((byte)(229)))));
+            this.dataGridViewX_BetGroupConf.Location = new System.Drawing.Point(3, 28);
+            this.dataGridViewX_BetGroupConf.Name = "dataGridViewX_BetGroupConf";
+            dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+            dataGridViewCellStyle3.BackColor = System.Drawing.SystemColors.Control;
+            dataGridViewCellStyle3.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            dataGridViewCellStyle3.ForeColor = System.Drawing.SystemColors.WindowText;
+            dataGridViewCellStyle3.SelectionBackColor = System.Drawing.SystemColors.Highlight;
+            dataGridViewCellStyle3.SelectionForeColor = System.Drawing.SystemColors.WindowText;
+            dataGridViewCellStyle3.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
+            this.dataGridViewX_BetGroupConf.RowHeadersDefaultCellStyle = dataGridViewCellStyle3;
+            this.dataGridViewX_BetGroupConf.RowHeadersVisible = false;
+            this.dataGridViewX_BetGroupConf.RowTemplate.Height = 23;
+            this.dataGridViewX_BetGroupConf.Size = new System.Drawing.Size(320, 336);
+            this.dataGridViewX_BetGroupConf.TabIndex = 0;
+            // 
+            // 开关
+            // 
+            this.开关.HeaderText = "位置";
+            this.开关.Name = "开关";
+            this.开关.Resizable = System.Windows.Forms.DataGridViewTriState.True;
+            this.开关.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            // 
+            // 正投大小
+            // 
+            this.正投大小.CheckBoxPosition = DevComponents.DotNetBar.eCheckBoxPosition.Right;
+            this.正投大小.Checked = true;
+            this.正投大小.CheckState = System.Windows.Forms.CheckState.Indeterminate;
+            this.正投大小.CheckValue = null;
+            this.正投大小.HeaderText = "正投大小";
+            this.正投大小.Name = "正投大小";
+            this.正投大小.Resizable = System.Windows.Forms.DataGridViewTriState.True;
+            // 
+            // 反投大小
+            // 
+            this.反投大小.CheckBoxPosition = DevComponents.DotNetBar.eCheckBoxPosition.Right;
+            this.反投大小.Checked = true;
+            this.反投大小.CheckState = System.Windows.Forms.CheckState.Indeterminate;
+            this.反投大小.CheckValue = null;
+            this.反投大小.HeaderText = "反投大小";
+            this.反投大小.Name = "反投大小";
+            this.反投大小.Resizable = System.Windows.Forms.DataGridViewTriState.True;
+            // 
+            // 正投单双
+            // 
+            this.正投单双.CheckBoxPosition = DevComponents.DotNetBar.eCheckBoxPosition.Right;
+            this.正投单双.Checked = true;
+            this.正投单双.CheckState = System.Windows.Forms.CheckState.Indeterminate;
+            this.正投单双.CheckValue = null;
+            this.正投单双.HeaderText = "正投单双";
+            this.正投单双.Name = "正投单双";
+            this.正投单双.Resizable = System.Windows.Forms.DataGridViewTriState.True;
+            // 
+            // 反投单双
+            // 
+            this.反投单双.CheckBoxPosition = DevComponents.DotNetBar.eCheckBoxPosition.Right;
+            this.反投单双.Checked = true;
+            this.反投单双.CheckState = System.Windows.Forms.CheckState.Indeterminate;
+            this.反投单双.CheckValue = null;
+            this.反投单双.HeaderText = "反投单双";
+            this.反投单双.Name = "反投单双";
+            this.反投单双.Resizable = System.Windows.Forms.DataGridViewTriState.True;
+            // 
+            // 正投龙虎
+            // 
+            this.正投龙虎.CheckBoxPosition = DevComponents.DotNetBar.eCheckBoxPosition.Right;
+            this.正投龙虎.Checked = true;
+            this.正投龙虎.CheckState = System.Windows.Forms.CheckState.Indeterminate;
+            this.正投龙虎.CheckValue = null;
+            this.正投龙虎.HeaderText = "正投龙虎";
+            this.正投龙虎.Name = "正投龙虎";
+            // 
+            // 反投龙虎
+            // 
+            this.反投龙虎.CheckBoxPosition = DevComponents.DotNetBar.eCheckBoxPosition.Right;
+            this.反投龙虎.Checked = true;
+            this.反投龙虎.CheckState = System.Windows.Forms.CheckState.Indeterminate;
+            this.反投龙虎.CheckValue = null;
+            this.反投龙虎.HeaderText = "反投龙虎";
+            this.反投龙虎.Name = "反投龙虎";
+            // 
+            // labelX1
+            // 
+            this.labelX1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            // 
+            // 
+            // 
+            this.labelX1.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.labelX1.Location = new System.Drawing.Point(282, 2);
+            this.labelX1.Name = "labelX1";
+            this.labelX1.Size = new System.Drawing.Size(95, 22);
+            this.labelX1.TabIndex = 1;
+            this.labelX1.Text = "投注金额:";
+            // 
+            // textBoxX_BetMoeny
+            // 
+            this.textBoxX_BetMoeny.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            // 
+            // 
+            // 
+            this.textBoxX_BetMoeny.Border.Class = "TextBoxBorder";
+            this.textBoxX_BetMoeny.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.textBoxX_BetMoeny.Location = new System.Drawing.Point(329, 28);
+            this.textBoxX_BetMoeny.Multiline = true;
+            this.textBoxX_BetMoeny.Name = "textBoxX_BetMoeny";
+            this.textBoxX_BetMoeny.PreventEnterBeep = true;
+            this.textBoxX_BetMoeny.Size = new System.Drawing.Size(211, 111);
+            this.textBoxX_BetMoeny.TabIndex = 2;
+            // 
+            // labelX3
+            // 
+            this.labelX3.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            // 
+            // 
+            // 
+            this.labelX3.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.labelX3.Location = new System.Drawing.Point(353, 144);
+            this.labelX3.Name = "labelX3";
+            this.labelX3.Size = new System.Drawing.Size(60, 21);
+            this.labelX3.TabIndex = 5;
+            this.labelX3.Text = "投注模式:";
+            // 
+            // comboBoxEx_PlanMode
+            // 
+            this.comboBoxEx_PlanMode.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.comboBoxEx_PlanMode.DisplayMember = "Text";
+            this.comboBoxEx_PlanMode.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
+            this.comboBoxEx_PlanMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxEx_PlanMode.FormattingEnabled = true;
+            this.comboBoxEx_PlanMode.ItemHeight = 15;
+            this.comboBoxEx_PlanMode.Location = new System.Drawing.Point(418, 144);
+            this.comboBoxEx_PlanMode.Name = "comboBoxEx_PlanMode";
+            this.comboBoxEx_PlanMode.Size = new System.Drawing.Size(121, 21);
+            this.comboBoxEx_PlanMode.Style = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
+            this.comboBoxEx_PlanMode.TabIndex = 6;
+            // 
+            // comboBoxEx_DoubleMode
+            // 
+            this.comboBoxEx_DoubleMode.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.comboBoxEx_DoubleMode.DisplayMember = "Text";
+            this.comboBoxEx_DoubleMode.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
+            this.comboBoxEx_DoubleMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxEx_DoubleMode.FormattingEnabled = true;
+            this.comboBoxEx_DoubleMode.ItemHeight = 15;
+            this.comboBoxEx_DoubleMode.Location = new System.Drawing.Point(419, 173);
+            this.comboBoxEx_DoubleMode.Name = "comboBoxEx_DoubleMode";
+            this.comboBoxEx_DoubleMode.Size = new System.Drawing.Size(121, 21);
+            this.comboBoxEx_DoubleMode.Style = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
+            this.comboBoxEx_DoubleMode.TabIndex = 8;
+            // 
+            // labelX4
+            // 
+            this.labelX4.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            // 
+            // 
+            // 
+            this.labelX4.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.labelX4.Location = new System.Drawing.Point(329, 173);
+            this.labelX4.Name = "labelX4";
+            this.labelX4.Size = new System.Drawing.Size(95, 21);
+            this.labelX4.TabIndex = 7;
+            this.labelX4.Text = "金额切换方式:";
+            // 
+            // comboBoxEx_QQGconf
+            // 
+            this.comboBoxEx_QQGconf.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.comboBoxEx_QQGconf.DisplayMember = "Text";
+            this.comboBoxEx_QQGconf.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
+            this.comboBoxEx_QQGconf.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxEx_QQGconf.FormattingEnabled = true;
+            this.comboBoxEx_QQGconf.ItemHeight = 15;
+            this.comboBoxEx_QQGconf.Location = new System.Drawing.Point(418, 203);
+            this.comboBoxEx_QQGconf.Name = "comboBoxEx_QQGconf";
+            this.comboBoxEx_QQGconf.Size = new System.Drawing.Size(121, 21);
+            this.comboBoxEx_QQGconf.Style = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
+            this.comboBoxEx_QQGconf.TabIndex = 10;
+            // 
+            // labelX5
+            // 
+            this.labelX5.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            // 
+            // 
+            // 
+            this.labelX5.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.labelX5.Location = new System.Drawing.Point(342, 203);
+            this.labelX5.Name = "labelX5";
+            this.labelX5.Size = new System.Drawing.Size(72, 21);
+            this.labelX5.TabIndex = 9;
+            this.labelX5.Text = "期期滚选项:";
+            // 
+            // linkLabel1
+            // 
+            this.linkLabel1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.linkLabel1.AutoSize = true;
+            this.linkLabel1.Location = new System.Drawing.Point(475, 352);
+            this.linkLabel1.Name = "linkLabel1";
+            this.linkLabel1.Size = new System.Drawing.Size(65, 12);
+            this.linkLabel1.TabIndex = 11;
+            this.linkLabel1.TabStop = true;
+            this.linkLabel1.Text = "使用帮助？";
+            this.linkLabel1.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+            // 
+            // checkBox_OpenPlan
+            // 
+            this.checkBox_OpenPlan.BackColor = System.Drawing.Color.Transparent;
+            // 
+            // 
+            // 
+            this.checkBox_OpenPlan.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.checkBox_OpenPlan.Location = new System.Drawing.Point(5, 1);
+            this.checkBox_OpenPlan.Name = "checkBox_OpenPlan";
+            this.checkBox_OpenPlan.Size = new System.Drawing.Size(60, 23);
+            this.checkBox_OpenPlan.Style = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
+            this.checkBox_OpenPlan.TabIndex = 12;
+            this.checkBox_OpenPlan.Text = "启用";
+            // 
+            // linkLabel2
+            // 
+            this.linkLabel2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.linkLabel2.AutoSize = true;
+            this.linkLabel2.Location = new System.Drawing.Point(354, 9);
+            this.linkLabel2.Name = "linkLabel2";
+            this.linkLabel2.Size = new System.Drawing.Size(71, 12);
+            this.linkLabel2.TabIndex = 17;
+            this.linkLabel2.TabStop = true;
+            this.linkLabel2.Text = "自动翻倍5次";
+            // 
+            // labelX8
+            // 
+            this.labelX8.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            // 
+            // 
+            // 
+            this.labelX8.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.labelX8.Location = new System.Drawing.Point(356, 234);
+            this.labelX8.Name = "labelX8";
+            this.labelX8.Size = new System.Drawing.Size(60, 21);
+            this.labelX8.TabIndex = 18;
+            this.labelX8.Text = "跟进长度:";
+            // 
+            // numericUpDown_FollowLength
+            // 
+            this.numericUpDown_FollowLength.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.numericUpDown_FollowLength.Location = new System.Drawing.Point(420, 234);
+            this.numericUpDown_FollowLength.Name = "numericUpDown_FollowLength";
+            this.numericUpDown_FollowLength.Size = new System.Drawing.Size(120, 21);
+            this.numericUpDown_FollowLength.TabIndex = 20;
+            // 
+            // numericUpDown_StopBuyLength
+            // 
+            this.numericUpDown_StopBuyLength.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.numericUpDown_StopBuyLength.Location = new System.Drawing.Point(419, 259);
+            this.numericUpDown_StopBuyLength.Name = "numericUpDown_StopBuyLength";
+            this.numericUpDown_StopBuyLength.Size = new System.Drawing.Size(120, 21);
+            this.numericUpDown_StopBuyLength.TabIndex = 22;
+            // 
+            // labelX2
+            // 
+            this.labelX2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            // 
+            // 
+            // 
+            this.labelX2.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.labelX2.Location = new System.Drawing.Point(329, 259);
+            this.labelX2.Name = "labelX2";
+            this.labelX2.Size = new System.Drawing.Size(86, 21);
+            this.labelX2.TabIndex = 21;
+            this.labelX2.Text = "停买长度:";
+            // 
+            // UC_PlanConf
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.numericUpDown_StopBuyLength);
+            this.Controls.Add(this.labelX2);
+            this.Controls.Add(this.numericUpDown_FollowLength);
+            this.Controls.Add(this.labelX8);
+            this.Controls.Add(this.linkLabel2);
+            this.Controls.Add(this.checkBox_OpenPlan);
+            this.Controls.Add(this.linkLabel1);
+            this.Controls.Add(this.comboBoxEx_QQGconf);
+            this.Controls.Add(this.labelX5);
+            this.Controls.Add(this.comboBoxEx_DoubleMode);
+            this.Controls.Add(this.labelX4);
+            this.Controls.Add(this.comboBoxEx_PlanMode);
+            this.Controls.Add(this.labelX3);
+            this.Controls.Add(this.textBoxX_BetMoeny);
+            this.Controls.Add(this.labelX1);
+            this.Controls.Add(this.dataGridViewX_BetGroupConf);
+            this.Name = "UC_PlanConf";
+            this.Size = new System.Drawing.Size(543, 367);
+            this.Load += new System.EventHandler(this.UC_PlanConf_Load);
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewX_BetGroupConf)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDown_FollowLength)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDown_StopBuyLength)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+
+        private DevComponents.DotNetBar.Controls.DataGridViewX dataGridViewX_BetGroupConf;
+        private DevComponents.DotNetBar.LabelX labelX1;
+        private DevComponents.DotNetBar.Controls.TextBoxX textBoxX_BetMoeny;
+        private DevComponents.DotNetBar.LabelX labelX3;
+        private DevComponents.DotNetBar.Controls.ComboBoxEx comboBoxEx_PlanMode;
+        private DevComponents.DotNetBar.Controls.ComboBoxEx comboBoxEx_DoubleMode;
+        private DevComponents.DotNetBar.LabelX labelX4;
+        private DevComponents.DotNetBar.Controls.ComboBoxEx comboBoxEx_QQGconf;
+        private DevComponents.DotNetBar.LabelX labelX5;
+        private System.Windows.Forms.LinkLabel linkLabel1;
+        private DevComponents.DotNetBar.Controls.CheckBoxX checkBox_OpenPlan;
+        private System.Windows.Forms.LinkLabel linkLabel2;
+        private DevComponents.DotNetBar.LabelX labelX8;
+        private System.Windows.Forms.NumericUpDown numericUpDown_FollowLength;
+        private System.Windows.Forms.NumericUpDown numericUpDown_StopBuyLength;
+        private DevComponents.DotNetBar.LabelX labelX2;
+        private System.Windows.Forms.DataGridViewTextBoxColumn 开关;
+        private DevComponents.DotNetBar.Controls.DataGridViewCheckBoxXColumn 正投大小;
+        private DevComponents.DotNetBar.Controls.DataGridViewCheckBoxXColumn 反投大小;
+        private DevComponents.DotNetBar.Controls.DataGridViewCheckBoxXColumn 正投单双;
+        private DevComponents.DotNetBar.Controls.DataGridViewCheckBoxXColumn 反投单双;
+        private DevComponents.DotNetBar.Controls.DataGridViewCheckBoxXColumn 正投龙虎;
+        private DevComponents.DotNetBar.Controls.DataGridViewCheckBoxXColumn 反投龙虎;
+    }
+}

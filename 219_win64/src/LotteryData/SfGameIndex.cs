@@ -1,0 +1,124 @@
+using System;
+using System.Collections.Generic;
+using System.Web;
+
+namespace LotteryData
+{
+    public class SfGameIndex : IGameIndex
+    {
+        #region 属性与字段
+        int _gid = 0;
+        TimeSpan _bt = TimeSpan.Parse("09:00:00");
+        TimeSpan _et = TimeSpan.Parse("23:00:00");
+        TimeSpan _span = TimeSpan.Parse("00:10:00");
+        TimeSpan _beforTime = TimeSpan.Parse("00:00:00");
+
+
+        DateTime _activeTime;
+        DateTime _beginTime;
+        DateTime _endTime;
+        Int64 _index;
+
+        private void getBeginTime()
+        {
+            if (_activeTime.TimeOfDay < _bt)
+            {
+                _beginTime = _activeTime.Date.Add(_bt).AddSeconds(1);
+            }
+            else if (_activeTime.TimeOfDay > _et)
+            {
+                _beginTime = _activeTime.Date.AddDays(1).Add(_bt).AddSeconds(1);
+            }
+            else
+            {
+                _beginTime = _activeTime.Subtract(TimeSpan.FromMilliseconds(_activeTime.Subtract(_bt).TimeOfDay.TotalMilliseconds % _span.TotalMilliseconds)).AddSeconds(1);
+            }
+        }
+
+        private void getIndex()
+        {
+            _index = Int64.Parse(_beginTime.Date.ToString("yyyyMMdd")) * 100 + (Int64)Math.Floor(_beginTime.Subtract(_bt).TimeOfDay.TotalMilliseconds / _span.TotalMilliseconds) + 1;
+        }
+        #endregion
+
+        #region IGameIndex Members_属性1
+
+        public int Id
+        {
+            get { return _gid; }
+        }
+
+        public long Index
+        {
+            get { return _index; }
+        }
+
+        public IGameIndex PreGameIndex
+        {
+            get
+            {
+                SfGameIndex preInfo = new SfGameIndex();
+
+                if (_beginTime.TimeOfDay < _bt.Add(_span.Subtract(_beforTime)))
+                {
+                    return preInfo.SetTime(_beginTime.Date.AddDays(-1).Add(_et).Subtract(_span));
+                }
+                else
+                    return preInfo.SetTime(_beginTime.Subtract(_span));
+            }
+        }
+
+        public IGameIndex NextGameIndex
+        {
+            get
+            {
+                SfGameIndex nextInfo = new SfGameIndex();
+
+                if (_beginTime.TimeOfDay > _et.Subtract(_span))
+                {
+                    return nextInfo.SetTime(_beginTime.Date.AddDays(1).Add(_bt).AddSeconds(1));
+                }
+                else
+                    return nextInfo.SetTime(_beginTime.Add(_span));
+            }
+        }
+
+        public bool Enable
+        {
+            get { return _activeTime >= BeginTime && _activeTime <= EndTime; }
+        }
+
+        public DateTime BeginTime
+        {
+            get { return _beginTime; }
+        }
+
+        public DateTime EndTime
+        {
+            get { return _endTime; }
+        }
+
+        public GameResult Result
+        {
+            get { return null; }
+        }
+
+        #endregion
+
+        #region IGameIndex Members_方法
+
+        public IGameIndex SetTime(DateTime dt)
+        {
+            _activeTime = dt;
+            getBeginTime();
+            _endTime = BeginTime.Add(_span.Subtract(_beforTime));
+            getIndex();
+            return this;
+        }
+
+        public void AddTo(int gameId, string gameName, TimeSpan beforTime, Dictionary<int, IGameIndex> target)
+        {
+        }
+        #endregion
+    }
+}
