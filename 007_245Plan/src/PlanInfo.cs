@@ -7,6 +7,7 @@ using OpenForYouyi.StructY;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 using OpenForYouyi.Template;
+using Template = OpenForYouyi.Template;
 namespace _245_斜向取五个号码_Plan
 {
     public class PlanInfo:IPlanBet    {

@@ -1,0 +1,65 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using OpenForYouyi;
+
+namespace PlanHost
+{
+    /// <summary>
+    /// The example host. The host program is not in the repository; this does its part for one plan:
+    ///   run &lt;part folder&gt; &lt;settings.xml&gt; &lt;draws.txt&gt;   feed the draws to the plan and print its bets
+    ///   ui &lt;part folder&gt; [settings.xml]                 show the plan's settings view; OK prints its XML
+    /// </summary>
+    public static class Program
+    {
+        [STAThread]
+        public static int Main(string[] args)
+        {
+            if (args.Length >= 4 && args[0] == "run")
+            {
+                IPlanBet plan = PlanRunner.ApplySettings(PlanRunner.CreatePlan(args[1]), File.ReadAllText(args[2]));
+                Console.WriteLine("plan {0} ({1}), game {2}", plan.R_PlanName, plan.R_PlanGUID, plan.S_GameType);
+                PlanRunner.Run(plan, PlanRunner.ReadDraws(args[3]), Console.Out);
+                return 0;
+            }
+            if (args.Length >= 2 && args[0] == "ui")
+            {
+                IPlanBet plan = PlanRunner.CreatePlan(args[1]);
+                if (args.Length >= 3)
+                {
+                    plan = PlanRunner.ApplySettings(plan, File.ReadAllText(args[2]));
+                }
+                ShowSettings(plan, args.Length >= 3 ? File.ReadAllText(args[2]) : null);
+                return 0;
+            }
+            Console.Error.WriteLine("usage: PlanHost run <part folder> <settings.xml> <draws.txt>");
+            Console.Error.WriteLine("       PlanHost ui <part folder> [settings.xml]");
+            return 2;
+        }
+
+        /// <summary>
+        /// The plan's settings view in a window with an OK button (Enter); OK prints what FormToStruct returns.
+        /// </summary>
+        static void ShowSettings(IPlanBet plan, string settings)
+        {
+            I_UC_control view = plan.UC_Control;
+            if (settings != null)
+            {
+                view.StructToForm(settings);
+            }
+            Control control = (Control)view;
+            control.Dock = DockStyle.Fill;
+            Form form = new Form() { Text = plan.R_PlanName, Width = 800, Height = 600 };
+            Button ok = new Button() { Text = "OK", Dock = DockStyle.Bottom };
+            ok.Click += (sender, e) =>
+            {
+                Console.WriteLine(view.FormToStruct(plan.S_GameType, p => { }, g => { }));
+                form.Close();
+            };
+            form.Controls.Add(control);
+            form.Controls.Add(ok);
+            form.AcceptButton = ok;
+            Application.Run(form);
+        }
+    }
+}

@@ -1,0 +1,40 @@
+// Stand-in for Class_tools.Tu_System of the host program's tool library (not in this repository):
+// the log sink that the host assigns, and the evaluation of arithmetic expressions.
+using System;
+using System.Data;
+
+namespace Class_tools
+{
+    /// <summary>
+    /// 系统工具
+    /// </summary>
+    public static class Tu_System
+    {
+        /// <summary>
+        /// 日志委托
+        /// </summary>
+        public delegate void DelegateLog(LogRank rank, string format, params object[] args);
+
+        /// <summary>
+        /// 日志输出;宿主可以换成自己的输出,默认写到标准错误
+        /// </summary>
+        public static DelegateLog log = (rank, format, args) =>
+            Console.Error.WriteLine("[" + rank + "] " + (args == null || args.Length == 0 ? format : string.Format(format, args)));
+
+        /// <summary>
+        /// 像 JavaScript 的 eval 一样计算算术表达式(如 "3*5*7"),返回结果文本;无法计算时返回 fallback
+        /// </summary>
+        public static string ExecuteJSEval(string code, string fallback)
+        {
+            try
+            {
+                object value = new DataTable().Compute(code, "");
+                return value == null || value is DBNull ? fallback : Convert.ToString(value);
+            }
+            catch (Exception)
+            {
+                return fallback;
+            }
+        }
+    }
+}
