@@ -36,5 +36,13 @@ namespace Class_tools
                 return fallback;
             }
         }
+
+        /// <summary>
+        /// 程序所在目录(以分隔符结尾)
+        /// </summary>
+        public static string GetSoftPath()
+        {
+            return AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/') + System.IO.Path.DirectorySeparatorChar;
+        }
     }
 }

@@ -15,7 +15,7 @@ namespace OpenForYouyi
     /// <summary>
     /// 游戏工具
     /// </summary>
-    public class GameTools
+    public partial class GameTools
     {
         /// <summary>
         /// 位置(从 1 开始)的中文名称,用作投注内容的第一段;位置数 + 1 为和值(PK10 为冠亚);没有该位置时返回 ""
@@ -404,7 +404,7 @@ namespace OpenForYouyi
     /// <summary>
     /// 彩种工具
     /// </summary>
-    public static class StaticTools
+    public static partial class StaticTools
     {
         /// <summary>
         /// 彩种的号码范围(PK10 1..10,时时彩 0..9 ...)

@@ -36,6 +36,41 @@ namespace OpenForYouyi.StructY
         /// 投注期的开奖时间
         /// </summary>
         public DateTime OpenTime { get; set; }
+        /// <summary>
+        /// 统计(模拟)运行,不真实投注
+        /// </summary>
+        public bool IsStatistics { get; set; }
+        /// <summary>
+        /// 不再追加未中奖的投注
+        /// </summary>
+        public bool DotAddNoWinBet { get; set; }
+        /// <summary>
+        /// 开奖的期号
+        /// </summary>
+        public string Issue { get; set; }
+        /// <summary>
+        /// 开奖项的序号
+        /// </summary>
+        public int PlanItemIndex { get; set; }
+        /// <summary>
+        /// 将要投注的注数
+        /// </summary>
+        public int WillBeBetNum { get; set; }
+        /// <summary>
+        /// 盘口赔率
+        /// </summary>
+        public double Ordds { get; set; }
+
+        /// <summary>
+        /// 复制全部内容
+        /// </summary>
+        public void SetConf(Struct_PlanItem item)
+        {
+            foreach (System.Reflection.PropertyInfo property in typeof(Struct_PlanItem).GetProperties())
+            {
+                property.SetValue(this, property.GetValue(item));
+            }
+        }
     }
 
     /// <summary>
@@ -71,6 +106,14 @@ namespace OpenForYouyi.StructY
         /// 彩种
         /// </summary>
         public GameType GameType { get; set; }
+
+        /// <summary>
+        /// 浅复制
+        /// </summary>
+        public Struct_UserBet Clone()
+        {
+            return (Struct_UserBet)this.MemberwiseClone();
+        }
     }
 
     /// <summary>
@@ -90,6 +133,10 @@ namespace OpenForYouyi.StructY
         /// 开奖时间
         /// </summary>
         public DateTime OpenTime { get; set; }
+        /// <summary>
+        /// 冠亚和
+        /// </summary>
+        public int GuanYa { get; set; }
     }
 
     /// <summary>
@@ -171,9 +218,29 @@ namespace OpenForYouyi.StructY
         /// </summary>
         public string S_GroupName { get; set; }
         /// <summary>
+        /// 分组的唯一标识
+        /// </summary>
+        public string S_GroupGUID { get; set; }
+        /// <summary>
         /// 分组开关
         /// </summary>
         public bool S_OpenState { get; set; }
+        /// <summary>
+        /// 监控游戏序号(指定哪一个游戏开奖进行中奖判断,0 = 不监控)
+        /// </summary>
+        public int S_MonitorGameIndex { get; set; }
+        /// <summary>
+        /// 跟随期数
+        /// </summary>
+        public int S_FollowGameIndexNum { get; set; }
+        /// <summary>
+        /// 期号增加的最大数
+        /// </summary>
+        public int IssueAddMaxCount { get; set; }
+        /// <summary>
+        /// 等待设置
+        /// </summary>
+        public Struct_WaitInfo WaitInfo { get; set; }
         /// <summary>
         /// 分组缓存的开奖历史
         /// </summary>
@@ -202,6 +269,48 @@ namespace OpenForYouyi.StructY
         /// 上一次投注的盈亏
         /// </summary>
         public double O_LastBetMarkMoney { get; set; }
+        /// <summary>
+        /// 上一次投注所判断的开奖号码
+        /// </summary>
+        public List<int> O_LostWinningNums { get; set; }
+        /// <summary>
+        /// 已处理的期号('' 表示重新处理)
+        /// </summary>
+        public string O_IsDisposeGameIndex { get; set; }
+        /// <summary>
+        /// 上一次生成投注时是否判断了中奖
+        /// </summary>
+        public bool O_LastCreateIsCheckWin { get; set; }
+        /// <summary>
+        /// 上一次投注的中奖报告
+        /// </summary>
+        public Struct_WinningReport O_LastWinningReport { get; set; }
+        /// <summary>
+        /// 扩展的运行状态
+        /// </summary>
+        public GroupExpandInfo O_GroupExpandInfo { get; set; }
+        /// <summary>
+        /// 扩展的开关
+        /// </summary>
+        [XmlIgnore]
+        public Dictionary<GroupExpandBoolType, bool> O_ExpandBool { get; set; }
+        /// <summary>
+        /// 输赢统计
+        /// </summary>
+        public Struct_StatisticsInfo StatisticsInfo { get; set; } = new Struct_StatisticsInfo();
+        /// <summary>
+        /// 金额序列开始的期号 -> 该序列结束(爆掉)的期号
+        /// </summary>
+        [XmlIgnore]
+        public Dictionary<string, string> MoneyCutEndList { get; set; }
+        /// <summary>
+        /// 停止生成新的投注
+        /// </summary>
+        public bool StopNewCreate { get; set; }
+        /// <summary>
+        /// 中奖后切换金额
+        /// </summary>
+        public bool IsCutWinMoney { get; set; }
 
         /// <summary>
         /// 复制设置(运行状态保留)
@@ -209,7 +318,12 @@ namespace OpenForYouyi.StructY
         public void SetConf(Struct_PlanGroup info)
         {
             this.S_GroupName = info.S_GroupName;
+            this.S_GroupGUID = info.S_GroupGUID;
             this.S_OpenState = info.S_OpenState;
+            this.S_MonitorGameIndex = info.S_MonitorGameIndex;
+            this.S_FollowGameIndexNum = info.S_FollowGameIndexNum;
+            this.IssueAddMaxCount = info.IssueAddMaxCount;
+            this.WaitInfo = info.WaitInfo;
             if (info.BetMoney == null)
             {
                 return;
@@ -257,6 +371,14 @@ namespace OpenForYouyi.StructY
         /// 上一次取值时的输赢
         /// </summary>
         public bool LastIsWin { get; set; }
+        /// <summary>
+        /// 上一次取值是否由中奖设置
+        /// </summary>
+        public bool LastGetIsSetWin { get; set; }
+        /// <summary>
+        /// 方案自用的标记
+        /// </summary>
+        public object tempTag { get; set; }
 
         /// <summary>
         /// 取本期的内容:第一次取第一项,以后按 CutMode 与上次输赢前进;同一期号多次调用不再前进
@@ -309,6 +431,36 @@ namespace OpenForYouyi.StructY
             }
         }
 
+        /// <summary>
+        /// 按中奖报告取本期的内容;MoneyDrawStopCut 为真且上期不输不赢时不切换
+        /// </summary>
+        public string GetDisposeLoation(DisposeLoationItem item)
+        {
+            Struct_WinningReport report = item.WinItem;
+            if (item.MoneyDrawStopCut && report != null && report.WinnReport != null && report.WinnReport.Count > 0 && report.MarkMoneySum == 0 && GetCutIndex > 0 && CutContent != null && CutContent.Count > 0)
+            {
+                lastGameIndex = item.GameIndex;
+                return Current();
+            }
+            return GetDisposeLoation(report != null && report.WinnResult, item.GameIndex);
+        }
+
+        /// <summary>
+        /// 分组本期的金额:按分组上次投注的输赢切换
+        /// </summary>
+        public string GetMoney(IPlanBet plan, IPlanGroup group, Struct_PlanItem planItem)
+        {
+            return GetDisposeLoation(group.PlanInfo.O_LastIsWin, planItem.GameIndex);
+        }
+
+        /// <summary>
+        /// 本期的内容转为号码列表
+        /// </summary>
+        public List<int> GetGroupNum(bool lastIsWin, string gameIndex)
+        {
+            return Class_tools.Tu_string.ObjectToListInt(GetDisposeLoation(lastIsWin, gameIndex), ",", "-", " ", "，");
+        }
+
         private string Current()
         {
             int index = Math.Min(Math.Max(GetCutIndex, 1), CutContent.Count);
@@ -322,6 +474,7 @@ namespace OpenForYouyi.StructY
         {
             GetCutIndex = 0;
             IsCutEnd = false;
+            tempTag = null;
             lastGameIndex = null;
         }
 
@@ -350,6 +503,148 @@ namespace OpenForYouyi.StructY
                 copy.ResetContent();
             }
             return copy;
+        }
+    }
+
+    /// <summary>
+    /// 分组的输赢统计
+    /// </summary>
+    public class Struct_StatisticsInfo
+    {
+        /// <summary>
+        /// 盈亏合计
+        /// </summary>
+        public double MarkMoneySum { get; set; }
+        /// <summary>
+        /// 中奖的注数
+        /// </summary>
+        public int IsWinSum { get; set; }
+        /// <summary>
+        /// 未中奖的注数
+        /// </summary>
+        public int NoWinSum { get; set; }
+        /// <summary>
+        /// 中奖的期数
+        /// </summary>
+        public int IsWinNum { get; set; }
+        /// <summary>
+        /// 未中奖的期数
+        /// </summary>
+        public int NoWinNum { get; set; }
+        /// <summary>
+        /// 连续未中奖的期数
+        /// </summary>
+        public int ContinueNoWin { get; set; }
+
+        /// <summary>
+        /// 记入一期的结果
+        /// </summary>
+        public void Add(Struct_WinningReport report)
+        {
+            MarkMoneySum += report.MarkMoneySum;
+            IsWinSum += report.WinnNumSum;
+            NoWinSum += report.WinnReport.Count - report.WinnNumSum;
+            if (report.WinnResult)
+            {
+                IsWinNum++;
+                ContinueNoWin = 0;
+            }
+            else
+            {
+                NoWinNum++;
+                ContinueNoWin++;
+            }
+        }
+
+        /// <summary>
+        /// 清零
+        /// </summary>
+        public void Reset()
+        {
+            MarkMoneySum = 0;
+            IsWinSum = 0;
+            NoWinSum = 0;
+            IsWinNum = 0;
+            NoWinNum = 0;
+            ContinueNoWin = 0;
+        }
+    }
+
+    /// <summary>
+    /// 分组的扩展运行状态
+    /// </summary>
+    public class GroupExpandInfo
+    {
+        /// <summary>
+        /// 未中奖的投注(序号 -> 投注)
+        /// </summary>
+        [XmlIgnore]
+        public Dictionary<int, Struct_NoWinnInfo> NoWinnBetList { get; set; }
+        /// <summary>
+        /// 已处理的开奖号码
+        /// </summary>
+        public List<string> IsDiseposeOpenNums { get; set; }
+    }
+
+    /// <summary>
+    /// 未中奖的投注
+    /// </summary>
+    public class Struct_NoWinnInfo
+    {
+        /// <summary>
+        /// 投注内容
+        /// </summary>
+        public List<string> BetList { get; set; }
+        /// <summary>
+        /// 投注的会员盘口
+        /// </summary>
+        [XmlIgnore]
+        public Interface.Interface_GameUserPort UserPost { get; set; }
+        /// <summary>
+        /// 金额切换
+        /// </summary>
+        public Struct_InWinContentCutMode BetMoney { get; set; }
+        /// <summary>
+        /// 未中奖的注单
+        /// </summary>
+        public List<Struct_UserBet> NoWinBetData { get; set; }
+    }
+
+    /// <summary>
+    /// 按中奖报告切换的参数
+    /// </summary>
+    public class DisposeLoationItem
+    {
+        /// <summary>
+        /// 期号
+        /// </summary>
+        public string GameIndex { get; set; }
+        /// <summary>
+        /// 不输不赢时不切换
+        /// </summary>
+        public bool MoneyDrawStopCut { get; set; }
+        /// <summary>
+        /// 上期的中奖报告
+        /// </summary>
+        public Struct_WinningReport WinItem { get; set; }
+    }
+
+    /// <summary>
+    /// 等待设置
+    /// </summary>
+    public class Struct_WaitInfo
+    {
+        /// <summary>
+        /// 等待的序号(金额切换的第几项)
+        /// </summary>
+        public List<int> WaitList { get; set; }
+
+        /// <summary>
+        /// 复制设置
+        /// </summary>
+        public void SetConf(Struct_WaitInfo info)
+        {
+            this.WaitList = info.WaitList == null ? null : new List<int>(info.WaitList);
         }
     }
 }

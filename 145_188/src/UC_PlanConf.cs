@@ -1,0 +1,9 @@
+namespace _188_指定位置取多_金额算法
+{
+    /// <summary>
+    /// 方案设置界面(以 XML 显示方案的设置)
+    /// </summary>
+    public class UC_PlanConf : PlanShared.UC_XmlPlanConf
+    {
+    }
+}
