@@ -9,6 +9,7 @@ namespace PlanHost
     /// The example host. The host program is not in the repository; this does its part for one plan:
     ///   run &lt;part folder&gt; &lt;settings.xml&gt; &lt;draws.txt&gt;   feed the draws to the plan and print its bets
     ///   ui &lt;part folder&gt; [settings.xml]                 show the plan's settings view; OK prints its XML
+    ///   schedule &lt;game&gt; &lt;yyyy-MM-dd HH:mm:ss&gt;            the lottery-data schedule of a game at a time
     /// </summary>
     public static class Program
     {
@@ -32,9 +33,33 @@ namespace PlanHost
                 ShowSettings(plan, args.Length >= 3 ? File.ReadAllText(args[2]) : null);
                 return 0;
             }
+            if (args.Length >= 3 && args[0] == "schedule")
+            {
+                LotteryData.Enums.GameType game = (LotteryData.Enums.GameType)Enum.Parse(typeof(LotteryData.Enums.GameType), args[1]);
+                PrintSchedule(game, DateTime.Parse(string.Join(" ", args, 2, args.Length - 2), System.Globalization.CultureInfo.InvariantCulture));
+                return 0;
+            }
             Console.Error.WriteLine("usage: PlanHost run <part folder> <settings.xml> <draws.txt>");
             Console.Error.WriteLine("       PlanHost ui <part folder> [settings.xml]");
+            Console.Error.WriteLine("       PlanHost schedule <pk10Class|sscClass|klcClass|ncClass|xyft> <yyyy-MM-dd HH:mm:ss>");
             return 2;
+        }
+
+        /// <summary>
+        /// The issue a game's schedule gives for the time, the ones before and after it, with their times.
+        /// </summary>
+        static void PrintSchedule(LotteryData.Enums.GameType game, DateTime time)
+        {
+            LotteryData.IGameIndex current = LotteryData.LotteryTools.GetCutGameIndex(game).SetTime(time);
+            Console.WriteLine("{0} at {1:yyyy-MM-dd HH:mm:ss} ({2})", game, time, current.GetType().Name);
+            Print("previous", current.PreGameIndex);
+            Print("current", current);
+            Print("next", current.NextGameIndex);
+        }
+
+        static void Print(string name, LotteryData.IGameIndex index)
+        {
+            Console.WriteLine("  {0,-8} {1}  {2:yyyy-MM-dd HH:mm:ss} - {3:yyyy-MM-dd HH:mm:ss}", name, index.Index, index.BeginTime, index.EndTime);
         }
 
         /// <summary>

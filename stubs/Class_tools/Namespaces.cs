@@ -5,3 +5,4 @@ namespace Class_tools.UiProbability { internal static class NamespaceHolder { } 
 namespace Class_tools.Expand { internal static class NamespaceHolder { } }
 namespace Class_tools.structSpace { internal static class NamespaceHolder { } }
 namespace Class_tools.ObjectD { internal static class NamespaceHolder { } }
+namespace Class_tools.Class { internal static class NamespaceHolder { } }

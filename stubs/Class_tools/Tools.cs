@@ -73,7 +73,15 @@ namespace Class_tools
         /// </summary>
         public static string JsonSerialize(object obj)
         {
-            return new JavaScriptSerializer().Serialize(obj);
+            return new JavaScriptSerializer() { MaxJsonLength = int.MaxValue }.Serialize(obj);
+        }
+
+        /// <summary>
+        /// JSON 转为对象
+        /// </summary>
+        public static T JsonParse<T>(string json)
+        {
+            return new JavaScriptSerializer() { MaxJsonLength = int.MaxValue }.Deserialize<T>(json);
         }
     }
 

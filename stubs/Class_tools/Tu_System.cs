@@ -44,5 +44,13 @@ namespace Class_tools
         {
             return AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/') + System.IO.Path.DirectorySeparatorChar;
         }
+
+        /// <summary>
+        /// 启动程序
+        /// </summary>
+        public static void ExecProcessStart(string file, string args)
+        {
+            System.Diagnostics.Process.Start(file, args);
+        }
     }
 }

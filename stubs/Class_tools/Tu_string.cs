@@ -313,6 +313,24 @@ namespace Class_tools
         }
 
         /// <summary>
+        /// start 与 end 之间的文本(start 第一次出现之后);没有时为 ""
+        /// </summary>
+        public static string GetBetween_K(this string s, string start, string end)
+        {
+            string right = GetRight_K(s, start, false);
+            int index = right.IndexOf(end, StringComparison.Ordinal);
+            return index < 0 ? "" : right.Substring(0, index);
+        }
+
+        /// <summary>
+        /// 日期 "yyyy-MM-dd"
+        /// </summary>
+        public static string SmallTime(DateTime time)
+        {
+            return time.ToString("yyyy-MM-dd");
+        }
+
+        /// <summary>
         /// 正则所有匹配的第一组
         /// </summary>
         public static List<string> GetBetweenArr_K(this string s, string pattern)
@@ -440,6 +458,15 @@ namespace Class_tools
         public static bool EndsWith_K(this string s, params string[] finds)
         {
             return s != null && finds.Any(a => a != null && s.EndsWith(a, StringComparison.Ordinal));
+        }
+
+        /// <summary>
+        /// URL 编码(UTF-8);upper 为真时转义的十六进制用大写
+        /// </summary>
+        public static string GetUrlEncoding_K(this string s, bool upper)
+        {
+            string encoded = System.Web.HttpUtility.UrlEncode(s ?? "");
+            return upper ? Regex.Replace(encoded, "%[0-9a-f]{2}", a => a.Value.ToUpperInvariant()) : encoded;
         }
 
         /// <summary>

@@ -84,6 +84,26 @@ namespace OpenForYouyi
         /// </summary>
         public string OldUserData { get; set; }
         /// <summary>
+        /// 允许多开
+        /// </summary>
+        public bool MultRun { get; set; }
+        /// <summary>
+        /// 软件图标(Base64)
+        /// </summary>
+        public string SoftIcon { get; set; }
+        /// <summary>
+        /// 软件类型
+        /// </summary>
+        public SoftType SoftType { get; set; }
+        /// <summary>
+        /// 软件标题
+        /// </summary>
+        public string SoftTitle { get; set; }
+        /// <summary>
+        /// 更新检测地址
+        /// </summary>
+        public string UpdateUrl { get; set; }
+        /// <summary>
         /// 功能开关
         /// </summary>
         public Struct_FunctionJd FunctionJd { get; set; } = new Struct_FunctionJd();
@@ -98,6 +118,14 @@ namespace OpenForYouyi
         /// 隐藏方案设置
         /// </summary>
         public bool HidePlanConf { get; set; }
+    }
+
+    /// <summary>
+    /// 软件类型
+    /// </summary>
+    public enum SoftType
+    {
+        智能投注极速版
     }
 
     /// <summary>

@@ -65,7 +65,7 @@ namespace LotteryData
 
         #endregion
         #region htmldom
-        public static HtmlNode GetNode(string html)
+        public static HtmlNode GetNode(this string html)
         {
             HtmlDocument document = new HtmlDocument();
             document.LoadHtml(html);
@@ -769,7 +769,7 @@ namespace LotteryData
         /// </summary>
         /// <param name="Game"></param>
         /// <returns></returns>
-        public static bool JSJudge(GameType Game,NextInfo res)
+        public static bool JSJudge(this GameType Game,NextInfo res)
         {
             if (Game == GameType.jssc || 
                 Game == GameType.jscq

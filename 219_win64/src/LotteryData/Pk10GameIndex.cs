@@ -43,7 +43,7 @@ namespace LotteryData
         private void getIndex()
         {
             //当日开盘数
-            Double Day = (_activeTime.Date - _openedTime.Date).TotalDays * _allday;
+            Double Day = (_beginTime.Date - _openedTime.Date).TotalDays * _allday;
             //已开
             Double Passed = Math.Floor(_beginTime.Subtract(_bt).TimeOfDay.TotalMilliseconds / _span.TotalMilliseconds);
             //总计

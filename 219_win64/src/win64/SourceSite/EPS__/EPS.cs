@@ -1,4 +1,5 @@
 using System;
+using Class_tools;
 using System.Collections.Generic;
 using System.Web.Script.Serialization;
 using LotteryData;

@@ -6,7 +6,7 @@ using Class_tools;
 using LotteryData;
 using LotteryData.Modes;
 using LotteryData.Enums;
-using LotteryData.LotteryTools;
+using static LotteryData.LotteryTools;
 using HtmlAgilityPack;
 
 namespace win64.SourceSite.重庆时时彩开奖

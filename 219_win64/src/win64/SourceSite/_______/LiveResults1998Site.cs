@@ -5,7 +5,7 @@ using System.Web;
 using System.Web.Script.Serialization;
 using LotteryData;
 using LotteryData.Enums;
-using LotteryData.LotteryTools;
+using static LotteryData.LotteryTools;
 using LotteryData.Modes;
 using Class_tools;
 

@@ -1,7 +1,7 @@
 using HtmlAgilityPack;
 using LotteryData;
 using LotteryData.Enums;
-using LotteryData.LotteryTools;
+using static LotteryData.LotteryTools;
 using LotteryData.Modes;
 using System;
 using System.Collections.Generic;

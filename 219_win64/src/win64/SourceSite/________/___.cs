@@ -64,8 +64,8 @@ namespace win64.SourceSite.幸运飞艇极速开奖
             //当前正确时间的情况
             if (date.ToString("yyyy-MM-dd") == DateTime.Now.ToString("yyyy-MM-dd") && DateTime.Now.Hour >= 7)
             {
-                string url = $"http://www.fsinja.com/draw-{GameStr[Game]}-{date.ToString("yyyyMMdd")}.html";
-                html = http.SeedGet(url);
+                string url0 = $"http://www.fsinja.com/draw-{GameStr[Game]}-{date.ToString("yyyyMMdd")}.html";
+                html = http.SeedGet(url0);
                 return new List<string> { html, nextHtml };
             }
             //当前凌晨01:00-6:00时采集的情况
