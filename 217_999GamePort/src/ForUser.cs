@@ -128,7 +128,7 @@ namespace _999_模拟盘口_GamePort
 			if (rmtime < 0) { rmtime = 0; }
 			Struct_GameInfo gamei = new Struct_GameInfo()
 			{
-				GameIndex = LotteryData.Static_Lottery.GameNextInfo[Nowgid].NextGameIndex,
+				GameIndex = LotteryData.Static_Lottery.GameNextInfo[Nowgid].GameIndex,
 				CloseTime = rmtime - 10,
 				OpenTime = rmtime,
 				gameType = gameType

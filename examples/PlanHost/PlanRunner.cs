@@ -110,9 +110,10 @@ namespace PlanHost
 
         /// <summary>
         /// Feeds the draws in order. After each draw the host holds it in its history, judges the bets placed
-        /// for it, hands that result to the plan (LastIsWin, WinningReport) and asks for the bets of the next issue.
+        /// for it, hands that result to the plan (LastIsWin, WinningReport) and asks for the bets of the next issue;
+        /// placeBets, where given, places them (a game port's GoBet).
         /// </summary>
-        public static List<DrawResult> Run(IPlanBet plan, List<Draw> draws, TextWriter output)
+        public static List<DrawResult> Run(IPlanBet plan, List<Draw> draws, TextWriter output, Action<DrawResult> placeBets = null)
         {
             List<DrawResult> results = new List<DrawResult>();
             List<Struct_WinningLogInfo> history = new List<Struct_WinningLogInfo>();
@@ -154,6 +155,7 @@ namespace PlanHost
                 {
                     Print(output, results.Last());
                 }
+                placeBets?.Invoke(results.Last());
             }
             return results;
         }

@@ -10,6 +10,8 @@ namespace PlanHost
     ///   run &lt;part folder&gt; &lt;settings.xml&gt; &lt;draws.txt&gt;   feed the draws to the plan and print its bets
     ///   ui &lt;part folder&gt; [settings.xml]                 show the plan's settings view; OK prints its XML
     ///   schedule &lt;game&gt; &lt;yyyy-MM-dd HH:mm:ss&gt;            the lottery-data schedule of a game at a time
+    ///   port &lt;port folder&gt; &lt;plan folder&gt; &lt;settings.xml&gt; &lt;draws.txt&gt; [user] [password]
+    ///                                                   log in through a game port and place the plan's bets with it
     /// </summary>
     public static class Program
     {
@@ -33,6 +35,13 @@ namespace PlanHost
                 ShowSettings(plan, args.Length >= 3 ? File.ReadAllText(args[2]) : null);
                 return 0;
             }
+            if (args.Length >= 5 && args[0] == "port")
+            {
+                IPlanBet plan = PlanRunner.ApplySettings(PlanRunner.CreatePlan(args[2]), File.ReadAllText(args[3]));
+                Class_tools.Struct.Login login = new Class_tools.Struct.Login() { userName = args.Length > 5 ? args[5] : "user", passWord = args.Length > 6 ? args[6] : "password" };
+                PortRunner.Run(args[1], plan, PlanRunner.ReadDraws(args[4]), login, Console.Out);
+                return 0;
+            }
             if (args.Length >= 3 && args[0] == "schedule")
             {
                 LotteryData.Enums.GameType game = (LotteryData.Enums.GameType)Enum.Parse(typeof(LotteryData.Enums.GameType), args[1]);
@@ -42,6 +51,7 @@ namespace PlanHost
             Console.Error.WriteLine("usage: PlanHost run <part folder> <settings.xml> <draws.txt>");
             Console.Error.WriteLine("       PlanHost ui <part folder> [settings.xml]");
             Console.Error.WriteLine("       PlanHost schedule <pk10Class|sscClass|klcClass|ncClass|xyft> <yyyy-MM-dd HH:mm:ss>");
+            Console.Error.WriteLine("       PlanHost port <port folder> <plan folder> <settings.xml> <draws.txt> [user] [password]");
             return 2;
         }
 

@@ -178,4 +178,19 @@ namespace Class_tools.Struct
         /// </summary>
         public DateTime EndTime { get; set; }
     }
+
+    /// <summary>
+    /// 登录账号
+    /// </summary>
+    public class Login
+    {
+        /// <summary>
+        /// 用户名
+        /// </summary>
+        public string userName { get; set; }
+        /// <summary>
+        /// 密码
+        /// </summary>
+        public string passWord { get; set; }
+    }
 }

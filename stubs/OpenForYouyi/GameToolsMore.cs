@@ -346,6 +346,14 @@ namespace OpenForYouyi
     public static partial class StaticTools
     {
         /// <summary>
+        /// 授权验证。授权服务器不在这里,所以验证总是不通过:抛出异常
+        /// </summary>
+        public static void Validate()
+        {
+            throw new UnauthorizedAccessException("授权验证未通过");
+        }
+
+        /// <summary>
         /// 位置的中文名称(同 GameTools.GetLocationChinese)
         /// </summary>
         public static string GetLocationChinese(GameType gameType, int location)

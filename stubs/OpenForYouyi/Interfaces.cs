@@ -144,15 +144,9 @@ namespace OpenForYouyi
         /// 交给宿主的分组
         /// </summary>
         public delegate void InIPlanGroup(IPlanGroup group);
-    }
-}
-
-namespace OpenForYouyi.Interface
-{
-    /// <summary>
-    /// 会员盘口接口(由盘口插件实现,宿主交给方案)
-    /// </summary>
-    public interface Interface_GameUserPort
-    {
+        /// <summary>
+        /// 盘口需要重新登录
+        /// </summary>
+        public delegate void DelegateNeedLogin(string loginMsg, out Enum_LoginResult result);
     }
 }
