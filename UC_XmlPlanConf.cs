@@ -1,6 +1,6 @@
 // The settings view of the plans that ship none of their own. Directory.Build.props compiles this file
 // into every plan, and each such plan's src/UC_PlanConf.cs makes it that plan's UC_PlanConf.
-// It shows the plan's settings as XML in a text box.
+// It shows the plan's settings as XML in a text box, for plans of either host (OpenForYouyi or OpenForBrinobex).
 using System;
 using System.Drawing;
 using System.Linq;
@@ -12,7 +12,7 @@ namespace PlanShared
     /// <summary>
     /// 方案设置界面:以 XML 显示和修改方案的设置
     /// </summary>
-    public class UC_XmlPlanConf : UserControl, I_UC_control
+    public class UC_XmlPlanConf : UserControl, I_UC_control, OpenForBrinobex.I_UC_control
     {
         private readonly TextBox textBox_Conf = new TextBox()
         {
@@ -50,11 +50,21 @@ namespace PlanShared
         /// </summary>
         public void initialize(GameType gameType = GameType.PK10)
         {
+            Show(gameType);
+        }
+
+        void OpenForBrinobex.I_UC_control.initialize(OpenForBrinobex.GameType gameType)
+        {
+            Show(gameType);
+        }
+
+        private void Show(object gameType)
+        {
             string conf = !string.IsNullOrWhiteSpace(PlanConf) ? PlanConf : ConfXml;
             if (string.IsNullOrWhiteSpace(conf))
             {
-                IPlanBet plan = NewPlan();
-                plan.S_GameType = gameType;
+                dynamic plan = NewPlan();
+                plan.S_GameType = (dynamic)gameType;
                 conf = plan.GetConf();
             }
             StructToForm(conf);
@@ -80,12 +90,25 @@ namespace PlanShared
             }
             plan.S_GameType = gameType;
             setBet?.Invoke(plan);
-            if (setGroup != null)
+            foreach (IPlanGroup group in plan.R_PlanGroupList)
             {
-                foreach (IPlanGroup group in plan.R_PlanGroupList)
-                {
-                    setGroup(group);
-                }
+                setGroup?.Invoke(group);
+            }
+            return plan.GetConf();
+        }
+
+        string OpenForBrinobex.I_UC_control.FormToStruct(OpenForBrinobex.GameType gameType, OpenForBrinobex.BrinoBex_Delegate.InIPlan setBet, OpenForBrinobex.BrinoBex_Delegate.InIPlanGroup setGroup)
+        {
+            OpenForBrinobex.IPlanBet plan = ReadPlan();
+            if (plan == null)
+            {
+                return "";
+            }
+            plan.S_GameType = gameType;
+            setBet?.Invoke(plan);
+            foreach (OpenForBrinobex.IPlanGroup group in plan.R_PlanGroupList)
+            {
+                setGroup?.Invoke(group);
             }
             return plan.GetConf();
         }
@@ -101,13 +124,14 @@ namespace PlanShared
         /// <summary>
         /// 本方案的新实例(方案所在程序集中实现 IPlanBet 的类)
         /// </summary>
-        private IPlanBet NewPlan()
+        private dynamic NewPlan()
         {
-            Type planType = GetType().Assembly.GetTypes().First(a => typeof(IPlanBet).IsAssignableFrom(a) && !a.IsAbstract);
-            return (IPlanBet)Activator.CreateInstance(planType);
+            Type planType = GetType().Assembly.GetTypes().First(a => !a.IsAbstract
+                && (typeof(IPlanBet).IsAssignableFrom(a) || typeof(OpenForBrinobex.IPlanBet).IsAssignableFrom(a)));
+            return Activator.CreateInstance(planType);
         }
 
-        private IPlanBet ReadPlan()
+        private dynamic ReadPlan()
         {
             return NewPlan().SetConf(textBox_Conf.Text, true);
         }

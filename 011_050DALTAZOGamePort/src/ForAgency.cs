@@ -16,6 +16,47 @@ namespace _050_DALTAZO_GamePort
     public class ForAgency : Interface_GameAgencyPort
     {
         public GoHttp http = new GoHttp();
+
+        public ForAgency()
+        {
+            http.UserType = GameUserType.代理商;
+            http.AgencyPort = this;
+            http.OnNeedLogin = user_OnNeedLogin;
+            foreach (GameType game in GameNo.Keys)
+            {
+                LastGetUserBetNum[game] = new Dictionary<string, Dictionary<List<string>, string>>();
+            }
+        }
+
+        public bool Initialize()
+        {
+            if (PortAtt == null)
+            {
+                PortAtt = new Struct_PortAttribute_Agenycy();
+            }
+            PortAtt.SupportGame = GameNo.Keys.ToList();
+            PortAtt.GetName = "DALTAZO代理";
+            return true;
+        }
+
+        /// <summary>
+        /// 设置导航
+        /// </summary>
+        public void SetNavUrls(List<string> navUrls, Struct_NavUrlAndCode NavUrlAndCode, bool startAgainLogin)
+        {
+            if (navUrls != null && navUrls.Count > 0)
+            {
+                http.NavUrls = new List<string>(navUrls);
+            }
+            if (NavUrlAndCode != null && !Tu_string.IsNullOrWhiteSpace(NavUrlAndCode.NavUrl, NavUrlAndCode.NavCode))
+            {
+                http.Nav = new Struct_NavUrlAndCode
+                {
+                    NavUrl = NavUrlAndCode.NavUrl,
+                    NavCode = NavUrlAndCode.NavCode
+                };
+            }
+        }
         public double Versions
         {
             get
@@ -390,6 +431,13 @@ namespace _050_DALTAZO_GamePort
             errCode = "未知";
             try
             {
+                if (GameListStr[gameType].Count == 0)
+                {
+                    foreach (object[] odds in http.GetOdds(GameNo[gameType]))
+                    {
+                        GameListStr[gameType][odds[2] + "|" + odds[3]] = odds[0] + "|" + odds[1];
+                    }
+                }
                 string url = string.Format("{0}/UnsettledDetailed.ashx", http.api_url);
                 lock (GameObject[gameType])
                 {

@@ -1,13 +1,16 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Threading;
+using System.Web.Script.Serialization;
 using System.Windows.Forms;
 using Class_tools;
 using OpenForYouyi;
 using OpenForYouyi.Interface;
 using OpenForYouyi.StructY;
 using static OpenForYouyi.YouYi_Delegate;
+using StructY = OpenForYouyi.StructY;
 
 namespace _050_DALTAZO_GamePort
 {
@@ -264,8 +267,8 @@ namespace _050_DALTAZO_GamePort
                     // throws.
                     bool NotLogin = (UserType == GameUserType.一般会员 && !UserPort.PortAtt.IsLogin) || (UserType == GameUserType.代理商 && !AgencyPort.PortAtt.IsLogin);
                     // Bets never trigger re-login here, even when the response shows the session
-                    // has ended.
-                    if (HttpType != HttpType.会员提交投注 && (NotLogin || (HttpType == HttpType.会员提交账变查询 && httpResult.Html.Contains("没有该盘别操作权限")) || Tu_string.Contains_K(httpResult.Html, "无法初值化票证", "帐号已登出", "重新登入", "您已被系統登出", "@您已被系統登出", "<script>window.top.location=\"/\"</script>", "<script>top.location.href='/'</script>", "重新登录")))
+                    // has ended, nor do the login requests themselves.
+                    if (HttpType != HttpType.会员提交投注 && HttpType != HttpType.ForLogin && HttpType != HttpType.HttpS_HttpResponse_Json && (NotLogin || (HttpType == HttpType.会员提交账变查询 && httpResult.Html.Contains("没有该盘别操作权限")) || Tu_string.Contains_K(httpResult.Html, "无法初值化票证", "帐号已登出", "重新登入", "您已被系統登出", "@您已被系統登出", "<script>window.top.location=\"/\"</script>", "<script>top.location.href='/'</script>", "重新登录")))
                     {
                         CheckNeedLogin("重新登陆");
                         if (HttpType == HttpType.会员提交账变查询)
@@ -314,6 +317,28 @@ namespace _050_DALTAZO_GamePort
                     return httpResult;
                 }
             }
+        }
+
+        /// <summary>
+        /// 彩种的玩法与赔率,每项为 [类别号, 玩法号, 位置, 玩法, 赔率];取不到时为空
+        /// </summary>
+        public List<object[]> GetOdds(string gameNo)
+        {
+            List<object[]> odds = new List<object[]>();
+            try
+            {
+                string json = SeedPost(string.Format("ticket={0}&gameno={1}", ticket, gameNo), string.Format("{0}/GetOdds.ashx", api_url), HttpType.API, ticket, api_url);
+                Dictionary<string, object> dic = new JavaScriptSerializer().Deserialize<object>(json) as Dictionary<string, object>;
+                if (dic["code"].ToString().Equals("0"))
+                {
+                    odds.AddRange(((object[])dic["data"]).Cast<object[]>());
+                }
+            }
+            catch (Exception ex)
+            {
+                Tu_System.ErrDispose(ex, "获取赔率失败");
+            }
+            return odds;
         }
 
         /// <summary>

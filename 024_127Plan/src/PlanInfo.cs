@@ -125,7 +125,7 @@ namespace _127_追踪号码右左下注_Plan
             }
         }
 
-        QiQiGunConf s_QQGconf_ = null;
+        QiQiGunConf s_QQGconf_;
         public QiQiGunConf S_QQGconf
         {
             get

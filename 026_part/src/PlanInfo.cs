@@ -300,7 +300,7 @@ namespace 高级双面跟上期
             else if (now.TargetSm == Struct_ShuangMianGroup.单双)
                 newOrder = GameTools.GetLocationChinese(S_GameType, now.SelectIndex) + " " + GameTools.GetBallNumDanShuang(index, false);
             else if (now.TargetSm == Struct_ShuangMianGroup.龙虎)
-                newOrder = GameTools.GetLocationChinese(S_GameType, now.SelectIndex) + " " + GameTools.GetBallNumLongHu(S_GameType, planItem.WinningNums, index, false);
+                newOrder = GameTools.GetLocationChinese(S_GameType, now.SelectIndex) + " " + GameTools.GetBallNumLongHu(S_GameType, planItem.WinningNums, now.SelectIndex, false);
 
             bool needBet = false;
             Struct_UserBet newBet = null;

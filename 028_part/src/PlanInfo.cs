@@ -315,7 +315,7 @@ namespace 高级号码切换投注
                 // On a win in carry-over mode the stake is the previous base stake plus the
                 // accumulated winnings spread over the bet lines, rounded to whole units; for
                 // example a base of 10, 5 lines and 20 carried gives (10*5+20)/5 = 14.
-                res = Math.Round((Tu_string.TryParseDouble(item.LastTargetMoney, true) * planItem.WillBeBetNum + MarkMoneySum[item.PlanInfo.S_GroupName]) / planItem.WillBeBetNum, 0);
+                res = Math.Round((Tu_string.TryParseDouble(Tu_string.GetLeft_k(item.LastTargetMoney, "="), true) * planItem.WillBeBetNum + MarkMoneySum[item.PlanInfo.S_GroupName]) / planItem.WillBeBetNum, 0);
                 //更新
                 if (item.SouHa_update < 1)
                 {

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using OpenForYouyi;
 using Class_tools;
 using OpenForYouyi.StructY;
+using StructY = OpenForYouyi.StructY;
 
 namespace 高级号码切换投注
 {

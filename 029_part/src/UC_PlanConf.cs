@@ -37,7 +37,7 @@ namespace 跟上期上面取多
                 dataGridViewX_BetGroupConf.Rows.Clear();
                 for (int l = 1; l <= 10; l++)
                 {
-                    dataGridViewX_BetGroupConf.Rows.Add("第" + l + "名", false, false, false);
+                    dataGridViewX_BetGroupConf.Rows.Add("第" + l + "名", false, false);
                 }
             }
             else

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Class_tools;
 using OpenForYouyi;
+using StructY = OpenForYouyi.StructY;
 
 using static OpenForYouyi.YouYi_Delegate;
 

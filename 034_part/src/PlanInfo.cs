@@ -23,7 +23,7 @@ namespace 双面组合路子
         /// </summary>
         OpenForYouyi.I_UC_control UC_Control_;
 
-        public override OpenForYouyi.I_UC_control UC_Control
+        public OpenForYouyi.I_UC_control UC_Control
         {
             get
             {
@@ -37,7 +37,7 @@ namespace 双面组合路子
         /// <summary>
         /// 在方案组件命名空间中，方案需要一个GUID值...如果没有设置默认为{00000000-0000-0000-0000-000000000000}
         /// </summary>
-        public override string R_PlanGUID
+        public string R_PlanGUID
         {
             get { return "{D54B7CD1-A031-4730-A9E6-A98356335173}"; }
         }
@@ -46,7 +46,7 @@ namespace 双面组合路子
         /// 获取方案的名称
         /// </summary>
         /// <returns></returns>
-        public override string R_PlanName
+        public string R_PlanName
         {
             get { return "双面自动资金轮回"; }
         }
@@ -54,7 +54,7 @@ namespace 双面组合路子
         /// <summary>
         /// 方案版本号
         /// </summary>
-        public override string R_Versions
+        public string R_Versions
         {
             get
             {
@@ -63,7 +63,7 @@ namespace 双面组合路子
         }
 
         int S_MonitorGameIndex_;
-        public override int S_MonitorGameIndex
+        public int S_MonitorGameIndex
         {
             get
             {
@@ -76,7 +76,7 @@ namespace 双面组合路子
         }
 
         PlanExpandInfo O_ExpandInfo_;
-        public override PlanExpandInfo ExpandInfo
+        public PlanExpandInfo ExpandInfo
         {
             get
             {
@@ -92,7 +92,7 @@ namespace 双面组合路子
         /// 获取当前方案所有配置信息...以ＸＭＬ格式返回..GetConf与SetCongf对应
         /// </summary>
         /// <returns></returns>
-        public override string GetConf()
+        public string GetConf()
         {
             // Only the serializable public members are written. Properties marked XmlIgnore, such
             // as Tools and R_PlanGroupList, are not saved.
@@ -178,7 +178,7 @@ namespace 双面组合路子
         /// </summary>
         /// <param name="confXml"></param>
         /// <returns></returns>
-        public override IPlanBet SetConf(string confXml, bool Initialize)
+        public IPlanBet SetConf(string confXml, bool Initialize)
         {
             // The deserialized object is returned on every path. This instance is updated only
             // when Initialize is false and the plan names match.
@@ -218,7 +218,7 @@ namespace 双面组合路子
         /// <summary>
         /// 方案的序号(必须是方案+三个数字组成,如:方案001)
         /// </summary>
-        public override string S_Index
+        public string S_Index
         {
             get
             {
@@ -239,26 +239,26 @@ namespace 双面组合路子
         /// <summary>
         /// 方案模式,固定(前N数后N),前N数与后N数
         /// </summary>
-        public override BetPlanMode S_PlanMode { get; set; }
+        public BetPlanMode S_PlanMode { get; set; }
 
 
         /// <summary>
         /// 方案生成前后顺子投注模式
         /// </summary>
-        public override QiQiGunConf S_QQGconf { get; set; }
+        public QiQiGunConf S_QQGconf { get; set; }
 
         //方案盈利多少停止....
-        public override double S_GetMoneyEnd { get; set; }
+        public double S_GetMoneyEnd { get; set; }
 
         //方案亏损多少停止
-        public override double S_LostMoneyEnd { get; set; }
+        public double S_LostMoneyEnd { get; set; }
 
 
         /// <summary>
         /// 方案分组列表
         /// </summary>
         [XmlIgnore]
-        public override System.Collections.Generic.List<IPlanGroup> R_PlanGroupList
+        public System.Collections.Generic.List<IPlanGroup> R_PlanGroupList
         {
             get
             {
@@ -583,7 +583,7 @@ namespace 双面组合路子
         /// 获取RE帮助
         /// </summary>
         /// <returns></returns>
-        public override string Help()
+        public string Help()
         {
             MessageBox.Show("没有帮助");
             return "";
@@ -593,19 +593,19 @@ namespace 双面组合路子
         /// <summary>
         /// 方案是否开启
         /// </summary>
-        public override bool S_OpenState { get; set; }
+        public bool S_OpenState { get; set; }
 
         /// <summary>
         /// 盈利是否中止
         /// </summary>
-        public override bool WinningStop { get; set; }
+        public bool WinningStop { get; set; }
 
         /// <summary>
         /// 最近的顺利数...
         /// </summary>
         Dictionary<string, List<Struct_UserBet>> O_LastBetDataResult;
         [XmlIgnore]
-        public override Dictionary<string, List<Struct_UserBet>> S_lastBetDataResult
+        public Dictionary<string, List<Struct_UserBet>> S_lastBetDataResult
         {
             get
             {
@@ -623,7 +623,7 @@ namespace 双面组合路子
         string O_LastBetDataResultGameIndex;
 
 
-        public override double ResetBetMoney()
+        public double ResetBetMoney()
         {
             // Every group's stake sequence is reset. The value returned is the first entry of the
             // first group's sequence.
@@ -637,14 +637,14 @@ namespace 双面组合路子
         /// <summary>
         /// 方案类型
         /// </summary>
-        public override BetPlanType R_PlanType
+        public BetPlanType R_PlanType
         {
             get { return BetPlanType.双面方案 ; }
         }
 
 
         ///支持的游戏列表...
-        public override System.Collections.Generic.List<GameType> R_SupportGame
+        public System.Collections.Generic.List<GameType> R_SupportGame
         {
             get
             {
@@ -661,7 +661,7 @@ namespace 双面组合路子
 
         GameType O_GameType;
 
-        public override GameType S_GameType
+        public GameType S_GameType
         {
             get
             {

@@ -149,7 +149,7 @@ namespace 双面组合路子
                 {
                     if (Item.Contains("="))
                     {
-                        if (!Item.Contains_K("+", "-"))
+                        if (Item.Contains_K("+", "-"))
                         {
 
                             if (Item.Split('=').Length > 1)

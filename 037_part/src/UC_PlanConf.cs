@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using OpenForYouyi;
 using Class_tools;
+using StructY = OpenForYouyi.StructY;
 
 namespace 高级号码切换投注
 {

@@ -1,5 +1,6 @@
 using OpenForYouyi;
 using OpenForYouyi.StructY;
+using Template = OpenForYouyi.Template;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Class_tools;
 using OpenForYouyi;
 using OpenForYouyi.StructY;
+using Template = OpenForYouyi.Template;
 using System.Xml.Serialization;
 
 namespace _22_号码位置遗漏切换

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using OpenForBrinobex;
-using OpenForBrinobex.StructY;
+using OpenForYouyi;
+using OpenForYouyi.StructY;
 using Class_tools;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar;
@@ -61,7 +61,7 @@ namespace 号码位置切换投注
         /// 格式化为结构
         /// </summary>
         /// <returns></returns>
-        public String FormToStruct(GameType gameType, BrinoBex_Delegate.InIPlan setBet, BrinoBex_Delegate.InIPlanGroup setGroup)
+        public String FormToStruct(GameType gameType, YouYi_Delegate.InIPlan setBet, YouYi_Delegate.InIPlanGroup setGroup)
         {
             // An empty string means validation failed and a message was already shown, so callers
             // must not treat it as saved XML.

@@ -3,7 +3,7 @@ using Class_tools.UI;
 using OpenForYouyi;
 using OpenForYouyi.StructY;
 using OpenForYouyi.Template;
-using OpenForYouyi.YouYi_Delegate;
+using static OpenForYouyi.YouYi_Delegate;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -338,7 +338,7 @@ namespace 高级位置加减等待
                             // Only the text before "@" is used. Its digits are the previous
                             // number, and the rest is the position label, which is kept.
                             string pl = Tu_string.GetLeft_k(itembet.BetContet, "@").Trim();
-                            int num = Tu_string.TryParseInt(pl, true) + item.NumCut;
+                            int num = Tu_string.TryParseInt(Tu_string.GetRight_K(pl, " "), true) + item.NumCut;
                             //投注彩种的 号码位上的 球数
                             var sNums = Tools.GetGameScopeNum(S_GameType);
                             //处理带小数计划,并大于上限的情况...

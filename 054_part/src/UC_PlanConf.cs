@@ -9,6 +9,7 @@ using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.Rendering;
 using Class_tools;
 using OpenForYouyi;
+using StructY = OpenForYouyi.StructY;
 
 namespace 尾数遗漏大于设定
 {

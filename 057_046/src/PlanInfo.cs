@@ -4,7 +4,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using static OpenForYouyi.StructY;
+using OpenForYouyi.StructY;
+using StructY = OpenForYouyi.StructY;
 
 namespace _046_双面多组高级金额
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
-using OpenForBrinobex;
+using OpenForYouyi;
+using StructY = OpenForYouyi.StructY;
 using Class_tools;
 using System.Collections.Generic;
 
@@ -91,7 +92,7 @@ namespace _054_位置相同正反统计
         /// <param name="setBet"></param>
         /// <param name="setGroup"></param>
         /// <returns>返回xml格式的方案配置</returns>
-        public string FormToStruct(GameType gameType, BrinoBex_Delegate.InIPlan setBet, BrinoBex_Delegate.InIPlanGroup setGroup)
+        public string FormToStruct(GameType gameType, YouYi_Delegate.InIPlan setBet, YouYi_Delegate.InIPlanGroup setGroup)
         {
             // An empty string, not an exception, signals that the check failed.
             if (CheckThe() == false)

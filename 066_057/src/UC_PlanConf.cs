@@ -1,7 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using OpenForYouyi;
+using OpenForBrinobex;
+using StructY = OpenForBrinobex.StructY;
 using Class_tools;
 
 namespace _057_统计号码指定数量
@@ -69,7 +70,7 @@ namespace _057_统计号码指定数量
         /// 界面数据转换成结构数据
         /// </summary>
         /// <returns></returns>
-        public string FormToStruct(GameType gameType, YouYi_Delegate.InIPlan  setBet, YouYi_Delegate.InIPlanGroup  setGroup)
+        public string FormToStruct(GameType gameType, BrinoBex_Delegate.InIPlan  setBet, BrinoBex_Delegate.InIPlanGroup  setGroup)
         {
             if (!CheckThe())
                 return "";
@@ -138,7 +139,7 @@ namespace _057_统计号码指定数量
                 }
             }
             //公用基本信息
-            OpenForYouyi.GameTools.PlanConfTuForm(plan, checkBox_OpenPlan, textBox_betMoney, comboBoxEx_DoubleMode,
+            GameTools.PlanConfTuForm(plan, checkBox_OpenPlan, textBox_betMoney, comboBoxEx_DoubleMode,
                   null, null, null, null);
             
         }

@@ -377,9 +377,8 @@ namespace 双面组合路子_金额转换
                         else if (disposeBetContent.Contains_K("大", "小"))
                         {
                             // A location past the game's ball count stands for the sum position,
-                            // and big/small is judged on the sum scale. In the 反投 branch the two
-                            // boolean arguments are in the opposite order.
-                            _CreateBetContent.Add(Sc_dex + " " + GameTools.GetBallNumDaXiao(S_GameType, item, group1.BetLocation[runIndex] > GameScopeLoation.Count, false));
+                            // and big/small is judged on the sum scale.
+                            _CreateBetContent.Add(Sc_dex + " " + GameTools.GetBallNumDaXiao(S_GameType, item, false, group1.BetLocation[runIndex] > GameScopeLoation.Count));
 
                         }
                         else if (disposeBetContent.Contains_K("单", "双"))

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
 using OpenForYouyi;
+using StructY = OpenForYouyi.StructY;
 using Class_tools;
 namespace 双面组合路子_金额转换
 {

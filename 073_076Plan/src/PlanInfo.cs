@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using OpenForYouyi.YouYi_Delegate;
+using static OpenForYouyi.YouYi_Delegate;
 namespace _076_冠亚和下注_Plan
 {
     public class PlanInfo : IPlanBet

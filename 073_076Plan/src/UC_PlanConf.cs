@@ -1,7 +1,7 @@
 using OpenForYouyi;
 using System;
 using System.Windows.Forms;
-using OpenForYouyi.YouYi_Delegate;
+using static OpenForYouyi.YouYi_Delegate;
 using System.Linq;
 namespace _076_冠亚和下注_Plan
 {

@@ -89,6 +89,23 @@ namespace _082_位置追踪号码杀号_Plan
             }
         }
 
+        /// <summary>
+        /// 检查必填项:资金方案2的金额切换方式与金额
+        /// </summary>
+        public bool CheckThe()
+        {
+            if (Tu_string.IsNullOrWhiteSpace(comboBoxEx_DoubleMode.Text))
+            {
+                MessageBox.Show("金额切换方式是必选的..");
+                return false;
+            }
+            if (string.IsNullOrWhiteSpace(textBoxX_BetMoeny.Text))
+            {
+                MessageBox.Show("金额是必填的!");
+                return false;
+            }
+            return true;
+        }
 
         /// <summary>
         /// 窗体中的项目转换为结构类

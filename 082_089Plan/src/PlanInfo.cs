@@ -289,9 +289,9 @@ namespace _089_排除中奖位置投注_Plan
                 }
                 itemGroup.History = data;
             }
-            // After a win, the single winning position is removed. The lookup assumes the report
-            // holds an entry marked as a win.
-            if (itemGroup.PlanInfo.O_LastIsWin)
+            // After a win of the group's bet on the draw just opened, the single winning position
+            // is removed; the report holds an entry marked as a win.
+            if (itemGroup.PlanInfo.O_LastIsWin && itemGroup.PlanInfo.O_LostBetContent.Count > 0)
             {
                 //上次 赢了 排除中奖的位置
                 BetContentWinnReport logInfo = planItem.WinningReport.WinnReport.Find(a => a.IsWinn);

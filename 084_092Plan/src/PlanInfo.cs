@@ -325,8 +325,9 @@ namespace _092_追踪排除中奖号码_Plan
                 }
               
             }
-            // After a win, the winning number is dropped so it is not bet again in this cycle.
-            if (itemGroup.PlanInfo.O_LastIsWin)
+            // After a win of the group's bet on the draw just opened, the winning number is
+            // dropped so it is not bet again in this cycle.
+            if (itemGroup.PlanInfo.O_LastIsWin && itemGroup.PlanInfo.O_LostBetContent.Count > 0)
             {
                 BetContentWinnReport lastIsWin = planItem.WinningReport.WinnReport.Find(a => a.IsWinn == true);
                 // This takes the text before "@" in the winning bet content and parses its

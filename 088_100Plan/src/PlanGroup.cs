@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using OpenForYouyi;
+using StructY = OpenForYouyi.StructY;
 
 namespace _100_追踪号码阶段金额_Plan
 {

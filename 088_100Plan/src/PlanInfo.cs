@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using OpenForYouyi;
+using StructY = OpenForYouyi.StructY;
 using System.Windows.Forms;
 using Class_tools;
 using OpenForYouyi.Template;

@@ -1,5 +1,6 @@
 using Class_tools;
 using OpenForYouyi;
+using StructY = OpenForYouyi.StructY;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -349,12 +349,12 @@ namespace _124_位置加减金额分配_Plan
                 // number is used unchanged.
                 target =Tu_string.TryParseInt(targetloation,false);
             }
-            //原来列表内容加上规定的号码
-            planItem.WinningNums[target - 1] = planItem.WinningNums[target - 1]+addNum;
+            //开出的号码加上规定的号码(不改动开奖号码)
+            int addResult = planItem.WinningNums[target - 1]+addNum;
           #endregion
             //targetNum 就是最终结果的要投注的号码，数值型
             //targetloation 就是最终投注的位置
-            int targetNum = Tu_string.TryParseInt( planItem.WinningNums[target - 1].ToString().Last(),false);
+            int targetNum = Tu_string.TryParseInt( addResult.ToString().Last(),false);
              
             //不会为0起始为0点，所以起始第10位上值应该为10。
             if (targetNum == 0)

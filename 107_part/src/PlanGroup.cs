@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using OpenForYouyi;
+using StructY = OpenForYouyi.StructY;
 using Class_tools;
 using System.Xml.Serialization;
 

@@ -1,5 +1,7 @@
 using Class_tools;
 using OpenForYouyi;
+using StructY = OpenForYouyi.StructY;
+using Template = OpenForYouyi.Template;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using OpenForYouyi;
+using StructY = OpenForYouyi.StructY;
 using Class_tools;
 using System.Xml.Serialization;
 
@@ -30,7 +31,7 @@ namespace 双面组合路子_阶段
 
         public void initialize(GameType gameType = GameType.pk10_nc)
         {
-            OpenForYouyi.Tu_DataGridViewMenuStrip groupMenuStrip = new Tu_DataGridViewMenuStrip(this.dataGridViewX_BetGroupConf, linkLabel2, textBoxX_BetMoeny);
+            Tu_DataGridViewMenuStrip groupMenuStrip = new Tu_DataGridViewMenuStrip(this.dataGridViewX_BetGroupConf, linkLabel2, textBoxX_BetMoeny);
             DataGridViewRow mDataGridViewRow = new DataGridViewRow();
             comboBoxEx_warkenMode.Items.Clear();
             // The mode list is refilled from the GroupCutMode names, so the combo text has to

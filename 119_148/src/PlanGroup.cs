@@ -3,7 +3,7 @@ using OpenForYouyi.Template;
 using System;
 using System.Collections.Generic;
 using static OpenForYouyi.BetPlanShare;
-using static OpenForYouyi.StructY;
+using OpenForYouyi.StructY;
 
 namespace _148_对子后两期加减 {
     /// <summary>

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using static OpenForYouyi.I_UC_control;
 using static OpenForYouyi.IPlanBet;
-using static OpenForYouyi.StructY;
+using OpenForYouyi.StructY;
 
 namespace _148_对子后两期加减 {
     public class PlanInfo : IPlanBet {
@@ -142,7 +142,7 @@ namespace _148_对子后两期加减 {
             }
         }
 
-        private QiQiGunConf S_QQGconf_ = null;
+        private QiQiGunConf S_QQGconf_;
         /// <summary>
         /// 滚动修改信息
         /// </summary>

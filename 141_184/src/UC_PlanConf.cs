@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using OpenForYouyi;
+using StructY = OpenForYouyi.StructY;
 using Class_tools;
 namespace _184_长龙单向投注_切换
 {

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 using OpenForYouyi;
+using StructY = OpenForYouyi.StructY;
 using Class_tools;
 using OpenForYouyi.StructY;
 using OpenForYouyi.Template;

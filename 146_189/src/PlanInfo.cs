@@ -1,4 +1,6 @@
 using OpenForYouyi;
+using StructY = OpenForYouyi.StructY;
+using Template = OpenForYouyi.Template;
 using Class_tools;
 using System;
 using System.Collections.Generic;

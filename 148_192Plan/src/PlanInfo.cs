@@ -3,6 +3,7 @@ using System.Linq;
 using System.Xml.Serialization;
 using OpenForYouyi;
 using OpenForYouyi.StructY;
+using Template = OpenForYouyi.Template;
 namespace _192_跟上期双面不中追踪_Plan
 {
     using Class_tools;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using OpenForYouyi;
+using StructY = OpenForYouyi.StructY;
 using Class_tools;
 
 namespace 双面组合路子

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using OpenForYouyi;
+using StructY = OpenForYouyi.StructY;
 
 namespace _210_位置相加位置投注_Plan
 {

@@ -2,6 +2,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 using OpenForYouyi;
+using Class_tools;
+using StructY = OpenForYouyi.StructY;
+using Template = OpenForYouyi.Template;
 using System.Windows.Forms;
 
 namespace _210_位置相加位置投注_Plan

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using OpenForYouyi;
 using Class_tools;
 using System.Xml.Serialization;
-using OpenForYouyi.YouYi_Delegate;
+using static OpenForYouyi.YouYi_Delegate;
 
 namespace _210_位置相加位置投注_Plan
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Xml.Serialization;
+using OpenForYouyi;
 
 namespace _222_正反长龙
 {

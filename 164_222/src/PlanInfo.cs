@@ -501,7 +501,7 @@ namespace _222_正反长龙
                     //笔数设置
                     if (weiId.BetNum < weiId.StopBuyLength && !weiId.PlanInfo.BetMoney.IsCutEnd)
                     {
-                        string nowBetContent = InTypeGetTwo(weiId, planItem.WinningNums, weiId.LoationIndex, loationList);
+                        string nowBetContent = listDaXiao.First();
 
 
                         //龙投龙 虎投虎 

@@ -8,6 +8,7 @@ using Class_tools;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Metro;
 using OpenForYouyi;
+using StructY = OpenForYouyi.StructY;
 //你的命名空间 不要与别人重了
 namespace 冷热排名
 {

@@ -8,6 +8,7 @@ using System.Xml.Serialization;
 using Class_tools;
 using OpenForYouyi;
 using OpenForYouyi.StructY;
+using Template = OpenForYouyi.Template;
 
 #endregion
 

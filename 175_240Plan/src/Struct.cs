@@ -1,4 +1,5 @@
 using OpenForYouyi;
+using StructY = OpenForYouyi.StructY;
 using System.Collections.Generic;
 using System;
 using System.Xml.Serialization;

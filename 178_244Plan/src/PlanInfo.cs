@@ -343,19 +343,20 @@ namespace _244_号码追踪位置投注_Plan
                 // SelectIndex is 1-based. A value of 3 reads the third number of the current draw.
                 int thisNum = planItem.WinningNums[thisGroup.SelectIndex - 1];
                 // The 1-based position where that number stood in the most recent history entry.
-                // If it is absent, FindIndex returns -1 and this becomes 0, which makes the later
-                // lookup at loation - 1 go out of range.
+                // If it is absent, FindIndex returns -1 and this becomes 0: nothing to follow, so no
+                // new bet is queued.
                 int loation = (thisGroup.Winhistory.Last().GameNum.FindIndex(a => a == thisNum) + 1);
                 OpenForYouyi.StructY.Struct_InWinContentCutMode itemx = new OpenForYouyi.StructY.Struct_InWinContentCutMode();
                 // The new bet takes a snapshot of the group's stake settings, and the group's own
                 // sequence is reset so the next bet starts fresh.
                 itemx.SetConf(thisGroup.PlanInfo.BetMoney, false);
                 thisGroup.PlanInfo.BetMoney.ResetContent();
-                thisGroup.WaitBetList.Add(new WaitBet()
-                {
-                    BetMoney = itemx,
-                    BetLoation = loation
-                });
+                if (loation > 0)
+                    thisGroup.WaitBetList.Add(new WaitBet()
+                    {
+                        BetMoney = itemx,
+                        BetLoation = loation
+                    });
             }
             if (thisGroup.WaitBetList != null)
             {

@@ -211,7 +211,7 @@ namespace _255_取号码多算法投对应位置_Plan
                 {
                     var numCal = num + item;
                     var calOut = Tu_string.TryParseInt(Tu_string.TryParseInt(Tu_System.ExecuteJSEval(numCal, numCal), false).ToString().ToArray().Last(), false);
-                    if (calOut == 0)
+                    if (calOut == 0 && StaticTools.ExceptGame(S_GameType, GameType.saiche))
                     {
                         calOut = 10;
                     }

@@ -4,8 +4,9 @@ using System.Windows.Forms;
 
 using DevComponents.DotNetBar;
 using OpenForYouyi;
+using StructY = OpenForYouyi.StructY;
 using Class_tools;
-using OpenForYouyi.YouYi_Delegate;
+using static OpenForYouyi.YouYi_Delegate;
 
 namespace _256_期号尾数时间下注切换_Plan
 {

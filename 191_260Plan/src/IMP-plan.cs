@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using OpenForYouyi.BetPlan_ChargCenter;
 using OpenForYouyi.Template;
-using OpenForYouyi.AloneBet;
+using static OpenForYouyi.AloneBet;
 //唯一GUID
 //{CB4D4CEA-6A0E-4844-A234-E9CF2E4533E4}
 namespace _260_取号按间距下注_Plan

@@ -220,7 +220,7 @@ namespace 双面组合路子加强
             if (PlanInfo_.ListGroup.Count > 0) comboBoxEx_warkenMode.Text = PlanInfo_.ListGroup.First().BetContent.CutMode.ToString();
             if (PlanInfo_.ListGroup.Count > 0) numericUpDown_MinMoney.Value = PlanInfo_.ListGroup.First().MinMoney;
             if (PlanInfo_.ListGroup.Count > 0) numericUpDown_Max.Value = PlanInfo_.ListGroup.First().MaxMoney;
-            if (PlanInfo_.ListGroup.Count > 0) numericUpDown_ResetMoney.Value = PlanInfo_.ListGroup.First().ResetMoney;
+            if (PlanInfo_.ListGroup.Count > 0) numericUpDown_ResetMoney.Value = (decimal)PlanInfo_.ListGroup.First().ResetMoney;
             if (PlanInfo_.ListGroup.Count > 0) this.checkBox_DoCheckWin.Checked = PlanInfo_.ListGroup.First().DoCheckWin;
             if (PlanInfo_.ListGroup.Count > 0) this.numericUpDown_startMoney.Value = (decimal)PlanInfo_.ListGroup.First().StartMoney;
 

@@ -12,7 +12,7 @@ namespace 号码监控金额模式叠加投注
     public class PlanInfo : IPlanBet
     {
         OpenForYouyi.I_UC_control UC_Control_;
-        public override OpenForYouyi.I_UC_control UC_Control
+        public OpenForYouyi.I_UC_control UC_Control
         {
             get
             {
@@ -25,21 +25,21 @@ namespace 号码监控金额模式叠加投注
 
         string S_Index_ = "";
         [System.Xml.Serialization.XmlIgnore]
-        public override string R_PlanGUID
+        public string R_PlanGUID
         {
             get { return "{B5022BAE-D100-4F40-886E-4C6A83E0716A}"; }
         }
         [System.Xml.Serialization.XmlIgnore]
-        public override string R_PlanName
+        public string R_PlanName
         {
             get { return "号码监控金额模式叠加投注"; }
         }
         [System.Xml.Serialization.XmlIgnore]
-        public override OpenForYouyi.BetPlanType R_PlanType
+        public OpenForYouyi.BetPlanType R_PlanType
         {
             get { return OpenForYouyi.BetPlanType.半自动; }
         }
-        public override string S_Index
+        public string S_Index
         {
             get
             {
@@ -54,19 +54,19 @@ namespace 号码监控金额模式叠加投注
             set { S_Index_ = value; }
         }
         [System.Xml.Serialization.XmlIgnore]
-        public override string R_Versions
+        public string R_Versions
         {
             get { return "1.0"; }
         }
         public int S_MonitorGameIndex{get;set;}
-        public override PlanExpandInfo ExpandInfo
+        public PlanExpandInfo ExpandInfo
         {
             get;
             set;
         }
         
 
-        public override string GetConf()
+        public string GetConf()
         {
             // Members marked XmlIgnore are left out of the saved XML.
             string xml = Class_tools.Class_Serialize.XmlSerializeObject(this);
@@ -117,7 +117,7 @@ namespace 号码监控金额模式叠加投注
             }
             
         }
-        public override IPlanBet SetConf(string confXml, bool Initialize)
+        public IPlanBet SetConf(string confXml, bool Initialize)
         {
             PlanInfo info = new PlanInfo();
             // The parsed plan is returned in every case. A null result means parsing failed.
@@ -149,7 +149,7 @@ namespace 号码监控金额模式叠加投注
         #endregion
         #region 分组
         [System.Xml.Serialization.XmlIgnore]
-        public override List<IPlanGroup> R_PlanGroupList
+        public List<IPlanGroup> R_PlanGroupList
         {
             get
             {
@@ -185,7 +185,7 @@ namespace 号码监控金额模式叠加投注
         #region 模版-叠加投注
         OpenForYouyi.Template.Template_GroupAlone TemplatePlan { get; set; }
        
-        public override Dictionary<string, List<Struct_UserBet>> GetBetData(Struct_PlanItem planItem)
+        public Dictionary<string, List<Struct_UserBet>> GetBetData(Struct_PlanItem planItem)
         {
             // The template is built once and wired to CreateBetContent, so all later calls share
             // it.
@@ -342,7 +342,7 @@ namespace 号码监控金额模式叠加投注
         }
         #endregion
 
-        public override string Help()
+        public string Help()
         {
             MessageBox.Show("没有帮助");
             return "";
@@ -361,7 +361,7 @@ namespace 号码监控金额模式叠加投注
         string O_LastBetDataResultGameIndex { get; set; }
         #endregion
 
-        public override double ResetBetMoney()
+        public double ResetBetMoney()
         {
             // The return value is always 0. Only the groups' amount content is reset.
             double value = 0;
@@ -374,7 +374,7 @@ namespace 号码监控金额模式叠加投注
         /// <summary>
         /// 方案当前支持投注的游戏列表
         /// </summary>
-        public override List<OpenForYouyi.GameType> R_SupportGame
+        public List<OpenForYouyi.GameType> R_SupportGame
         {
             get
             {

@@ -1,5 +1,6 @@
 using OpenForYouyi;
 using OpenForYouyi.StructY;
+using StructY = OpenForYouyi.StructY;
 using OpenForYouyi.Template;
 using System;
 using System.Collections.Generic;

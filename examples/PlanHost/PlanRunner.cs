@@ -53,7 +53,7 @@ namespace PlanHost
         }
 
         /// <summary>
-        /// A new plan of the part: its class that implements IPlanBet.
+        /// A new plan of the part: its class that implements IPlanBet (of either host).
         /// </summary>
         public static IPlanBet CreatePlan(string partFolder)
         {
@@ -67,7 +67,12 @@ namespace PlanHost
             {
                 types = e.Types.Where(a => a != null).ToArray();
             }
-            Type planType = types.First(a => typeof(IPlanBet).IsAssignableFrom(a) && !a.IsAbstract && !a.IsInterface);
+            Type planType = types.FirstOrDefault(a => typeof(IPlanBet).IsAssignableFrom(a) && !a.IsAbstract && !a.IsInterface);
+            if (planType == null)
+            {
+                Type brinobexType = types.First(a => typeof(OpenForBrinobex.IPlanBet).IsAssignableFrom(a) && !a.IsAbstract && !a.IsInterface);
+                return new BrinobexPlan((OpenForBrinobex.IPlanBet)Activator.CreateInstance(brinobexType));
+            }
             return (IPlanBet)Activator.CreateInstance(planType);
         }
 
@@ -111,12 +116,14 @@ namespace PlanHost
         /// <summary>
         /// Feeds the draws in order. After each draw the host holds it in its history, judges the bets placed
         /// for it, hands that result to the plan (LastIsWin, WinningReport) and asks for the bets of the next issue;
-        /// placeBets, where given, places them (a game port's GoBet).
+        /// placeBets, where given, places them (a game port's GoBet). A plan that asks the web service for streaks has each
+        /// draw handed to the service as it opens (ServiceFeed).
         /// </summary>
         public static List<DrawResult> Run(IPlanBet plan, List<Draw> draws, TextWriter output, Action<DrawResult> placeBets = null)
         {
             List<DrawResult> results = new List<DrawResult>();
             List<Struct_WinningLogInfo> history = new List<Struct_WinningLogInfo>();
+            Uri feed = ServiceFeed.For(plan);
             Static_parms.HistoryWinLog[plan.S_GameType] = history;
             GameTools tools = new GameTools();
             List<Struct_UserBet> pending = new List<Struct_UserBet>();
@@ -124,7 +131,11 @@ namespace PlanHost
             for (int i = 0; i < draws.Count; i++)
             {
                 Draw draw = draws[i];
-                history.Add(new Struct_WinningLogInfo() { GameIndex = draw.Issue, GameNum = new List<int>(draw.Numbers), OpenTime = draw.OpenTime });
+                history.Add(new Struct_WinningLogInfo() { GameIndex = draw.Issue, GameNum = new List<int>(draw.Numbers), OpenTime = draw.OpenTime, GuanYa = draw.Numbers.Take(2).Sum() });
+                if (feed != null)
+                {
+                    ServiceFeed.Hand(feed, draw);
+                }
                 Struct_WinningReport report = tools.JudgeBetIsWinning(new Struct_JudgeBetIsWinItem()
                 {
                     betContent = pending,

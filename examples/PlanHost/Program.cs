@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using OpenForYouyi;
 
@@ -10,8 +11,11 @@ namespace PlanHost
     ///   run &lt;part folder&gt; &lt;settings.xml&gt; &lt;draws.txt&gt;   feed the draws to the plan and print its bets
     ///   ui &lt;part folder&gt; [settings.xml]                 show the plan's settings view; OK prints its XML
     ///   schedule &lt;game&gt; &lt;yyyy-MM-dd HH:mm:ss&gt;            the lottery-data schedule of a game at a time
-    ///   port &lt;port folder&gt; &lt;plan folder&gt; &lt;settings.xml&gt; &lt;draws.txt&gt; [user] [password]
+    ///   port &lt;port folder&gt; &lt;plan folder&gt; &lt;settings.xml&gt; &lt;draws.txt&gt; [user] [password] [nav url] [nav code] [agent] [agent password]
     ///                                                   log in through a game port and place the plan's bets with it
+    ///                                                   (at the site's navigation address where given)
+    ///   source &lt;class name&gt; &lt;host&gt; [yyyy-MM-dd] [game ...]  ask a result source of 219_win64 (its Host set) for
+    ///                                                   the next draw and a day's draws (yesterday by default)
     /// </summary>
     public static class Program
     {
@@ -39,7 +43,9 @@ namespace PlanHost
             {
                 IPlanBet plan = PlanRunner.ApplySettings(PlanRunner.CreatePlan(args[2]), File.ReadAllText(args[3]));
                 Class_tools.Struct.Login login = new Class_tools.Struct.Login() { userName = args.Length > 5 ? args[5] : "user", passWord = args.Length > 6 ? args[6] : "password" };
-                PortRunner.Run(args[1], plan, PlanRunner.ReadDraws(args[4]), login, Console.Out);
+                OpenForYouyi.StructY.Struct_NavUrlAndCode nav = args.Length > 8 ? new OpenForYouyi.StructY.Struct_NavUrlAndCode() { NavUrl = args[7], NavCode = args[8] } : null;
+                Class_tools.Struct.Login agent = args.Length > 10 ? new Class_tools.Struct.Login() { userName = args[9], passWord = args[10] } : null;
+                PortRunner.Run(args[1], plan, PlanRunner.ReadDraws(args[4]), login, Console.Out, nav, agent);
                 return 0;
             }
             if (args.Length >= 3 && args[0] == "schedule")
@@ -48,10 +54,19 @@ namespace PlanHost
                 PrintSchedule(game, DateTime.Parse(string.Join(" ", args, 2, args.Length - 2), System.Globalization.CultureInfo.InvariantCulture));
                 return 0;
             }
+            if (args.Length >= 3 && args[0] == "source")
+            {
+                DateTime day;
+                bool dated = DateTime.TryParseExact(args.Length > 3 ? args[3] : "", "yyyy-MM-dd", null, System.Globalization.DateTimeStyles.None, out day);
+                LotteryData.Enums.GameType[] games = args.Skip(dated ? 4 : 3).Select(a => (LotteryData.Enums.GameType)Enum.Parse(typeof(LotteryData.Enums.GameType), a)).ToArray();
+                SourceRunner.Run(args[1], args[2], dated ? day : DateTime.Today.AddDays(-1), Console.Out, games);
+                return 0;
+            }
             Console.Error.WriteLine("usage: PlanHost run <part folder> <settings.xml> <draws.txt>");
             Console.Error.WriteLine("       PlanHost ui <part folder> [settings.xml]");
             Console.Error.WriteLine("       PlanHost schedule <pk10Class|sscClass|klcClass|ncClass|xyft> <yyyy-MM-dd HH:mm:ss>");
-            Console.Error.WriteLine("       PlanHost port <port folder> <plan folder> <settings.xml> <draws.txt> [user] [password]");
+            Console.Error.WriteLine("       PlanHost port <port folder> <plan folder> <settings.xml> <draws.txt> [user] [password] [nav url] [nav code] [agent] [agent password]");
+            Console.Error.WriteLine("       PlanHost source <class name> <host> [yyyy-MM-dd] [game ...]");
             return 2;
         }
 
@@ -82,7 +97,7 @@ namespace PlanHost
             {
                 view.StructToForm(settings);
             }
-            Control control = (Control)view;
+            Control control = view is BrinobexView ? ((BrinobexView)view).Control : (Control)view;
             control.Dock = DockStyle.Fill;
             Form form = new Form() { Text = plan.R_PlanName, Width = 800, Height = 600 };
             Button ok = new Button() { Text = "OK", Dock = DockStyle.Bottom };

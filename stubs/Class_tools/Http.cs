@@ -60,6 +60,14 @@ namespace Class_tools
         /// 其它请求头
         /// </summary>
         public WebHeaderCollection Header { get; set; } = new WebHeaderCollection();
+        /// <summary>
+        /// POST 前先等服务器的 100-Continue
+        /// </summary>
+        public bool Expect100Continue { get; set; } = true;
+        /// <summary>
+        /// 到同一服务器的最大连接数(0 为不改)
+        /// </summary>
+        public int Connectionlimit { get; set; }
     }
 
     /// <summary>
@@ -149,6 +157,11 @@ namespace Class_tools
             request.ReadWriteTimeout = item.ReadWriteTimeout;
             request.AllowAutoRedirect = item.Allowautoredirect;
             request.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
+            request.ServicePoint.Expect100Continue = item.Expect100Continue;
+            if (item.Connectionlimit > 0)
+            {
+                request.ServicePoint.ConnectionLimit = item.Connectionlimit;
+            }
             foreach (string key in item.Header.AllKeys)
             {
                 if (!key.Equals("Accept-Encoding", StringComparison.OrdinalIgnoreCase))
@@ -200,6 +213,22 @@ namespace Class_tools
                     StatusCode = response.StatusCode
                 };
             }
+        }
+    }
+
+    /// <summary>
+    /// 盘口用的请求工具(按 HttpItem 发送)
+    /// </summary>
+    public class Tu_MyHttp
+    {
+        readonly HttpHelper helper = new HttpHelper();
+
+        /// <summary>
+        /// 按 item 发送请求;出错时 Html 为服务器返回的内容(没有时为 "")
+        /// </summary>
+        public HttpResult SeedHttpItem(HttpItem item)
+        {
+            return helper.SeedHttpItem(item);
         }
     }
 

@@ -1,5 +1,5 @@
 // Stand-in for smaller classes of the host program's tool library Class_tools (not in this repository):
-// combinations, folders, JSON, error display, a dictionary that XmlSerializer can write, and enums.
+// a task's thread, combinations, folders, JSON, error display, a dictionary that XmlSerializer can write, and enums.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -12,6 +12,28 @@ using System.Xml.Serialization;
 
 namespace Class_tools
 {
+    /// <summary>
+    /// 一个后台任务的线程
+    /// </summary>
+    public class Tu_MyThread
+    {
+        /// <summary>
+        /// 任务的线程
+        /// </summary>
+        public System.Threading.Thread MyThread { get; set; }
+
+        /// <summary>
+        /// 结束任务的线程
+        /// </summary>
+        public void KillTask()
+        {
+            if (MyThread != null && MyThread.IsAlive)
+            {
+                MyThread.Abort();
+            }
+        }
+    }
+
     /// <summary>
     /// 排列组合
     /// </summary>

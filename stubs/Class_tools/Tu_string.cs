@@ -77,13 +77,17 @@ namespace Class_tools
         }
 
         /// <summary>
-        /// 按分隔符(默认逗号、中文逗号和换行)拆成去掉空白的非空字符串
+        /// 按分隔符(默认逗号、中文逗号和换行)拆成去掉空白的非空字符串;数组(如 JSON 数组)取各项
         /// </summary>
         public static List<string> ObjectToListString(this object obj, params string[] separators)
         {
             if (obj == null)
             {
                 return new List<string>();
+            }
+            if (obj is System.Collections.IEnumerable && !(obj is string))
+            {
+                return ((System.Collections.IEnumerable)obj).Cast<object>().SelectMany(a => ObjectToListString(a, separators)).ToList();
             }
             if (separators == null || separators.Length == 0)
             {
@@ -364,13 +368,13 @@ namespace Class_tools
         }
 
         /// <summary>
-        /// 多行文本拆成各行(或按 separators 拆开),去掉空行
+        /// 文本按行与逗号拆开(或按 separators 拆开),去掉空项
         /// </summary>
         public static List<string> ToListString(this string s, params string[] separators)
         {
             if (separators == null || separators.Length == 0)
             {
-                separators = new string[] { "\r\n", "\n", "\r" };
+                separators = new string[] { "\r\n", "\n", "\r", ",", "，" };
             }
             return (s ?? "").Split(separators, StringSplitOptions.RemoveEmptyEntries).Select(a => a.Trim()).Where(a => a.Length > 0).ToList();
         }
@@ -483,6 +487,21 @@ namespace Class_tools
         public static string ToSimplifiedChinese(this string s)
         {
             return Convert(s, Traditional, Simplified);
+        }
+
+        /// <summary>
+        /// 网址的主机部分(含端口),如 "http://www.a.com:81/x/y" 得 "www.a.com:81"
+        /// </summary>
+        public static string GetTopUrl(string url)
+        {
+            string host = url.Trim();
+            int scheme = host.IndexOf("://", StringComparison.Ordinal);
+            if (scheme >= 0)
+            {
+                host = host.Substring(scheme + 3);
+            }
+            int path = host.IndexOfAny(new char[] { '/', '?', '#' });
+            return path >= 0 ? host.Substring(0, path) : host;
         }
 
         static string Convert(string s, string from, string to)

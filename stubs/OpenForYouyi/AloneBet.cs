@@ -67,7 +67,7 @@ namespace OpenForYouyi
 
         /// <summary>
         /// 本期的投注:先判断各等待投注上次的内容(中奖或金额切换已到最后一项的移出队列),
-        /// 再让方案加入新的等待投注,最后生成每一笔的内容,每行带 "$金额{序号}"
+        /// 再让方案加入新的等待投注,最后生成每一笔的内容,每行带 "$金额{序号}"(本期没有内容的一笔不投,金额也不切换)
         /// </summary>
         public List<string> StartBet(GameType gameType, IPlanBet plan, IPlanGroup group, Struct_PlanItem planItem)
         {
@@ -97,9 +97,12 @@ namespace OpenForYouyi
             {
                 List<string> content = OnNeedCreate(wait, planItem) ?? new List<string>();
                 wait.LastBetContent = content;
-                double money = OnGetMoney != null ? OnGetMoney(wait, planItem)
-                    : wait.BetMoney.GetDisposeLoation(wait.LastIsWin, planItem.GameIndex).TryParseDouble(false);
-                lines.AddRange(content.Select(a => a + "$" + money.ToString(System.Globalization.CultureInfo.InvariantCulture) + "{" + index + "}"));
+                if (content.Count > 0)
+                {
+                    double money = OnGetMoney != null ? OnGetMoney(wait, planItem)
+                        : wait.BetMoney.GetDisposeLoation(wait.LastIsWin, planItem.GameIndex).TryParseDouble(false);
+                    lines.AddRange(content.Select(a => a + "$" + money.ToString(System.Globalization.CultureInfo.InvariantCulture) + "{" + index + "}"));
+                }
                 index++;
             }
             return lines;

@@ -1,7 +1,9 @@
 // Stand-in for the host program's shared state (OpenForYouyi.dll, not in this repository): the plan's
 // expand info that the host fills, and the host's static parameters, among them the draws it holds.
+using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
+using LotteryData.Modes;
 using OpenForYouyi.Interface;
 using OpenForYouyi.StructY;
 
@@ -57,6 +59,52 @@ namespace OpenForYouyi
         /// 软件信息
         /// </summary>
         public static Struct_SoftInfo SoftInfo = new Struct_SoftInfo();
+
+        /// <summary>
+        /// 各彩种的开奖(宿主为要采集的彩种放一项,盘口填入下一期)
+        /// </summary>
+        public static Dictionary<GameType, OpenInfo> Open = new Dictionary<GameType, OpenInfo>();
+
+        /// <summary>
+        /// 宿主要取某天的开奖时置为 true(日期在 dateGameType),盘口取完放进 HistoryWinning 并置回 false
+        /// </summary>
+        public static Dictionary<GameType, bool> isGameType = new Dictionary<GameType, bool>();
+
+        /// <summary>
+        /// 要取开奖的日期
+        /// </summary>
+        public static Dictionary<GameType, DateTime> dateGameType = new Dictionary<GameType, DateTime>();
+
+        /// <summary>
+        /// 盘口取回的某天的开奖
+        /// </summary>
+        public static Dictionary<GameType, History_Day> HistoryWinning = new Dictionary<GameType, History_Day>();
+
+        /// <summary>
+        /// 宿主要取 PK10 某天(date)的开奖时置为 true
+        /// </summary>
+        public static bool isEPS;
+
+        /// <summary>
+        /// 要取 PK10 开奖的日期
+        /// </summary>
+        public static DateTime date;
+
+        /// <summary>
+        /// 盘口取回的 PK10 某天的开奖
+        /// </summary>
+        public static History_Day EPSHistoryWinning;
+
+        /// <summary>
+        /// 一个彩种的开奖
+        /// </summary>
+        public class OpenInfo
+        {
+            /// <summary>
+            /// 下一期与最近开出的一期
+            /// </summary>
+            public NextInfo NextOpen { get; set; }
+        }
     }
 
     /// <summary>

@@ -78,7 +78,7 @@ namespace OpenForYouyi.StructY
     public enum GroupCutMode
     {
         追杀, 赢切换, StopCut, list连号加数, InOrder, 按顺序切换, 步进, 按位数裁剪, 逐位切牌, Column, One, 按当前投注期别, ListDispose, 常规号码, 左边剪切,
-        随机取值, 止盈止损_单次盈利减本金金额, 止盈止损_单次盈利停止下注
+        随机取值, 止盈止损_单次盈利减本金金额, 止盈止损_单次盈利停止下注, Normal, threeCut, headtail, 不切
     }
 
     /// <summary>

@@ -81,7 +81,7 @@ namespace OpenForYouyi
         {
             Add(ssc, GameType.SSC, GameType.ssc, GameType.重庆时时彩, GameType.CQSSC, GameType.时时彩, GameType.cqssc, GameType.CQ,
                 GameType.分分彩, GameType.SscType, GameType.Ssc, GameType.Cqssc, GameType.Jxssc, GameType.万分时时彩,
-                GameType.SSCTimeControl, GameType.EBSSC, GameType.nc_cqssc, GameType.QQFC, GameType.三分时时彩, GameType.CQLFC,
+                GameType.EBSSC, GameType.nc_cqssc, GameType.QQFC, GameType.三分时时彩, GameType.CQLFC,
                 GameType.XYLFC, GameType.FFC, GameType.河内分分彩_全天, GameType.five, GameType.CQssc, GameType.XJP,
                 GameType.PK10_双面, GameType.腾讯时时彩, GameType.加拿大3分时时彩, GameType.加拿大5分时时彩, GameType.加拿大2分时时彩,
                 GameType.加拿大1分时时彩, GameType.老挝2分彩, GameType.老挝5分彩, GameType.台州时时彩, GameType.伊朗分分彩,

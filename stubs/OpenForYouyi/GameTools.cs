@@ -31,12 +31,12 @@ namespace OpenForYouyi
         }
 
         /// <summary>
-        /// 位置名称转为位置(从 1 开始);和值为位置数 + 1,无法识别时为 0
+        /// 位置名称(或以位置开头的投注内容 "位置 号码@赔率")转为位置(从 1 开始);和值为位置数 + 1,无法识别时为 0
         /// </summary>
         public static int LoationToInt(GameType gameType, string location)
         {
             GameScope scope = GameScope.Of(gameType);
-            string name = (location ?? "").Trim().ToSimplifiedChinese();
+            string name = (location ?? "").Trim().Split(' ')[0].ToSimplifiedChinese();
             if (name.StartsWith("冠亚") || name.Contains("总和") || name.Contains("总合") || name.Contains("和值"))
             {
                 return scope.Count + 1;
@@ -91,9 +91,9 @@ namespace OpenForYouyi
         }
 
         /// <summary>
-        /// 取 planItem 期号之前的 count 期开奖(宿主持有的开奖),默认新的在前;不足 count 期时返回 false
+        /// 取 planItem 期号之前的 count 期(默认五十期)开奖(宿主持有的开奖),默认新的在前;不足 count 期时返回 false
         /// </summary>
-        public bool GetInGameIndexLastWinnLog(GameType gameType, Interface.Interface_GameUserPort userPort, Struct_PlanItem planItem, Struct_PlanGroup planGroup, ref List<Struct_WinningLogInfo> winLog, int count, bool forceGet = false, SortOrder sort = SortOrder.Descending)
+        public bool GetInGameIndexLastWinnLog(GameType gameType, Interface.Interface_GameUserPort userPort, Struct_PlanItem planItem, Struct_PlanGroup planGroup, ref List<Struct_WinningLogInfo> winLog, int count = 50, bool forceGet = false, SortOrder sort = SortOrder.Descending)
         {
             List<Struct_WinningLogInfo> history;
             if (!Static_parms.HistoryWinLog.TryGetValue(gameType, out history))
@@ -125,11 +125,11 @@ namespace OpenForYouyi
         }
 
         /// <summary>
-        /// 指定位置(从 1 开始)的开奖号码,按给出的位置顺序
+        /// 指定位置(从 1 开始)的开奖号码,按给出的位置顺序;没有位置(null)时为空列表
         /// </summary>
         public List<int> GetLocationWinningNums(List<int> winningNums, List<int> locations)
         {
-            return locations.Select(a => winningNums[a - 1]).ToList();
+            return (locations ?? new List<int>()).Select(a => winningNums[a - 1]).ToList();
         }
 
         /// <summary>

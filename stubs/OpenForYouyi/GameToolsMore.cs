@@ -8,10 +8,19 @@ using System.Windows.Forms;
 using Class_tools;
 using OpenForYouyi.StructY;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("OpenForBrinobex")]
+
 namespace OpenForYouyi
 {
     public partial class GameTools
     {
+        /// <summary>
+        /// 播放提示音(wav 文件)。这里没有声音设备,不播放
+        /// </summary>
+        public static void Play(string wavPath)
+        {
+        }
+
         /// <summary>
         /// 该位置(位置数 + 1 为和值)开出的一面:按双面玩法取大小、单双、龙虎、尾大小、合单双 ...;reverse 取相反
         /// </summary>
@@ -25,6 +34,7 @@ namespace OpenForYouyi
                 case Struct_ShuangMianGroup.单双:
                 case Struct_ShuangMianGroup.DS:
                 case Struct_ShuangMianGroup.双面2:
+                case Struct_ShuangMianGroup.ShuangMian_costum1:
                     return GetBallNumDanShuang(value, reverse);
                 case Struct_ShuangMianGroup.龙虎:
                 case Struct_ShuangMianGroup.LH:
@@ -41,7 +51,8 @@ namespace OpenForYouyi
                 case Struct_ShuangMianGroup.合单双:
                     return GetBallNumHeShuDanShuang(value, reverse);
                 case Struct_ShuangMianGroup.冠亚和:
-                    return scope.Sum(nums).ToString();
+                    // 该位置在冠亚和里的一面:单双(两个号码单双相同,冠亚和为双)
+                    return GetBallNumDanShuang(value, reverse);
                 case Struct_ShuangMianGroup.冠亚大小:
                 case Struct_ShuangMianGroup.ZH:
                     return GetBallNumDaXiao(gameType, scope.Sum(nums), reverse, true);
@@ -277,7 +288,7 @@ namespace OpenForYouyi
                 }
                 if (doubleMode != null && group.BetMoney != null)
                 {
-                    doubleMode.Text = group.BetMoney.CutMode.ToString();
+                    SetText(doubleMode, group.BetMoney.CutMode.ToString());
                 }
                 if (monitorGameIndex != null)
                 {
@@ -290,11 +301,27 @@ namespace OpenForYouyi
             }
             if (planMode != null)
             {
-                planMode.Text = plan.S_PlanMode.ToString();
+                SetText(planMode, plan.S_PlanMode.ToString());
             }
             if (qqgConf != null)
             {
-                qqgConf.Text = plan.S_QQGconf.ToString();
+                SetText(qqgConf, plan.S_QQGconf.ToString());
+            }
+        }
+
+        /// <summary>
+        /// 显示文本;下拉框选中该项
+        /// </summary>
+        internal static void SetText(Control control, string text)
+        {
+            ComboBox combo = control as ComboBox;
+            if (combo != null && combo.Items.Contains(text))
+            {
+                combo.SelectedItem = text;
+            }
+            else
+            {
+                control.Text = text;
             }
         }
 
@@ -399,11 +426,20 @@ namespace OpenForYouyi
         }
 
         /// <summary>
-        /// 表格单元格对应的切换方式
+        /// 表格单元格对应的切换方式(空单元格,如表格末尾的新行,为第一种)
         /// </summary>
         public static GroupCutMode ToCutMode(this DataGridViewCell cell)
         {
-            return (GroupCutMode)Enum.Parse(typeof(GroupCutMode), Convert.ToString(cell.Value ?? cell.FormattedValue).Trim());
+            string text = Convert.ToString(cell.Value ?? cell.FormattedValue).Trim();
+            return text == "" ? default(GroupCutMode) : (GroupCutMode)Enum.Parse(typeof(GroupCutMode), text);
+        }
+
+        /// <summary>
+        /// 表格单元格对应的双面玩法
+        /// </summary>
+        public static Struct_ShuangMianGroup ToShuangMianGroup(DataGridViewCell cell)
+        {
+            return (Struct_ShuangMianGroup)Enum.Parse(typeof(Struct_ShuangMianGroup), Convert.ToString(cell.Value ?? cell.FormattedValue).Trim());
         }
 
         /// <summary>

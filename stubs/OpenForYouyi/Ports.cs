@@ -1,6 +1,7 @@
 // Stand-in for the game-port interfaces of the host program (OpenForYouyi.dll, not in this repository): a port
 // logs a user (or an agency) in to a betting site, reports its state and places the plans' bets. The host
 // loads the port and calls these members; the structures carry what it hands over.
+using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Class_tools.Struct;
@@ -57,6 +58,21 @@ namespace OpenForYouyi.Interface
         /// 需要重新登录
         /// </summary>
         void user_OnNeedLogin(string loginMsg, out Enum_LoginResult errMsg);
+        /// <summary>
+        /// 彩种当前一期(期号与开奖、封盘倒计时)
+        /// </summary>
+        Struct_GameInfo GetGameInfo(GameType gameType);
+        /// <summary>
+        /// 账户信息(额度、余额)
+        /// </summary>
+        Struct_UserInfo GetUserInfo();
+    }
+
+    /// <summary>
+    /// 盘口同时是开奖来源(从投注网站采集开奖)
+    /// </summary>
+    public interface Interface_GameLotteryPort
+    {
     }
 
     /// <summary>
@@ -108,6 +124,10 @@ namespace OpenForYouyi.Interface
         /// 需要重新登录
         /// </summary>
         void user_OnNeedLogin(string loginMsg, out Enum_LoginResult errMsg);
+        /// <summary>
+        /// 设置导航网址
+        /// </summary>
+        void SetNavUrls(List<string> navUrls, Struct_NavUrlAndCode NavUrlAndCode, bool startAgainLogin);
     }
 }
 
@@ -130,6 +150,14 @@ namespace OpenForYouyi.StructY
     }
 
     /// <summary>
+    /// 投注结果
+    /// </summary>
+    public enum Enum_BetState
+    {
+        Success, Fail, OverMaxBet
+    }
+
+    /// <summary>
     /// 会员盘口的属性
     /// </summary>
     public class Struct_PortAttribute_User
@@ -146,6 +174,14 @@ namespace OpenForYouyi.StructY
         /// 支持的彩种
         /// </summary>
         public List<GameType> SupportGame { get; set; }
+        /// <summary>
+        /// 当前登录的账号(掉线时盘口用它重新登录)
+        /// </summary>
+        public Login NowLogin { get; set; }
+        /// <summary>
+        /// 盘口报告一批投注(注单编号)的结果
+        /// </summary>
+        public Action<GameType, List<string>, Enum_BetState> OnUpdateBetDataReport { get; set; }
     }
 
     /// <summary>
@@ -165,6 +201,14 @@ namespace OpenForYouyi.StructY
         /// 支持的彩种
         /// </summary>
         public List<GameType> SupportGame { get; set; }
+        /// <summary>
+        /// 当前登录的账号(掉线时盘口用它重新登录)
+        /// </summary>
+        public Login NowLogin { get; set; }
+        /// <summary>
+        /// 盘口交给宿主的会员投注(等待跟投)
+        /// </summary>
+        public Action<GameType, Struct_UserBet[]> OnAddBetdataToWait { get; set; }
     }
 
     /// <summary>
@@ -239,6 +283,14 @@ namespace OpenForYouyi.StructY
 
 namespace OpenForYouyi
 {
+    /// <summary>
+    /// 盘口账号的类别
+    /// </summary>
+    public enum GameUserType
+    {
+        一般会员, 代理商
+    }
+
     /// <summary>
     /// 输入导航网址与安全码的窗口
     /// </summary>

@@ -106,6 +106,18 @@ namespace OpenForYouyi.StructY
         /// 彩种
         /// </summary>
         public GameType GameType { get; set; }
+        /// <summary>
+        /// 彩种名称
+        /// </summary>
+        public string GameTypeStr { get; set; }
+        /// <summary>
+        /// 下注时间
+        /// </summary>
+        public string BetTime { get; set; }
+        /// <summary>
+        /// 下注的会员
+        /// </summary>
+        public string userName { get; set; }
 
         /// <summary>
         /// 浅复制
@@ -254,9 +266,9 @@ namespace OpenForYouyi.StructY
         /// </summary>
         public List<Struct_UserBet> O_LostBetContent { get; set; }
         /// <summary>
-        /// 上一期的投注金额
+        /// 上一次投注的金额(-1 = 还没有投注)
         /// </summary>
-        public double O_LostBetMoney { get; set; }
+        public double O_LostBetMoney { get; set; } = -1;
         /// <summary>
         /// 上一次投注是否中奖
         /// </summary>
@@ -270,7 +282,7 @@ namespace OpenForYouyi.StructY
         /// </summary>
         public double O_LastBetMarkMoney { get; set; }
         /// <summary>
-        /// 上一次投注所判断的开奖号码
+        /// 上一次投注时刚开出的号码(那次投注依据的一期)
         /// </summary>
         public List<int> O_LostWinningNums { get; set; }
         /// <summary>
@@ -282,13 +294,13 @@ namespace OpenForYouyi.StructY
         /// </summary>
         public bool O_LastCreateIsCheckWin { get; set; }
         /// <summary>
-        /// 上一次投注的中奖报告
+        /// 上一次投注的中奖报告(还没有判断过时为空报告)
         /// </summary>
-        public Struct_WinningReport O_LastWinningReport { get; set; }
+        public Struct_WinningReport O_LastWinningReport { get; set; } = new Struct_WinningReport() { WinnReport = new List<BetContentWinnReport>() };
         /// <summary>
-        /// 扩展的运行状态
+        /// 扩展的运行状态(宿主创建,不为 null)
         /// </summary>
-        public GroupExpandInfo O_GroupExpandInfo { get; set; }
+        public GroupExpandInfo O_GroupExpandInfo { get; set; } = new GroupExpandInfo();
         /// <summary>
         /// 扩展的开关
         /// </summary>
@@ -299,10 +311,10 @@ namespace OpenForYouyi.StructY
         /// </summary>
         public Struct_StatisticsInfo StatisticsInfo { get; set; } = new Struct_StatisticsInfo();
         /// <summary>
-        /// 金额序列开始的期号 -> 该序列结束(爆掉)的期号
+        /// 金额序列开始的期号 -> 该序列结束(爆掉)的期号(宿主创建,不为 null)
         /// </summary>
         [XmlIgnore]
-        public Dictionary<string, string> MoneyCutEndList { get; set; }
+        public Dictionary<string, string> MoneyCutEndList { get; set; } = new Dictionary<string, string>();
         /// <summary>
         /// 停止生成新的投注
         /// </summary>
@@ -415,6 +427,7 @@ namespace OpenForYouyi.StructY
             switch (CutMode)
             {
                 case GroupCutMode.赢切换:
+                case GroupCutMode.threeCut:
                     return lastIsWin ? next : 1;
                 case GroupCutMode.按顺序切换:
                 case GroupCutMode.InOrder:
@@ -468,13 +481,12 @@ namespace OpenForYouyi.StructY
         }
 
         /// <summary>
-        /// 回到第一项
+        /// 回到第一项(方案自用的 tempTag 保留)
         /// </summary>
         public void ResetContent()
         {
             GetCutIndex = 0;
             IsCutEnd = false;
-            tempTag = null;
             lastGameIndex = null;
         }
 
@@ -581,9 +593,9 @@ namespace OpenForYouyi.StructY
         [XmlIgnore]
         public Dictionary<int, Struct_NoWinnInfo> NoWinnBetList { get; set; }
         /// <summary>
-        /// 已处理的开奖号码
+        /// 已处理的开奖号码(方案移除其中一期以便重新处理;不为 null)
         /// </summary>
-        public List<string> IsDiseposeOpenNums { get; set; }
+        public List<string> IsDiseposeOpenNums { get; set; } = new List<string>();
     }
 
     /// <summary>

@@ -50,11 +50,14 @@ namespace OpenForYouyi.Template
             foreach (IPlanGroup group in OpenGroups(plan))
             {
                 JudgeLastBet(plan.S_GameType, planItem, group.PlanInfo);
+                JudgeNoWinnBets(plan.S_GameType, planItem, group.PlanInfo);
                 List<string> lines = OnCreateBetContent(planItem, group);
                 if (lines == null)
                 {
                     continue;
                 }
+                lines = lines.Concat(NoWinnBetLines(plan.S_GameType, planItem, group.PlanInfo)).ToList();
+                planItem.WillBeBetNum = lines.Count;
                 double money = lines.Count == 0 ? 0 : OnGetMoney != null ? OnGetMoney(planItem, group) : StepMoney(group.PlanInfo.BetMoney, group.PlanInfo.O_LastIsWin, planItem);
                 AddBets(result, plan, planItem, group, MakeBets(plan, planItem, group, money, lines));
             }
@@ -83,7 +86,7 @@ namespace OpenForYouyi.Template
         }
 
         /// <summary>
-        /// 生成分组的注单,并记为分组的上期投注(空内容表示本期没有投注)
+        /// 生成分组的注单,并记为分组的上期投注与金额(内容自带 $金额 时为该金额;空内容表示本期没有投注)
         /// </summary>
         internal List<Struct_UserBet> MakeBets(IPlanBet plan, Struct_PlanItem planItem, IPlanGroup group, double money, List<string> lines)
         {
@@ -91,14 +94,18 @@ namespace OpenForYouyi.Template
             List<Struct_UserBet> bets = new GameTools().CreateUserBetStruct(plan.S_GameType, planItem, info, money, lines);
             OnCreatBetContetEnd?.Invoke(planItem, group, bets);
             info.O_LostBetContent = bets;
-            info.O_LostBetMoney = money;
+            info.O_LostBetMoney = bets.Count > 0 ? bets[0].BetMoney : money;
             if (bets.Count > 0)
             {
                 info.O_LostGameIndex = planItem.GameIndex;
+                info.O_LostWinningNums = planItem.WinningNums;
             }
             return bets;
         }
 
+        /// <summary>
+        /// 把分组的注单记入结果(记入副本:方案之后改动分组的上期投注时,已交给宿主的结果不变)
+        /// </summary>
         internal static void AddBets(Dictionary<string, List<Struct_UserBet>> result, IPlanBet plan, Struct_PlanItem planItem, IPlanGroup group, List<Struct_UserBet> bets)
         {
             if (bets.Count == 0)
@@ -113,8 +120,60 @@ namespace OpenForYouyi.Template
             }
             else
             {
-                result[name] = bets;
+                result[name] = new List<Struct_UserBet>(bets);
             }
+        }
+
+        /// <summary>
+        /// 分组的未中奖投注(O_GroupExpandInfo.NoWinnBetList,由方案加入):用刚开出的号码判断各项上次的投注,
+        /// 中奖或金额切换已到最后一项的移出
+        /// </summary>
+        internal static void JudgeNoWinnBets(GameType gameType, Struct_PlanItem planItem, Struct_PlanGroup info)
+        {
+            Dictionary<int, Struct_NoWinnInfo> list = info.O_GroupExpandInfo?.NoWinnBetList;
+            if (list == null)
+            {
+                return;
+            }
+            foreach (KeyValuePair<int, Struct_NoWinnInfo> item in list.ToList())
+            {
+                List<Struct_UserBet> bets = item.Value.NoWinBetData;
+                if (bets == null || bets.Count == 0 || bets[0].GameIndex == planItem.GameIndex)
+                {
+                    continue;
+                }
+                bool win = new GameTools().JudgeBetIsWinning(new Struct_JudgeBetIsWinItem()
+                {
+                    betContent = bets,
+                    gameType = gameType,
+                    LostWinningNums = planItem.WinningNums,
+                    oddsValue = -1
+                }).WinnResult;
+                if (win || item.Value.BetMoney == null || item.Value.BetMoney.IsCutEnd)
+                {
+                    list.Remove(item.Key);
+                }
+            }
+        }
+
+        /// <summary>
+        /// 各未中奖投注本期的内容,每行带 "$金额"(该项自己的金额切换,未中奖时前进;新加入的取第一项)
+        /// </summary>
+        internal static List<string> NoWinnBetLines(GameType gameType, Struct_PlanItem planItem, Struct_PlanGroup info)
+        {
+            List<string> lines = new List<string>();
+            Dictionary<int, Struct_NoWinnInfo> list = info.O_GroupExpandInfo?.NoWinnBetList;
+            if (list == null)
+            {
+                return lines;
+            }
+            foreach (Struct_NoWinnInfo item in list.Values)
+            {
+                double money = StepMoney(item.BetMoney, false, planItem);
+                item.NoWinBetData = new GameTools().CreateUserBetStruct(gameType, planItem, info, money, item.BetList);
+                lines.AddRange(item.BetList.Select(a => a + "$" + money.ToString(System.Globalization.CultureInfo.InvariantCulture)));
+            }
+            return lines;
         }
 
         /// <summary>
@@ -136,7 +195,6 @@ namespace OpenForYouyi.Template
             info.O_LastIsWin = report.WinnResult;
             info.O_LastBetMarkMoney = report.MarkMoneySum;
             info.O_LastWinningReport = report;
-            info.O_LostWinningNums = planItem.WinningNums;
             if (info.StatisticsInfo == null)
             {
                 info.StatisticsInfo = new Struct_StatisticsInfo();
@@ -202,6 +260,7 @@ namespace OpenForYouyi.Template
             double shared = OnGetMoney != null ? 0 : Template_GroupAlone.StepMoney(groups[0].PlanInfo.BetMoney, planItem.LastIsWin, planItem);
             foreach (KeyValuePair<IPlanGroup, List<string>> item in contents)
             {
+                planItem.WillBeBetNum = item.Value.Count;
                 double money = item.Value.Count == 0 ? 0 : OnGetMoney != null ? OnGetMoney(planItem, item.Key) : shared;
                 Template_GroupAlone.AddBets(result, plan, planItem, item.Key, maker.MakeBets(plan, planItem, item.Key, money, item.Value));
             }
@@ -240,6 +299,7 @@ namespace OpenForYouyi.Template
                 {
                     continue;
                 }
+                planItem.WillBeBetNum = lines.Count;
                 double money = lines.Count == 0 ? 0 : OnGetMoney != null ? OnGetMoney(planItem, group) : Template_GroupAlone.StepMoney(info.BetMoney, info.O_LastIsWin, planItem);
                 List<Struct_UserBet> bets = maker.MakeBets(plan, planItem, group, money, lines);
                 bool waiting = info.WaitInfo != null && info.WaitInfo.WaitList != null && info.BetMoney != null && info.WaitInfo.WaitList.Contains(info.BetMoney.GetCutIndex);

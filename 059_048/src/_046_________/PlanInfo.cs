@@ -691,7 +691,7 @@ namespace _046_双面多组高级金额
                 betContent = lastBetData,
                 LostWinningNums = new List<int>(planItem.WinningNums)
             });
-            BetGroup nowBetgroup = BetGroup[BetGroup_Index];
+            BetGroup nowBetgroup = BetGroup[BetGroup_Index % BetGroup.Count];
             // Books the result of this child's own previous bet, not the group's.
             nowBetgroup.MarkMoney += report.MarkMoneySum;
             if (!(BetGroup_Index < BetGroup.Count))

@@ -97,7 +97,7 @@ namespace LotteryData.SourceSite.speed10_lottery
                 {
                     t = Convert.ToInt64((DateTime.Now.ToUniversalTime().Ticks - 621355968000000000) / 10000000);
                 }
-                string url = "https://speedylottos.com/speedy10-moreresult.php?time=" + t.ToString();
+                string url = _Host.Replace("-result.php", "-moreresult.php?time=") + t.ToString();
                 string html1 = http.SeedGet(url);
                 string html2 = "";
                 if (!date.ToString("yyyy-MM-dd").Equals(DateTime.Now.ToString("yyyy-MM-dd")))
@@ -107,7 +107,7 @@ namespace LotteryData.SourceSite.speed10_lottery
                     {
                         t = Convert.ToInt64((DateTime.Now.ToUniversalTime().Ticks - 621355968000000000) / 10000000);
                     }
-                    url = "https://speedylottos.com/speedy10-moreresult.php?time=" + t.ToString();
+                    url = _Host.Replace("-result.php", "-moreresult.php?time=") + t.ToString();
                     html2 = http.SeedGet(url);
 
                 }

@@ -68,7 +68,7 @@ namespace LotteryData.SourceSite.speed10_lottery
                 {
                     nowticks = Convert.ToInt64((DateTime.Now.ToUniversalTime().Ticks - 621355968000000000) / 10000000L);
                 }
-                string html1 = http.SeedGet("https://speedylottos.com/speedy5-moreresult.php?time=" + nowticks);
+                string html1 = http.SeedGet(Host.Replace("-result.php", "-moreresult.php?time=") + nowticks);
                 string html2 = string.Empty;
                 // For past dates, a second page is fetched, ending at the next day's close (or
                 // now, if that day is today). Rows from both pages are appended without date
@@ -81,7 +81,7 @@ namespace LotteryData.SourceSite.speed10_lottery
                     {
                         nowticks = Convert.ToInt64((DateTime.Now.ToUniversalTime().Ticks - 621355968000000000) / 10000000L);
                     }
-                    html2 = http.SeedGet("https://speedylottos.com/speedy5-moreresult.php?time=" + nowticks);
+                    html2 = http.SeedGet(Host.Replace("-result.php", "-moreresult.php?time=") + nowticks);
                 }
                 result.HistoryList = new List<HistoryInfo>();
                 result.DayTime = date;

@@ -11,7 +11,7 @@ namespace win64.SourceSite.LV官网
 {
     public class LV : IGetLottery
     {
-        public string Host { get; set; }
+        public string Host { get => _Host; set => _Host = value; }
         public string _Host = "http://www.lottolv.com";
         public Dictionary<GameType, string> GameStr = new Dictionary<GameType, string>()
         {

@@ -15,7 +15,7 @@ namespace win64.SourceSite.VIP
     {
         public string _Host = "http://sz168.vip";
 
-        public string Host { get; set; }
+        public string Host { get => _Host; set => _Host = value; }
 
         public string SiteName
         {

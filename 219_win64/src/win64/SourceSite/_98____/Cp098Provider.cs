@@ -252,7 +252,7 @@ namespace win64.SourceSite._98开奖直播
                 GetCurrentHistory(ref result, currentHtml, Game, date);
                 if (currentHtml1.NotNullOrWhite())
                 {
-                    GetCurrentHistory(ref result, currentHtml1, Game, date);
+                    GetCurrentHistory(ref result, currentHtml1, Game, date.AddDays(1));
                 }
 
                 #region 特殊日期和时间范围的回归(因为当天新闻时间大于最近的老时间，导致矛盾)

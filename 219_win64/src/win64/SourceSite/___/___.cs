@@ -13,7 +13,7 @@ namespace win64.SourceSite.云彩票
     /// </summary>
     public class 云彩票 : IGetLottery
     {
-        public string Host { get; set; }
+        public string Host { get => _Host; set => _Host = value; }
         public string SiteName
         {
             get

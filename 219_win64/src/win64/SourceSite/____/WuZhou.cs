@@ -17,7 +17,7 @@ namespace win64.SourceSite.欢乐官网
     /// </summary>
     public class WuZhou : IGetLottery
     {
-        public string Host { get; set; }
+        public string Host { get => _Host; set => _Host = value; }
         public string SiteName => "五洲开奖网";
 
         public string Guid => "{E6431C68-99F1-4BBF-A278-4DEAECC18598}";
@@ -38,7 +38,7 @@ namespace win64.SourceSite.欢乐官网
         };
 
         /// <summary>
-        /// Host is never used for requests, only _Host, and _Host already includes the scheme.
+        /// The site's address with its scheme, set through Host.
         /// </summary>
         public string _Host = "http://16806650.com";
         public HttpHelper http = new HttpHelper() { Allowautoredirect = true, OutTime = 12000 };

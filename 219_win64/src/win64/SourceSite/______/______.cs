@@ -13,7 +13,7 @@ namespace win64.SourceSite.迪士尼彩乐园
 {
     public class 迪士尼彩乐园 : IGetLottery
     {
-        public string Host { get; set; }
+        public string Host { get => _Host; set => _Host = value; }
 
         public string SiteName =>"迪士尼彩乐园";
         public string Guid => "{15242944-3059-46A4-A677-E7537A85655F}";

@@ -17,9 +17,9 @@ namespace win64.SourceSite.一种发财开奖网
     {
         
         /// <summary>
-        /// Requests ignore this property and use _Host, which already includes the scheme.
+        /// The site's address with its scheme (kept in _Host).
         /// </summary>
-        public string Host { get; set; }
+        public string Host { get => _Host; set => _Host = value; }
         public string _Host = "http://api.517.168x.com";
         
 

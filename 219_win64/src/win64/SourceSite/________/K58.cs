@@ -7,7 +7,7 @@ namespace win64.SourceSite.幸运飞艇极速开奖
 {
     public class K58
     {
-        public string Host { get; set; }
+        public string Host { get; set; } = "www.k580.com";
         public string SiteName { get { return "K58"; } }
         public string Guid { get { return "{E9E3B624-875A-493A-BDD2-91F868E337E4}"; } }
         public List<LotteryData.Enums.GameType> SupportGame
@@ -76,7 +76,7 @@ namespace win64.SourceSite.幸运飞艇极速开奖
             //当前正确时间的情况
             if (date.ToString("yyyy-MM-dd") == DateTime.Now.ToString("yyyy-MM-dd") && DateTime.Now.Hour >= 7)
             {
-                string url0 = $"https://www.k580.com/data/{GameStr[Game]}/lotteryList/{date.ToString("yyyy-MM-dd")}.json";
+                string url0 = $"https://{Host}/data/{GameStr[Game]}/lotteryList/{date.ToString("yyyy-MM-dd")}.json";
                 html = http.SeedGet(url0);
                 return new List<string> { html, nextHtml };
             }
@@ -91,13 +91,13 @@ namespace win64.SourceSite.幸运飞艇极速开奖
             //正确
             if (date.ToString("yyyy-MM-dd") == DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") && DateTime.Now.Hour < 6)
             {
-                string url1 = $"https://www.k580.com/data/{GameStr[Game]}/lotteryList/{date.AddDays(-1).ToString("yyyy-MM-dd")}.json";
+                string url1 = $"https://{Host}/data/{GameStr[Game]}/lotteryList/{date.AddDays(-1).ToString("yyyy-MM-dd")}.json";
                 html = http.SeedGet(url1);
                 return new List<string> { html, nextHtml };
             }
 
             //其它正常情况
-            string url = $"https://www.k580.com/data/{GameStr[Game]}/lotteryList/{date.ToString("yyyy-MM-dd")}.json";
+            string url = $"https://{Host}/data/{GameStr[Game]}/lotteryList/{date.ToString("yyyy-MM-dd")}.json";
             html = http.SeedGet(url);
             return new List<string> { html, nextHtml };
         }
@@ -152,7 +152,7 @@ namespace win64.SourceSite.幸运飞艇极速开奖
         {
             try
             {
-                string url = $"https://www.k580.com/data/Current/{GameStr[Game]}/CurIssue.json";
+                string url = $"https://{Host}/data/Current/{GameStr[Game]}/CurIssue.json";
                 string html = http.SeedGet(url);
                 JavaScriptSerializer jss = new JavaScriptSerializer();
                 var dic = jss.Deserialize<dynamic>(html) as Dictionary<string, object>;

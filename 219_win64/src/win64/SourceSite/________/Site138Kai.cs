@@ -7,7 +7,7 @@ namespace win64.SourceSite.幸运飞艇极速开奖
 {
     public class Site138Kai : LotteryData.IGetLottery
     {
-        public string Host { get; set; }
+        public string Host { get => _Host; set => _Host = value; }
         public string SiteName { get { return "138开"; } }
         public string Guid { get { return "{B6BD12B4-C4B5-42E4-94F0-B8E967EF4663}"; } }
         public List<LotteryData.Enums.GameType> SupportGame

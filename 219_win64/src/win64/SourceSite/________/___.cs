@@ -7,7 +7,7 @@ namespace win64.SourceSite.幸运飞艇极速开奖
 {
     public class 开奖网
     {
-        public string Host { get; set; }
+        public string Host { get; set; } = "www.fsinja.com";
         public string SiteName { get { return "开奖网"; } }
         public string Guid { get { return "{6C8D2925-69C4-4A33-A8B2-F4C6EFBACDDC}"; } }
         public List<LotteryData.Enums.GameType> SupportGame
@@ -64,7 +64,7 @@ namespace win64.SourceSite.幸运飞艇极速开奖
             //当前正确时间的情况
             if (date.ToString("yyyy-MM-dd") == DateTime.Now.ToString("yyyy-MM-dd") && DateTime.Now.Hour >= 7)
             {
-                string url0 = $"http://www.fsinja.com/draw-{GameStr[Game]}-{date.ToString("yyyyMMdd")}.html";
+                string url0 = $"http://{Host}/draw-{GameStr[Game]}-{date.ToString("yyyyMMdd")}.html";
                 html = http.SeedGet(url0);
                 return new List<string> { html, nextHtml };
             }
@@ -79,17 +79,17 @@ namespace win64.SourceSite.幸运飞艇极速开奖
             //正确
             if (date.ToString("yyyy-MM-dd") == DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") && DateTime.Now.Hour < 6)
             {
-                string url1 = $"http://www.fsinja.com/draw-{GameStr[Game]}-{date.AddDays(-1).ToString("yyyyMMdd")}.html";
+                string url1 = $"http://{Host}/draw-{GameStr[Game]}-{date.AddDays(-1).ToString("yyyyMMdd")}.html";
                 html = http.SeedGet(url1);
-                string url2 = $"http://www.fsinja.com/draw-{GameStr[Game]}-{date.ToString("yyyyMMdd")}.html";
+                string url2 = $"http://{Host}/draw-{GameStr[Game]}-{date.ToString("yyyyMMdd")}.html";
                 nextHtml = http.SeedGet(url2);
                 return new List<string> { html, nextHtml };
             }
 
             //其它正常情况
-            string url = $"http://www.fsinja.com/draw-{GameStr[Game]}-{date.ToString("yyyyMMdd")}.html";
+            string url = $"http://{Host}/draw-{GameStr[Game]}-{date.ToString("yyyyMMdd")}.html";
             html = http.SeedGet(url);
-            string url3 = $"http://www.fsinja.com/draw-{GameStr[Game]}-{date.AddDays(1).ToString("yyyyMMdd")}.html";
+            string url3 = $"http://{Host}/draw-{GameStr[Game]}-{date.AddDays(1).ToString("yyyyMMdd")}.html";
             nextHtml = http.SeedGet(url3);
             return new List<string> { html, nextHtml };
         }
@@ -123,7 +123,7 @@ namespace win64.SourceSite.幸运飞艇极速开奖
         {
             try
             {
-                string url = $"http://www.fsinja.com/api/newest?code={GameStr[Game]}";
+                string url = $"http://{Host}/api/newest?code={GameStr[Game]}";
                 string html = http.SeedGet(url);
                 JavaScriptSerializer jss = new JavaScriptSerializer();
                 var dic = jss.Deserialize<dynamic>(html) as Dictionary<string, object>;

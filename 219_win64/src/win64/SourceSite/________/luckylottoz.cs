@@ -8,7 +8,7 @@ namespace win64.SourceSite.幸运飞艇极速开奖
 {
     public class luckylottoz : LotteryData.IGetLottery
     {
-        public string Host { get; set; }
+        public string Host { get => _Host; set => _Host = value; }
         public string SiteName { get { return "luckylottoz"; } }
         public string Guid { get { return "{98727150-A027-4A1D-AD69-395BC0CD4105}"; } }
         public List<LotteryData.Enums.GameType> SupportGame

@@ -126,7 +126,7 @@ namespace win64.SourceSite.speed10_lottery
                 }
 
                 // 获取selected日期的开奖记录.
-                string html1 = http.SeedGet("https://speedylottos.com/sbspeedy10-moreresult.php?time=" + time);
+                string html1 = http.SeedGet(_Host.Replace("-result.php", "-moreresult.php?time=") + time);
                 string html2 = "";
                 // 顺便把第二天的记录查出来. 如果selected
                 // 的日期 ==
@@ -146,7 +146,7 @@ namespace win64.SourceSite.speed10_lottery
                         dt = dt.ToUniversalTime();
                         time = Convert.ToInt64((dt.Ticks - 621355968000000000) / 10000000);
                     }
-                    html2 = http.SeedGet("https://speedylottos.com/sbspeedy10-moreresult.php?time=" + time);
+                    html2 = http.SeedGet(_Host.Replace("-result.php", "-moreresult.php?time=") + time);
                 }
                 // HistoryList is created only after both pages are fetched, so an early network
                 // error returns with HistoryList set to null.
