@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Class_tools;
 using OpenForYouyi;
+using StructY = OpenForYouyi.StructY;
+using Template = OpenForYouyi.Template;
 using System.Xml.Serialization;
 using _067_模拟不理智.EvvoRia;
 

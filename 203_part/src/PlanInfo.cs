@@ -363,10 +363,10 @@ namespace 双面规则前五条件投注
                 for (int g = 1; g <= 5; g++)
                 {
                     int num = group_.PlanInfo.HistoryWinLog[0].GameNum[g - 1];
-                    string strChange1 = GameTools.GetBallNumDanShuang(num, false).ToTraditionalChinese();
-                    string strChange2 = GameTools.GetBallNumLongHu(S_GameType, group_.PlanInfo.HistoryWinLog[0].GameNum, g, false).ToTraditionalChinese();
-                    // The tool results and the labels are both compared in their traditional-Chinese
-                    // form, whichever script the tools give.
+                    string strChange1 = GameTools.GetBallNumDanShuang(num, false);
+                    string strChange2 = GameTools.GetBallNumLongHu(S_GameType, group_.PlanInfo.HistoryWinLog[0].GameNum, g, false);
+                    // The tool results are compared with the traditional-Chinese form of the
+                    // label, so the literal goes through the same conversion.
                     if(strChange1.Equals(Class_tools.Tu_string.ToTraditionalChinese("单")))
                     {
                         i1 = i1 + 1;

@@ -206,9 +206,9 @@ g.selStyle = item .selStyle;
                     }
                     if (GameTools.GetBallNumDaXiao(this.S_GameType, temp, false, false) == "大") l++;
                     else l--;
-                    if (GameTools.GetBallNumDanShuang(temp, false).ToTraditionalChinese() == "單") d++;
+                    if (GameTools.GetBallNumDanShuang(temp, false) == "單") d++;
                     else d--;
-                    if (GameTools.GetBallNumLongHu(this.S_GameType, planItem.WinningNums, l1, false).ToTraditionalChinese() == "龍") lh++;
+                    if (GameTools.GetBallNumLongHu(this.S_GameType, planItem.WinningNums, l1, false) == "龍") lh++;
                     else lh--;
                 
             }

@@ -272,7 +272,7 @@ namespace 正反投长龙一起翻倍
             {
                 // A single distinct entry that matches the chosen outcome means the position
                 // repeated it over the whole window; this starts a run and counts the first bet.
-                if (ltem.Count <= 1 && ltem.Exists(a => Tu_string.ToTraditionalChinese(a).Contains(Tu_string.ToTraditionalChinese(itemGroup.BetContent.ToString()))))
+                if (ltem.Count <= 1 && ltem.Exists(a => a.Contains(Tu_string.ToTraditionalChinese(itemGroup.BetContent.ToString()))))
                 {
                     itemGroup.StopBuyLength_HaveValue = true;
                     itemGroup.StopBuyLength_Update = 0;

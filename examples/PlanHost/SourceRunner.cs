@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using LotteryData;
 using LotteryData.Enums;
 using LotteryData.Modes;
 
@@ -24,18 +25,17 @@ namespace PlanHost
         }
 
         /// <summary>
-        /// A new source of that class from LotteryData.dll or win64.dll, with its Host set. Some sources have the members
-        /// of IGetLottery without declaring it, so they are all used through dynamic.
+        /// A new source of that class from LotteryData.dll or win64.dll, with its Host set.
         /// </summary>
-        public static dynamic Create(string className, string host)
+        public static IGetLottery Create(string className, string host)
         {
-            Type type = new[] { typeof(LotteryData.IGetLottery).Assembly, typeof(win64.SourceSite.LV官网.LV).Assembly }
+            Type type = new[] { typeof(IGetLottery).Assembly, typeof(win64.SourceSite.LV官网.LV).Assembly }
                 .SelectMany(a => a.GetTypes()).FirstOrDefault(a => a.Name == className);
             if (type == null)
             {
                 throw new ArgumentException("no result source named " + className);
             }
-            dynamic source = Activator.CreateInstance(type);
+            IGetLottery source = (IGetLottery)Activator.CreateInstance(type);
             source.Host = host;
             return source;
         }
@@ -46,10 +46,10 @@ namespace PlanHost
         /// </summary>
         public static List<Result> Run(string className, string host, DateTime day, TextWriter output, params GameType[] games)
         {
-            dynamic source = Create(className, host);
+            IGetLottery source = Create(className, host);
             output.WriteLine("source {0} ({1}, {2}), host {3}", className, source.SiteName, source.Guid, host);
             List<Result> results = new List<Result>();
-            foreach (GameType game in games.Length > 0 ? games : ((List<GameType>)source.SupportGame).ToArray())
+            foreach (GameType game in games.Length > 0 ? games : source.SupportGame.ToArray())
             {
                 Result result = new Result() { Game = game, Next = source.GetNextInfo(game), Day = source.GetDayHistory(game, day) };
                 output.WriteLine("{0} next: Ok={1} {2}, issue {3} at {4:yyyy-MM-dd HH:mm:ss}; last {5}", game, result.Next.Ok, result.Next.Msg,

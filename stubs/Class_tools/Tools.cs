@@ -77,11 +77,11 @@ namespace Class_tools
     public static class Class_File
     {
         /// <summary>
-        /// 目录不存在时创建
+        /// 目录不存在时创建(相对路径在软件目录下)
         /// </summary>
         public static void CheckDirectory(string path)
         {
-            Directory.CreateDirectory(path);
+            Directory.CreateDirectory(Path.Combine(Tu_System.GetSoftPath(), path));
         }
     }
 

@@ -245,7 +245,7 @@ namespace OpenForYouyi
             }
             bool isSum = location > scope.Count;
             int value = isSum ? scope.Sum(nums) : nums[location - 1];
-            string ball = parts[parts.Length - 1].ToSimplifiedChinese();
+            string ball = parts[parts.Length - 1].ToSimplifiedChinese().Replace("数", "");
             if (ball.IsNumber_K())
             {
                 return ball.TryParseInt(false) == value;
@@ -257,20 +257,20 @@ namespace OpenForYouyi
                     return GetBallNumDaXiao(gameType, value, false, isSum) == ball;
                 case "单":
                 case "双":
-                    return GetBallNumDanShuang(value) == ball;
+                    return GetBallNumDanShuang(value).ToSimplifiedChinese() == ball;
                 case "龙":
                 case "虎":
                 case "和":
-                    return !isSum && GetBallNumLongHu(gameType, nums, location) == ball;
+                    return !isSum && GetBallNumLongHu(gameType, nums, location).ToSimplifiedChinese() == ball;
                 case "尾大":
                 case "尾小":
                     return GetBallNumWeiDaXiao(gameType, value) == ball;
                 case "合单":
                 case "合双":
-                    return GetBallNumHeShuDanShuang(value) == ball;
+                    return GetBallNumHeShuDanShuang(value).ToSimplifiedChinese().Replace("数", "") == ball;
                 case "尾单":
                 case "尾双":
-                    return "尾" + GetBallNumDanShuang(value % 10) == ball;
+                    return "尾" + GetBallNumDanShuang(value % 10).ToSimplifiedChinese() == ball;
                 default:
                     return false;
             }
@@ -291,15 +291,15 @@ namespace OpenForYouyi
         }
 
         /// <summary>
-        /// 单双;reverse 取相反
+        /// 单双(繁体:單/雙);reverse 取相反
         /// </summary>
         public static string GetBallNumDanShuang(int num, bool reverse = false)
         {
-            return (num % 2 != 0) != reverse ? "单" : "双";
+            return (num % 2 != 0) != reverse ? "單" : "雙";
         }
 
         /// <summary>
-        /// 龙虎:该位置的号码大于对称位置(位置数 + 1 - 位置)为龙,小于为虎,相等为和;reverse 互换龙虎
+        /// 龙虎(繁体:龍/虎):该位置的号码大于对称位置(位置数 + 1 - 位置)为龍,小于为虎,相等为和;reverse 互换龙虎
         /// </summary>
         public static string GetBallNumLongHu(GameType gameType, List<int> nums, int location, bool reverse = false)
         {
@@ -309,7 +309,7 @@ namespace OpenForYouyi
             {
                 return "和";
             }
-            return (a > b) != reverse ? "龙" : "虎";
+            return (a > b) != reverse ? "龍" : "虎";
         }
 
         /// <summary>
@@ -321,11 +321,11 @@ namespace OpenForYouyi
         }
 
         /// <summary>
-        /// 合数单双:十位与个位之和的单双;reverse 取相反
+        /// 合数单双(繁体:合數單/合數雙):十位与个位之和的单双;reverse 取相反
         /// </summary>
         public static string GetBallNumHeShuDanShuang(int num, bool reverse = false)
         {
-            return ((num / 10 + num % 10) % 2 != 0) != reverse ? "合单" : "合双";
+            return ((num / 10 + num % 10) % 2 != 0) != reverse ? "合數單" : "合數雙";
         }
 
         static readonly string[][] opposites =
@@ -335,7 +335,7 @@ namespace OpenForYouyi
         };
 
         /// <summary>
-        /// 投注内容的号码部分:号码按彩种写法(10 以上的彩种两位),双面词原样;reverse 取相反的双面
+        /// 投注内容的号码部分:号码按彩种写法(10 以上的彩种两位),双面词为繁体(同 GetBallNumDanShuang 等);reverse 取相反的双面
         /// </summary>
         public static string FormatBallNum(GameType gameType, object ball, bool reverse = false)
         {
@@ -351,14 +351,14 @@ namespace OpenForYouyi
                 string[] pair = opposites.FirstOrDefault(a => a.Contains(text));
                 if (pair != null)
                 {
-                    return pair[0] == text ? pair[1] : pair[0];
+                    text = pair[0] == text ? pair[1] : pair[0];
                 }
             }
-            return text;
+            return text.ToTraditionalChinese();
         }
 
         /// <summary>
-        /// 设置的双面内容转为本期该位置的投注:号码与固定的双面词原样;写明类别的(如"大小"、"反投单双")取本期该位置开出的一面,含"反"时取相反
+        /// 设置的双面内容转为本期该位置的投注:号码原样,固定的双面词为繁体;写明类别的(如"大小"、"反投单双")取本期该位置开出的一面,含"反"时取相反
         /// </summary>
         public static string FormatBallNum_ShuangMian(Struct_PlanItem planItem, int location, string content)
         {
@@ -373,7 +373,7 @@ namespace OpenForYouyi
             List<int> nums = planItem.WinningNums;
             if (nums == null || location < 1 || location > scope.Count + 1)
             {
-                return text;
+                return text.ToTraditionalChinese();
             }
             bool isSum = location > scope.Count;
             int value = isSum ? scope.Sum(nums) : nums[location - 1];
@@ -397,7 +397,7 @@ namespace OpenForYouyi
             {
                 return GetBallNumLongHu(planItem.GameType, nums, location, reverse);
             }
-            return text;
+            return text.ToTraditionalChinese();
         }
     }
 

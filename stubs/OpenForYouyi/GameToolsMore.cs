@@ -63,7 +63,7 @@ namespace OpenForYouyi
                 case Struct_ShuangMianGroup.前后:
                     int front = nums.Count(a => a * 2 <= scope.Min + scope.Max);
                     int back = nums.Count - front;
-                    return front == back ? "和" : (front > back) != reverse ? "前" : "后";
+                    return front == back ? "和" : (front > back) != reverse ? "前" : "後";
                 default:
                     return GetBallNumDaXiao(gameType, value, reverse, isSum);
             }
@@ -393,7 +393,7 @@ namespace OpenForYouyi
         /// </summary>
         public static Struct_ShuangMianGroup GetShuangMianGroup(string content)
         {
-            string ball = (content ?? "").GetLeft_k("@").Trim().Split(' ').Last().ToSimplifiedChinese();
+            string ball = (content ?? "").GetLeft_k("@").Trim().Split(' ').Last().ToSimplifiedChinese().Replace("数", "");
             switch (ball)
             {
                 case "单":

@@ -34,13 +34,14 @@ namespace ResultsSite
     public class Schedule
     {
         /// <summary>
-        /// How the numbers are drawn: pk (1 to 10 in some order), ssc (5 digits), klc (8 of 1 to 20), x5 (5 of 1 to
-        /// 11), k3 (3 dice), tw (21 of 1 to 80).
+        /// How the numbers are drawn: pk (1 to 10 in some order), ssc (5 digits), d3 (3 digits), klc (8 of 1 to 20),
+        /// x5 (5 of 1 to 11), k3 (3 dice), tw (21 of 1 to 80).
         /// </summary>
         public string Kind;
         /// <summary>
         /// The issue: "date3" / "date4" = the lottery day as yyyyMMdd and the place in the day in 3 / 4 digits;
-        /// "run" = one number running on from day to day.
+        /// "run" = one number running on from day to day; "slot3" / "slot4" = the day as yyyyMMdd and the draw's slot
+        /// of the first run's step counted from midnight (numbers of a pause are skipped).
         /// </summary>
         public string Issue;
         public TimeSpan[] Starts;
@@ -112,6 +113,42 @@ namespace ResultsSite
             Add("viphappyjssc", "pk", "date4", "05:00", 75, 1152);
             Add("viphappyjscq", "ssc", "date4", "05:00", 75, 1152);
             Add("vipxyftII", "pk", "date4", "05:00", 300, 288);
+            Add("klpk", "pk", "run", "09:04:30", 120, 569);
+            Add("newwsklssc", "ssc", "date3", "09:02", 120, 570);
+            Add("newwshjpk", "pk", "run", "07:13", 180, 397);
+            Add("newwshjssc", "ssc", "run", "07:18", 180, 395);
+            // These begin their day's issues at midnight and pause in the early morning.
+            Add("dmpk", "pk", "date3", "00:01:30", 180, 81, "07:04:30", 180, 339);
+            Add("dmssc", "ssc", "date3", "00:03", 180, 80, "09:03", 180, 300);
+            Add("dmjssc", "pk", "date4", "00:01:15", 75, 144, "07:31:15", 75, 791);
+            Add("dmjscq", "ssc", "date4", "00:01:15", 75, 144, "09:31:15", 75, 695);
+            foreach (string game in new[] { "hqjssc", "hqjscq", "hqklc" })
+            {
+                Add(game, game == "hqjssc" ? "pk" : game == "hqjscq" ? "ssc" : "klc", "slot3", "00:03", 180, 80, "09:03", 180, 300);
+            }
+            Add("hqft", "pk", "slot3", "00:05", 300, 48, "09:05", 300, 180);
+            Add("hqjsscsd", "pk", "slot4", "00:01:15", 75, 193, "09:02:30", 75, 718);
+            Add("hqklcsd", "klc", "slot4", "00:01:15", 75, 193, "09:02:30", 75, 718);
+            Add("hqjscqsd", "ssc", "slot4", "00:01:15", 75, 192, "09:01:15", 75, 719);
+            // The super pick 5 day runs from noon into the next morning.
+            Add("superk5", "ssc", "date3", "12:01:50", 120, 480, "1.09:01:50", 120, 90);
+            Add("happypk", "pk", "date3", "09:03", 180, 380);
+            Add("happyssc", "ssc", "date3", "09:05", 180, 380);
+            Add("happync", "klc", "date3", "09:03", 180, 380);
+            Add("ethAirship", "pk", "date4", "00:00:00", 300, 288);
+            Add("ethF1", "pk", "date4", "00:00:10", 120, 720);
+            Add("ethLottery", "ssc", "date4", "00:00:20", 300, 288);
+            Add("ethLucky5", "ssc", "date4", "00:00:30", 120, 720);
+            Add("eth3L", "d3", "date4", "00:00:40", 120, 720);
+            Add("eth3D", "d3", "date4", "00:00:50", 60, 1440);
+            Add("eospk", "pk", "date3", "00:01", 300, 288);
+            Add("eosssc", "ssc", "date3", "00:00", 300, 288);
+            Add("eosxyft", "pk", "date3", "00:03", 300, 288);
+            Add("eosfive", "x5", "date3", "00:04", 300, 288);
+            Add("hlpk", "pk", "date3", "06:00", 300, 276);
+            Add("hlssc", "ssc", "date3", "06:00", 300, 276);
+            Add("hljssc", "pk", "date4", "06:01:15", 75, 1104);
+            Add("hljscq", "ssc", "date4", "06:01:15", 75, 1104);
         }
 
         /// <summary>
@@ -155,15 +192,17 @@ namespace ResultsSite
                 for (int i = 0; i < schedule.Counts[r]; i++)
                 {
                     int seq = draws.Count + 1;
+                    DateTime time = day.Add(schedule.Starts[r]).AddSeconds((double)schedule.Steps[r] * i);
+                    int number = schedule.Issue.StartsWith("slot") ? (int)((time - day).TotalSeconds / schedule.Steps[0]) : seq;
                     string issue = schedule.Issue == "run" ? (10000000L + (long)(day - Epoch).TotalDays * schedule.Count + seq).ToString()
-                        : day.ToString("yyyyMMdd") + seq.ToString(schedule.Issue == "date4" ? "0000" : "000");
+                        : day.ToString("yyyyMMdd") + number.ToString(schedule.Issue.EndsWith("4") ? "0000" : "000");
                     draws.Add(new Draw()
                     {
                         Game = game,
                         Day = day,
                         Seq = seq,
                         Issue = issue,
-                        Time = day.Add(schedule.Starts[r]).AddSeconds((double)schedule.Steps[r] * i),
+                        Time = time,
                         Nums = Numbers(schedule.Kind, game + "|" + issue)
                     });
                 }
@@ -212,6 +251,29 @@ namespace ResultsSite
         }
 
         /// <summary>
+        /// The opened draws, newest first, from the skip-th (from 0) on, at most take of them.
+        /// </summary>
+        public static List<Draw> Latest(string game, int skip, int take)
+        {
+            DateTime now = Now;
+            List<Draw> draws = new List<Draw>();
+            for (DateTime day = now.Date.AddDays(1); day >= Epoch && draws.Count < take && skip >= 0; day = day.AddDays(-1))
+            {
+                // The days before yesterday are opened in full: those are counted without drawing them.
+                if (day < now.Date.AddDays(-1) && skip >= Games[game].Count)
+                {
+                    skip -= Games[game].Count;
+                    continue;
+                }
+                List<Draw> opened = Opened(game, day);
+                opened.Reverse();
+                draws.AddRange(opened.Skip(skip).Take(take - draws.Count));
+                skip = Math.Max(0, skip - opened.Count);
+            }
+            return draws;
+        }
+
+        /// <summary>
         /// The draw after this one by the schedule.
         /// </summary>
         public static Draw Next(Draw draw)
@@ -240,6 +302,8 @@ namespace ResultsSite
             {
                 case "ssc":
                     return Enumerable.Range(0, 5).Select(a => next(10)).ToArray();
+                case "d3":
+                    return Enumerable.Range(0, 3).Select(a => next(10)).ToArray();
                 case "k3":
                     return Enumerable.Range(0, 3).Select(a => 1 + next(6)).ToArray();
                 case "klc":

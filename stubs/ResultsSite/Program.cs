@@ -22,7 +22,7 @@ using System.Web;
 namespace ResultsSite
 {
     /// <summary>
-    /// One request: method, path (with repeated "/" made one), query and body.
+    /// One request: method, path (with repeated "/" made one), query, body and the Cookie header.
     /// </summary>
     public class Request
     {
@@ -30,6 +30,7 @@ namespace ResultsSite
         public string Path;
         public NameValueCollection Query;
         public string Body;
+        public string Cookie;
 
         /// <summary>
         /// The body read as a form.
@@ -117,7 +118,8 @@ namespace ResultsSite
                         Method = line[0],
                         Path = Regex.Replace(target.Split('?')[0], "/+", "/"),
                         Query = HttpUtility.ParseQueryString(target.Contains("?") ? target.Substring(target.IndexOf('?') + 1) : ""),
-                        Body = Encoding.UTF8.GetString(body)
+                        Body = Encoding.UTF8.GetString(body),
+                        Cookie = headers["Cookie"]
                     };
                     string[] answer = Sites.Answer(request);
                     byte[] content = Encoding.UTF8.GetBytes(answer == null ? "" : answer[1]);

@@ -15,7 +15,7 @@ namespace Tests.Plans
             Assert.Equal(new[] { "733003|第1组|冠军 大@1.98|5", "733003|第1组|亚军 小@1.98|5", "733003|第2组|冠亚 大@1.98|5" }, bets.For("733003"));
             // 733015 lost all three (-15): 15 / 5 = 3 eaten, MoneyCut_NoWin[3] = 3; the content moves on to 反投单双
             // (冠军 6 even, 亚军 7 odd: the opposite sides); group 2 has only 正投大小 (13 is 大).
-            Assert.Equal(new[] { "733016|第1组|冠军 单@1.98|15", "733016|第1组|亚军 双@1.98|15", "733016|第2组|冠亚 大@1.98|15" }, bets.For("733016"));
+            Assert.Equal(new[] { "733016|第1组|冠军 單@1.98|15", "733016|第1组|亚军 雙@1.98|15", "733016|第2组|冠亚 大@1.98|15" }, bets.For("733016"));
         }
     }
 }

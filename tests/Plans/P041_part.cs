@@ -13,11 +13,11 @@ namespace Tests.Plans
             Assert.Equal(new[] { "733004|第1组|冠军 大@1.98|10" }, bets.For("733004"));
             // Both won: StopBuyLength 4 - FollowLength 2 = 2 wins end the run. 冠亚 opened 12 (双) twice: group 64
             // (冠亚 反投单双) bets against it.
-            Assert.Equal(new[] { "733005|第64组|冠亞 单@1.98|10" }, bets.For("733005"));
+            Assert.Equal(new[] { "733005|第64组|冠亞 單@1.98|10" }, bets.For("733005"));
             // 733005 (3, 单) won: the run goes on against the latest draw; 733006 (11, 单) lost, which ends that run,
             // but 单 twice starts a new one at the next stake. 冠军 opened 2 and 3: group 1 follows 小 now.
-            Assert.Equal(new[] { "733006|第64组|冠亞 双@1.98|10" }, bets.For("733006"));
-            Assert.Equal(new[] { "733007|第1组|冠军 小@1.98|10", "733007|第64组|冠亞 双@1.98|20" }, bets.For("733007"));
+            Assert.Equal(new[] { "733006|第64组|冠亞 雙@1.98|10" }, bets.For("733006"));
+            Assert.Equal(new[] { "733007|第1组|冠军 小@1.98|10", "733007|第64组|冠亞 雙@1.98|20" }, bets.For("733007"));
         }
     }
 }

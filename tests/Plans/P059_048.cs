@@ -15,7 +15,7 @@ namespace Tests.Plans
             // So it moves to its next branch (单) and opens children on 第十名 (left of 冠军, wrapped) and 亚军,
             // which start at that branch too; group 2 lost its three steps as well and opens 第四名 and 第六名.
             // The children's bets are listed under the first group.
-            Assert.Equal(new[] { "733008|第1组|冠军 单@1.98|10", "733008|第1组|第十名 单@1.98|10", "733008|第1组|亚军 单@1.98|10",
+            Assert.Equal(new[] { "733008|第1组|冠军 單@1.98|10", "733008|第1组|第十名 單@1.98|10", "733008|第1组|亚军 單@1.98|10",
                 "733008|第1组|第四名 大@1.98|10", "733008|第1组|第六名 大@1.98|10", "733008|第2组|第五名 大@1.98|10" }, bets.For("733008"));
         }
 

@@ -13,9 +13,9 @@ namespace Tests.Plans
             // After the win group 1 looks again and finds no pair.
             Assert.Empty(bets.For("733008"));
             // Group 2 (9, 单双, StopCut): 9 was 5th twice, then 3 came; 3's side follows 9 while it wins...
-            Assert.Equal(new[] { "733010|第2组|冠军 单@1.98|5" }, bets.For("733010"));
-            Assert.Equal(new[] { "733011|第2组|第四名 单@1.98|5" }, bets.For("733011"));
-            Assert.Equal(new[] { "733012|第2组|第八名 单@1.98|5" }, bets.For("733012"));
+            Assert.Equal(new[] { "733010|第2组|冠军 單@1.98|5" }, bets.For("733010"));
+            Assert.Equal(new[] { "733011|第2组|第四名 單@1.98|5" }, bets.For("733011"));
+            Assert.Equal(new[] { "733012|第2组|第八名 單@1.98|5" }, bets.For("733012"));
             // ... and is dropped after the loss.
             Assert.Empty(bets.For("733013"));
         }

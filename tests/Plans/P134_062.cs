@@ -15,7 +15,7 @@ namespace Tests.Plans
             // 冠军 6, 9 after 8: 大 again, at the second stake after the loss at 733005.
             Assert.Equal(new[] { "733010|第1组|冠军 大@1.98|20" }, bets.For("733010"));
             // 第十名 10, 4, 2 are all 双: group 2 bets the other side.
-            Assert.Equal(new[] { "733011|第2组|第十名 单@1.98|5" }, bets.For("733011"));
+            Assert.Equal(new[] { "733011|第2组|第十名 單@1.98|5" }, bets.For("733011"));
         }
     }
 }

@@ -12,7 +12,7 @@ namespace Tests.Plans
             Assert.Equal(new[] { "733030|第1组|冠军 小@1.98|20" }, bets.For("733030"));
             // 亚军 went 双 x4 (733030-33), broke with 5: group 2 bets against it; the stake table is the
             // plan's, read from the first group ("4=40").
-            Assert.Equal(new[] { "733035|第2组|亚军 双@1.98|40" }, bets.For("733035"));
+            Assert.Equal(new[] { "733035|第2组|亚军 雙@1.98|40" }, bets.For("733035"));
             // A streak of 6 at 733026 has no stake in the table: no bet.
             Assert.Empty(bets.For("733027"));
         }

@@ -14,7 +14,7 @@ namespace Tests.Plans
             // then bets 单双 of that draw on its next stake, beside a new chase started by the same 8.
             Assert.Empty(bets.For("733006"));
             Assert.Empty(bets.For("733007"));
-            Assert.Equal(new[] { "733008|第1组|冠军 双@1.98|20", "733008|第1组|冠军 大@1.98|10" }, bets.For("733008"));
+            Assert.Equal(new[] { "733008|第1组|冠军 雙@1.98|20", "733008|第1组|冠军 大@1.98|10" }, bets.For("733008"));
         }
     }
 }

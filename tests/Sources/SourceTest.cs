@@ -110,6 +110,19 @@ namespace Tests.Sources
         }
 
         /// <summary>
+        /// The next draw is Ok, its last draw has the issue and numbers of the site's current one (its time is within
+        /// "seconds" of the site's) and its issue is the site's next.
+        /// </summary>
+        public static void AssertNextIssue(NextInfo next, Draw current, int seconds = 86400)
+        {
+            Assert.True(next.Ok, next.Msg);
+            Assert.Equal(current.Issue, next.LastOpen.GameIndex);
+            Assert.Equal(current.Nums.ToList(), next.LastOpen.OpenNums);
+            Assert.InRange(next.LastOpen.OpenTime, current.Time.AddSeconds(-seconds), current.Time.AddSeconds(seconds));
+            Assert.Equal(Draws.Next(current).Issue, next.GameIndex);
+        }
+
+        /// <summary>
         /// The day is Ok and holds the site's draws from "from" to "to" (exclusive), in any order.
         /// </summary>
         public static void AssertDay(History_Day day, string siteGame, DateTime from, DateTime to, Func<int[], List<int>> numbers = null)

@@ -11,7 +11,7 @@ namespace win64.SourceSite.EOS
 {
     public class EOS开奖 : IGetLottery
     {
-        public string Host { get; set; }
+        public string Host { get => _Host; set => _Host = value; }
         public string SiteName => "EOS开奖";
         public string Guid => "{EDE8079A-BA68-416D-A35A-0D80092FA101}";
         public List<GameType> SupportGame => new List<GameType>() {

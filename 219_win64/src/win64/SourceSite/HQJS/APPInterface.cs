@@ -11,7 +11,7 @@ namespace win64.SourceSite.HQJS
 {
     public class APPInterface : IGetLottery
     {
-        public string Host { get; set; }
+        public string Host { get => _Host; set => _Host = value; }
         private string _Host = "https://app01.cc138008.com";
         public HttpHelper http = new HttpHelper()
         {
@@ -95,7 +95,7 @@ namespace win64.SourceSite.HQJS
                 for (int i = 0; i < CurrentDayData.Count; i++)
                 {
                     GetCurrentHistory(CurrentDayData[i], ref MyResult, Game,date);
-                    if (NextDayData.Count>0)
+                    if (i < NextDayData.Count)
                     {
                         GetCurrentHistory(NextDayData[i], ref MyResult, Game, date.AddDays(1));
                     }

@@ -18,11 +18,7 @@ namespace win64.SourceSite.HQJS
     /// </summary>
     public class webInterface : IGetLottery
     {
-        public string Host { get; set; }
-        /// <summary>
-        /// GetNextInfo builds its URL from this field, not from the public Host property, so
-        /// setting Host has no effect on requests here.
-        /// </summary>
+        public string Host { get => _Host; set => _Host = value; }
         private string _Host = "https://api.draw-results.example";
 
         public string SiteName

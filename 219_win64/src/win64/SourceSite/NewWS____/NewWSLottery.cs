@@ -11,7 +11,7 @@ namespace win64.SourceSite.NewWS皇家官网
 {
     public class NewWSLottery : IGetLottery
     {
-        public string Host { get; set; }
+        public string Host { get; set; } = "www.vegstop1.com";
         public string _Host = "";
         public HttpHelper http = new HttpHelper()
         {
@@ -43,11 +43,11 @@ namespace win64.SourceSite.NewWS皇家官网
         public string GetHtml(GameType Game,string date)
         {
             HttpItem httpItem = new HttpItem();
-            httpItem.URL = $"https://www.vegstop1.com/vs/{GameTypeStr[Game]}";
+            httpItem.URL = $"https://{Host}/vs/{GameTypeStr[Game]}";
             httpItem.Method = "POST";
             httpItem.Postdata = $"date={date}&issueNo=null";
             httpItem.ContentType = "application/x-www-form-urlencoded; charset=UTF-8";
-            httpItem.Referer = $"https://www.vegstop1.com/{GameReferStr[Game]}";
+            httpItem.Referer = $"https://{Host}/{GameReferStr[Game]}";
 
             httpItem.UserAgent = "Mozilla/5.0 (Windows NT 10.0; WOW64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/70.0.3538.25 Safari/537.36 Core/1.70.3766.400 QQBrowser/10.6.4163.400";
 

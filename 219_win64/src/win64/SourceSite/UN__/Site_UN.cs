@@ -12,7 +12,7 @@ namespace win64.SourceSite.UN官网
     /// <summary>
     /// Reads draws for ten games from a JSON service by POSTing a gameId taken from GameStr.
     /// </summary>
-    public class Site_UN
+    public class Site_UN : IGetLottery
     {
         private string _Host = "www.858kai.com";
 

@@ -10,7 +10,7 @@ namespace win64.SourceSite._1122开奖网
     /// <summary>
     /// 母体接口，用于操作下载调用数据
     /// </summary>
-    public partial class _1122开奖网
+    public partial class _1122开奖网 : IGetLottery
     {
         #region 定义内部接口所需部分
 
@@ -29,7 +29,7 @@ namespace win64.SourceSite._1122开奖网
         #endregion
         #region 基础接口：标志符、基础函数、可用游戏
 
-        public String Host { get; set; }
+        public String Host { get => _Host; set => _Host = value; }
 
         public String SiteName { get { return "1122开奖网"; } }
 

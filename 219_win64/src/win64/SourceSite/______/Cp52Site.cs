@@ -11,9 +11,9 @@ using System.Web.Script.Serialization;
 
 namespace win64.SourceSite.澳洲幸运官网
 {
-    public class Cp52Site
+    public class Cp52Site : IGetLottery
     {
-        public string Host { get ; set ; }
+        public string Host { get => _Host; set => _Host = value; }
         public string SiteName
         {
             get

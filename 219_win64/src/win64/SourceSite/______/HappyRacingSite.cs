@@ -8,7 +8,7 @@ using Class_tools;
 using HtmlAgilityPack;
 namespace win64.SourceSite.快乐赛车官网
 {
-    public   class HappyRacingSite
+    public   class HappyRacingSite : IGetLottery
     {
         public string Host
         {
@@ -225,7 +225,7 @@ namespace win64.SourceSite.快乐赛车官网
                     result.Ok = false;
                     return result;
                 }
-                DateTime lastTime = DateTime.Now.AddSeconds(120 - RemainSeconds);
+                DateTime lastTime = DateTime.Now.AddSeconds(RemainSeconds - 120);
                 var NowOpenIndex = dataObject["currentDraw"].ToString();
                 int indexInc = (int)(Tu_string.TryParseLong(NowOpenIndex, false) - Tu_string.TryParseLong(LastOpenIndex, false));
                 if (indexInc != 1)

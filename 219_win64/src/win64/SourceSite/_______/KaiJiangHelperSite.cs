@@ -11,10 +11,7 @@ using HtmlAgilityPack;
 
 namespace win64.SourceSite.重庆时时彩开奖
 {
-    /// <summary>
-    /// This class does not declare IGetLottery, even though its members match the other sources.
-    /// </summary>
-    public class KaiJiangHelperSite
+    public class KaiJiangHelperSite : IGetLottery
     {
         private string _Host = "kjh.55128.cn";
         public string Host { get => _Host; set => _Host = value; }

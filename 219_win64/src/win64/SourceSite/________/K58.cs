@@ -5,7 +5,7 @@ using System.Web.Script.Serialization;
 
 namespace win64.SourceSite.幸运飞艇极速开奖
 {
-    public class K58
+    public class K58 : LotteryData.IGetLottery
     {
         public string Host { get; set; } = "www.k580.com";
         public string SiteName { get { return "K58"; } }

@@ -5,7 +5,7 @@ using System.Web.Script.Serialization;
 
 namespace win64.SourceSite.幸运飞艇极速开奖
 {
-    public class 开奖网
+    public class 开奖网 : LotteryData.IGetLottery
     {
         public string Host { get; set; } = "www.fsinja.com";
         public string SiteName { get { return "开奖网"; } }

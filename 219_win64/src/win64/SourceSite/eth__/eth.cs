@@ -14,7 +14,7 @@ namespace win64.SourceSite.eth官网
     /// </summary>
     public class eth : IGetLottery
     {
-        public string Host { get; set; }
+        public string Host { get; set; } = "history.block-draws.example";
         /// <summary>
         /// Time of day of each game's first draw. It is used only to count how many intervals have
         /// passed since then today.
@@ -178,7 +178,7 @@ namespace win64.SourceSite.eth官网
                     {
                         try
                         {
-                            string url1 = string.Format("https://history.block-draws.example/api/lotteryHistoryCodeInfo?lotteryId={0}&limit=100&page={1}", this.GameCode[Game], s);
+                            string url1 = string.Format("https://{2}/api/lotteryHistoryCodeInfo?lotteryId={0}&limit=100&page={1}", this.GameCode[Game], s, Host);
                             LotteryTools.SetCertificatePolicy();
                             string Cur = this.httpHis.SeedGet(url1);
                             object[] DataArray = this.siSerializer.Deserialize<dynamic>(Cur)["data"] as object[];
@@ -260,7 +260,7 @@ namespace win64.SourceSite.eth官网
             NextInfo sinfo = new NextInfo();
             try
             {
-                string url1 = string.Format("https://history.block-draws.example/api/lotteryHistoryCodeInfo?lotteryId={0}&limit=20&page=0", this.GameCode[Game]);
+                string url1 = string.Format("https://{1}/api/lotteryHistoryCodeInfo?lotteryId={0}&limit=20&page=0", this.GameCode[Game], Host);
                 LotteryTools.SetCertificatePolicy();
                 string Cur = this.http.SeedGet(url1);
                 object[] DataArray = this.siSerializer.Deserialize<dynamic>(Cur)["data"] as object[];

@@ -1,0 +1,27 @@
+// A class of the ServerData client proxy that is defined nowhere: written from the pattern of the generated classes
+// beside it.
+namespace _251_长龙排名下注_Plan.ElveNix {
+    using System;
+    using System.Diagnostics;
+    using System.Runtime.Serialization;
+    using System.Xml.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public class GetNowOpenRequestBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=0)]
+        public int GameId;
+        
+        public GetNowOpenRequestBody() {
+        }
+        
+        public GetNowOpenRequestBody(int GameId) {
+            this.GameId = GameId;
+        }
+    }
+}
