@@ -158,6 +158,8 @@ namespace PlanHost
                     GameType = plan.S_GameType,
                     OpenTime = hasNext ? draws[i + 1].OpenTime : draw.OpenTime + (i > 0 ? draw.OpenTime - draws[i - 1].OpenTime : TimeSpan.Zero)
                 };
+                // The host judges each group's last bets as the draw comes, before it asks for new ones.
+                OpenForYouyi.Template.Template_GroupAlone.StatisticsPlan(planItem, plan, null);
                 Dictionary<string, List<Struct_UserBet>> bets = plan.GetBetData(planItem) ?? new Dictionary<string, List<Struct_UserBet>>();
                 plan.S_lastBetDataResult = bets;
                 pending = bets.Values.SelectMany(a => a).ToList();

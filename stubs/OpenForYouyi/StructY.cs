@@ -325,6 +325,11 @@ namespace OpenForYouyi.StructY
         public bool IsCutWinMoney { get; set; }
 
         /// <summary>
+        /// 已判断过的投注期号(宿主内部用,不保存)
+        /// </summary>
+        internal string JudgedGameIndex;
+
+        /// <summary>
         /// 复制设置(运行状态保留)
         /// </summary>
         public void SetConf(Struct_PlanGroup info)
@@ -491,15 +496,20 @@ namespace OpenForYouyi.StructY
         }
 
         /// <summary>
-        /// 复制内容与切换方式;resetIndex 为真时同时回到第一项,否则保留当前进度
+        /// 复制内容与切换方式;copyState 为真时连同进度(当前项、是否到最后一项、本轮开始的期号)一起复制,
+        /// 否则保留自己的进度(重新应用设置时)
         /// </summary>
-        public void SetConf(Struct_InWinContentCutMode info, bool resetIndex = false)
+        public void SetConf(Struct_InWinContentCutMode info, bool copyState = false)
         {
             this.CutContent = info.CutContent == null ? null : new List<string>(info.CutContent);
             this.CutMode = info.CutMode;
-            if (resetIndex)
+            if (copyState)
             {
-                ResetContent();
+                this.GetCutIndex = info.GetCutIndex;
+                this.IsCutEnd = info.IsCutEnd;
+                this.CutStartGameIndex = info.CutStartGameIndex;
+                this.LastIsWin = info.LastIsWin;
+                this.lastGameIndex = info.lastGameIndex;
             }
         }
 

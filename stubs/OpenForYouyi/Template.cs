@@ -177,14 +177,16 @@ namespace OpenForYouyi.Template
         }
 
         /// <summary>
-        /// 用刚开出的号码判断分组上期的投注(每期只判断一次),记入分组的输赢与统计
+        /// 用刚开出的号码判断分组上期的投注(每期只判断一次:宿主开奖后先判断,模板再调用时不重复),记入分组的输赢与统计
         /// </summary>
         internal static void JudgeLastBet(GameType gameType, Struct_PlanItem planItem, Struct_PlanGroup info)
         {
-            if (info.O_LostBetContent == null || info.O_LostBetContent.Count == 0 || info.O_LostGameIndex == planItem.GameIndex)
+            if (info.O_LostBetContent == null || info.O_LostBetContent.Count == 0 || info.O_LostGameIndex == planItem.GameIndex
+                || info.JudgedGameIndex == info.O_LostGameIndex)
             {
                 return;
             }
+            info.JudgedGameIndex = info.O_LostGameIndex;
             Struct_WinningReport report = new GameTools().JudgeBetIsWinning(new Struct_JudgeBetIsWinItem()
             {
                 betContent = info.O_LostBetContent,

@@ -92,8 +92,9 @@ namespace PlanService
             object result;
             if (op == "GetCl")
             {
-                result = Streaks(int.Parse(p["gameId"]));
-                Console.WriteLine("GetCl game {0}:\n{1}", p["gameId"], result);
+                string streaks = Streaks(int.Parse(p["gameId"]));
+                Console.WriteLine("GetCl game {0}: {1}", p["gameId"], streaks.Split('\n').First());
+                result = streaks;
             }
             else if (op == "AddBet")
             {
@@ -146,7 +147,7 @@ namespace PlanService
                 }
                 return new { Line = side.Key + " " + now, Length = length };
             });
-            return string.Join("\r\n", streaks.OrderByDescending(a => a.Length).Select(a => a.Line + "=" + a.Length));
+            return string.Join("\n", streaks.OrderByDescending(a => a.Length).Select(a => a.Line + "=" + a.Length));
         }
     }
 }

@@ -20,10 +20,13 @@ namespace Tests.Plans
         public void ALostBetKeepsRollingBesideTheNewOne()
         {
             var bets = PlanTest.Run("142_185Plan", "142_185Plan.xml", "pk10", 8);
-            // With QiQiGun the lost bet of 733006 was queued at 733006 and again at 733007 (no new bet there, so the
-            // last bet was judged once more): the bet of 733008 is the new one plus the two queued copies, each at its first stake.
-            Assert.Equal(12, bets.For("733008").Count);
-            Assert.All(bets.For("733008"), a => Assert.EndsWith("@9.8|10", a));
+            // With QiQiGun the lost bet of 733006 was queued at 733006 with the steps it had reached (1-2, 10), and
+            // again at 733007 (no new bet there, so the last bet was judged once more) after the group's own steps were
+            // reset: the bet of 733008 is the new one, the first copy on its next steps (第三名, 20) and the second at
+            // the first steps.
+            string[] first = { "冠军 1@9.8|10", "冠军 2@9.8|10", "亚军 1@9.8|10", "亚军 2@9.8|10" };
+            Assert.Equal(first.Concat(new[] { "第三名 1@9.8|20", "第三名 2@9.8|20" }).Concat(first).Select(a => "733008|第1组|" + a),
+                bets.For("733008"));
         }
     }
 }
