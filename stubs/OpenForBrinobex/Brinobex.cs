@@ -167,21 +167,9 @@ namespace OpenForBrinobex
         /// </summary>
         public static void PlanFormInitialize(Control planMode = null, Control doubleMode = null, Control qqgConf = null)
         {
-            FillNames(planMode, typeof(BetPlanMode));
-            FillNames(doubleMode, typeof(GroupCutMode));
-            FillNames(qqgConf, typeof(QiQiGunConf));
-        }
-
-        static void FillNames(Control control, Type enumType)
-        {
-            ComboBox combo = control as ComboBox;
-            if (combo == null)
-            {
-                return;
-            }
-            combo.Items.Clear();
-            combo.Items.AddRange(Enum.GetNames(enumType));
-            combo.SelectedIndex = 0;
+            OpenForYouyi.GameTools.FillNames(planMode, typeof(BetPlanMode));
+            OpenForYouyi.GameTools.FillNames(doubleMode, typeof(GroupCutMode));
+            OpenForYouyi.GameTools.FillNames(qqgConf, typeof(QiQiGunConf));
         }
 
         /// <summary>

@@ -258,7 +258,7 @@ namespace OpenForYouyi
             FillNames(qqgConf, typeof(QiQiGunConf));
         }
 
-        static void FillNames(Control control, Type enumType)
+        internal static void FillNames(Control control, Type enumType)
         {
             ComboBox combo = control as ComboBox;
             if (combo == null)
