@@ -96,6 +96,8 @@ namespace _050_DALTAZO_GamePort
             next.GameIndex = data[0].ToString();
             next.OpenTime = Convert.ToDateTime(data[1]);
             next.LastOpen = new LotteryData.Modes.HistoryInfo() { GameType = gameType, GameIndex = data[2].ToString(), OpenTime = Convert.ToDateTime(data[3]), OpenNums = data[4].ObjectToListInt(",") };
+            // 平台报来的最近一期,持有者可能还没有
+            next.LostOpenNums = new List<LotteryData.Modes.HistoryInfo>() { next.LastOpen };
             next.Ok = true;
             return next;
         }
@@ -141,23 +143,44 @@ namespace _050_DALTAZO_GamePort
         }
 
         /// <summary>
-        /// 开始新一期:向平台取开着的一期;期号变了就取这一期的赔率,以后的投注下在这一期
+        /// 开始新一期:向平台取开着的一期;期号变了就取这一期的赔率,以后的投注下在这一期。
+        /// 第一次开始这个彩种时启动它的采集线程:下一期、宿主要的某天开奖;当天开奖要用平台的下一期,
+        /// 等端口有了它(PortNextOpen)再启动。OnDispose 停止它们
         /// </summary>
         private void BeginGame(GameType Game)
         {
+            if (task_updateNextInfo[Game] == null)
+            {
+                task_updateNextInfo[Game] = StartTask(Start_UpdateNextOpen, Game);
+                NowDayHistroy[Game] = StartTask(GetNDayWinning, Game);
+            }
+            if (task_updateNowDayHistroy[Game] == null && LotteryData.Static_Lottery.PortNextOpen[(LotteryData.Enums.GameType)Game] != null)
+            {
+                task_updateNowDayHistroy[Game] = StartTask(Start_UpdateNowDayHistroy, Game);
+            }
             LotteryData.Modes.NextInfo next = GetNextInfo(Game);
             if (!next.Ok)
             {
                 return;
             }
-            GameLotteryIndex[Game].Clear();
-            GameLotteryIndex[Game].Add(new Dictionary<string, DateTime>() { { next.GameIndex, next.OpenTime } }, true);
+            // 整个换掉,采集线程也在开始新一期,读的一方不会碰到清空了的记录
+            GameLotteryIndex[Game] = new Dictionary<Dictionary<string, DateTime>, bool>() { { new Dictionary<string, DateTime>() { { next.GameIndex, next.OpenTime } }, true } };
             string round = GetRound(Game);
             if (!round.Equals(GameIndexList[Game]))
             {
                 GameList[Game] = http.GetOdds(GameNo[Game]).ToDictionary(a => a[2] + "|" + a[3], a => a[1] + "|" + a[4]);
                 GameIndexList[Game] = round;
             }
+        }
+
+        /// <summary>
+        /// 在后台线程里以彩种的数值运行采集
+        /// </summary>
+        private static Tu_MyThread StartTask(System.Threading.ParameterizedThreadStart run, GameType Game)
+        {
+            Tu_MyThread task = new Tu_MyThread() { MyThread = new System.Threading.Thread(run) { IsBackground = true, Name = Game.ToString() } };
+            task.MyThread.Start((int)Game);
+            return task;
         }
 
         /// <summary>

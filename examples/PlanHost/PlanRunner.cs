@@ -26,6 +26,7 @@ namespace PlanHost
     {
         public Draw Draw;
         public string BetIssue;
+        public DateTime BetOpenTime;
         public Struct_WinningReport LastReport;
         public Dictionary<string, List<Struct_UserBet>> Bets;
     }
@@ -163,7 +164,7 @@ namespace PlanHost
                 Dictionary<string, List<Struct_UserBet>> bets = plan.GetBetData(planItem) ?? new Dictionary<string, List<Struct_UserBet>>();
                 plan.S_lastBetDataResult = bets;
                 pending = bets.Values.SelectMany(a => a).ToList();
-                results.Add(new DrawResult() { Draw = draw, BetIssue = betIssue, LastReport = report, Bets = bets });
+                results.Add(new DrawResult() { Draw = draw, BetIssue = betIssue, BetOpenTime = planItem.OpenTime, LastReport = report, Bets = bets });
                 if (output != null)
                 {
                     Print(output, results.Last());

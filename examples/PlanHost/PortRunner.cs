@@ -60,9 +60,47 @@ namespace PlanHost
         }
 
         /// <summary>
-        /// Logs in through the port (user, then agency), then runs the plan on the draws and places each draw's bets
-        /// with GoBet. With a site's navigation address (nav), the user types it in both sides first, and the run also
-        /// reads the next draw and the balance, then the bets back, and the agency (agencyLogin) reads the user's bets.
+        /// Waits (at most 120 s, the port throttles its requests for a day's draws to one in 32 s) for what the port's
+        /// threads gather, asking it for the game each second as the host does, then prints it: the next draw with the
+        /// last one opened, the day's draws it keeps (Static_Lottery.JSHistory) and the day's draws the host asked for.
+        /// </summary>
+        static void PrintGathered(Interface_GameUserPort user, GameType game, TextWriter output)
+        {
+            LotteryData.Enums.GameType dataGame = (LotteryData.Enums.GameType)game;
+            Func<LotteryData.Modes.NextInfo> next = () => Static_parms.Open[game].NextOpen;
+            for (int i = 0; i < 120 && (next() == null || Static_parms.isGameType[game] || LotteryData.Static_Lottery.JSHistory[dataGame] == null
+                || !LotteryData.Static_Lottery.JSHistory[dataGame].HistoryList.Exists(a => a.GameIndex == next().LastOpen.GameIndex)); i++)
+            {
+                System.Threading.Thread.Sleep(1000);
+                user.GetGameInfo(game);
+            }
+            if (next() != null)
+            {
+                output.WriteLine("port's next draw: {0} at {1:yyyy-MM-dd HH:mm:ss}, last {2}", next().GameIndex, next().OpenTime, Format(next().LastOpen));
+            }
+            PrintDraws("port's draws of the day", LotteryData.Static_Lottery.JSHistory[dataGame], output);
+            LotteryData.Modes.History_Day asked;
+            Static_parms.HistoryWinning.TryGetValue(game, out asked);
+            PrintDraws(string.Format("draws of {0:yyyy-MM-dd}", Static_parms.dateGameType[game]), asked, output);
+        }
+
+        static void PrintDraws(string name, LotteryData.Modes.History_Day day, TextWriter output)
+        {
+            List<LotteryData.Modes.HistoryInfo> draws = day == null ? new List<LotteryData.Modes.HistoryInfo>() : day.HistoryList;
+            output.WriteLine("{0}: {1}{2}", name, draws.Count, string.Concat(draws.Select(a => Environment.NewLine + "  " + Format(a))));
+        }
+
+        static string Format(LotteryData.Modes.HistoryInfo draw)
+        {
+            return string.Format("{0} {1:yyyy-MM-dd HH:mm:ss} {2}", draw.GameIndex, draw.OpenTime, draw.OpenNums == null ? "" : string.Join(",", draw.OpenNums));
+        }
+
+        /// <summary>
+        /// Logs in through the port (user, then agency), then runs the plan on the draws; before each draw's bets the
+        /// host holds the next draw (Static_Lottery.GameNextInfo), asks the port for it and the balance, and places the
+        /// bets with GoBet. With a site's navigation address (nav), the user types it in both sides first, a port that
+        /// gathers draws is asked for them (PrintGathered), the run reads the bets back, and the agency (agencyLogin)
+        /// reads the user's bets.
         /// </summary>
         public static void Run(string portFolder, IPlanBet plan, List<Draw> draws, Login login, TextWriter output, Struct_NavUrlAndCode nav = null, Login agencyLogin = null)
         {
@@ -87,11 +125,14 @@ namespace PlanHost
                 return;
             }
             output.WriteLine("user state: {0}", user.GetUserState());
-            if (nav != null)
+            // A port that also gathers draws (its threads start when it begins the game) finds the game's entry in
+            // Static_parms.Open, and a request for yesterday's draws.
+            bool gathers = nav != null && user is Interface_GameLotteryPort;
+            if (gathers)
             {
-                Struct_GameInfo game = user.GetGameInfo(plan.S_GameType);
-                output.WriteLine("next draw: {0} opens in {1} s, closes in {2} s", game.GameIndex, game.OpenTime, game.CloseTime);
-                PrintBalance(user, output);
+                Static_parms.Open[plan.S_GameType] = new Static_parms.OpenInfo();
+                Static_parms.dateGameType[plan.S_GameType] = DateTime.Today.AddDays(-1);
+                Static_parms.isGameType[plan.S_GameType] = true;
             }
 
             Interface_GameAgencyPort agency = CreatePort<Interface_GameAgencyPort>(portFolder);
@@ -121,11 +162,26 @@ namespace PlanHost
             {
                 // The port may rewrite what it is given: it gets copies.
                 Struct_UserBet[] bets = drawResult.Bets.Values.SelectMany(a => a).Select(a => a.Clone()).ToArray();
+                // The host holds the next draw (here from the draws given) and asks the port for it and the balance.
+                LotteryData.Static_Lottery.GameNextInfo[(LotteryData.Enums.GameType)plan.S_GameType] = new LotteryData.Modes.NextInfo()
+                {
+                    GameIndex = drawResult.BetIssue,
+                    OpenTime = drawResult.BetOpenTime,
+                    Ok = true,
+                    LastOpen = new LotteryData.Modes.HistoryInfo() { GameIndex = drawResult.Draw.Issue, OpenTime = drawResult.Draw.OpenTime, OpenNums = new List<int>(drawResult.Draw.Numbers) }
+                };
+                Struct_GameInfo game = user.GetGameInfo(plan.S_GameType);
+                output.WriteLine("  next draw: {0} opens in {1} s, closes in {2} s", game.GameIndex, game.OpenTime, game.CloseTime);
+                PrintBalance(user, output);
                 if (bets.Length > 0)
                 {
                     output.WriteLine("  GoBet {0}: {1} bet(s) -> {2}", drawResult.BetIssue, bets.Length, user.GoBet(plan.S_GameType, bets));
                 }
             });
+            if (gathers)
+            {
+                PrintGathered(user, plan.S_GameType, output);
+            }
             if (nav != null)
             {
                 MethodInfo betDetail = user.GetType().GetMethod("GetBetDetail");

@@ -1,6 +1,7 @@
 // Stand-in for the DotNetBar controls (DevComponents.DotNetBar2.dll, not in this repository) that the
 // plans' settings views use: each is a plain subclass of the WinForms control it stands for, with the
-// style properties the designer code sets (they only change the look).
+// style properties the designer code sets (they only change the look). ComboBoxEx paints its items itself when
+// the designer code makes it owner-drawn, as the real control does.
 using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
@@ -67,6 +68,20 @@ namespace DevComponents.DotNetBar.Controls
         /// 样式
         /// </summary>
         public eDotNetBarStyle Style { get; set; }
+
+        /// <summary>
+        /// 自绘(DrawMode 不是 Normal)时画出每一项的文字,选中的一项带选中底色
+        /// </summary>
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            e.DrawBackground();
+            if (e.Index >= 0 && e.Index < Items.Count)
+            {
+                TextRenderer.DrawText(e.Graphics, GetItemText(Items[e.Index]), e.Font, e.Bounds, e.ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+            }
+            e.DrawFocusRectangle();
+            base.OnDrawItem(e);
+        }
     }
 
     /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Class_tools.Struct;
 using OpenForYouyi.StructY;
@@ -81,6 +82,13 @@ namespace Tests.Ports
             Assert.Contains(",第十名 3,10,1003,9.9,5\n", text);
             // The stakes 10+10+5, 20+20+5 and 40+40+5 wait for the draw.
             Assert.Contains("balance: m1 credit 1000 left 845 unsettled 155 win/loss 0", text);
+            // The port's gathering threads: the open round opens at midnight; the last drawn is yesterday's only round,
+            // which is also the one draw the port keeps for the day and the one draw of yesterday that the host asked for.
+            string yesterday = DateTime.Today.AddDays(-1).ToString("yyyyMMdd") + "001 " + DateTime.Today.ToString("yyyy-MM-dd") + " 00:00:00 ";
+            Match next = Regex.Match(text, "port's next draw: " + round + " at " + DateTime.Today.AddDays(1).ToString("yyyy-MM-dd") + " 00:00:00, last (" + yesterday + "[0-9,]+)");
+            Assert.True(next.Success, text);
+            Assert.Contains("port's draws of the day: 1\n  " + next.Groups[1].Value + "\n", text.Replace("\r", ""));
+            Assert.Contains("draws of " + DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd") + ": 1\n  " + next.Groups[1].Value + "\n", text.Replace("\r", ""));
         }
 
         [Fact]

@@ -325,7 +325,7 @@ namespace Tests.Sources
             AssertNext(result.Next, current);
             // It gives no history.
             Assert.False(result.Day.Ok);
-            Assert.Null(result.Day.HistoryList);
+            Assert.Empty(result.Day.HistoryList);
         }
 
         [Fact]
@@ -340,7 +340,7 @@ namespace Tests.Sources
             Draw current;
             SourceRunner.Result result = Ask("LV", "http://" + Site, GameType.lvpk10, "lvpk10", Day, out current);
             AssertNext(result.Next, current);
-            Assert.Null(result.Day.HistoryList);
+            Assert.Empty(result.Day.HistoryList);
         }
 
         [Fact]

@@ -182,7 +182,7 @@ namespace Tests.Sources
             Draw current;
             SourceRunner.Result result = Ask("ThreeDHomeSite", Site, GameType.sscClass, "sscClass", Day, out current);
             AssertNext(result.Next, current);
-            Assert.Null(result.Day.HistoryList);
+            Assert.Empty(result.Day.HistoryList);
         }
 
         [Fact]
@@ -197,7 +197,7 @@ namespace Tests.Sources
             Draw current;
             SourceRunner.Result result = Ask("CaiJingSite", Site, GameType.sscClass, "sscClass", Day, out current);
             AssertNext(result.Next, current);
-            Assert.Null(result.Day.HistoryList);
+            Assert.Empty(result.Day.HistoryList);
         }
 
         [Fact]
@@ -248,7 +248,7 @@ namespace Tests.Sources
             Draw current;
             SourceRunner.Result result = Ask("webInterface", "https://" + Site, GameType.hqft, "hqft", Day, out current);
             AssertNext(result.Next, current);
-            Assert.Null(result.Day.HistoryList);
+            Assert.Empty(result.Day.HistoryList);
         }
 
         [Fact]

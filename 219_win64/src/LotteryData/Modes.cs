@@ -85,9 +85,9 @@ namespace LotteryData.Modes
         /// </summary>
         public string SourceSite { get; set; }
         /// <summary>
-        /// 开奖
+        /// 开奖(新建时为空表,游戏端口往里添)
         /// </summary>
-        public List<HistoryInfo> HistoryList { get; set; }
+        public List<HistoryInfo> HistoryList { get; set; } = new List<HistoryInfo>();
         /// <summary>
         /// 开奖时间精确到秒
         /// </summary>

@@ -1,6 +1,7 @@
 // The lottery-data library's shared state (its file is missing from the first commit; written from the
 // callers, the two game ports): per game the next draw, the port's next draw, the day's draws and the next
-// open time. Every game has its key from the start, with no value, so callers test for null.
+// open time. Every game (and every number the ports cast from the host's games) has its key from the start,
+// with no value, so callers test for null.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -33,7 +34,8 @@ namespace LotteryData
 
         static Dictionary<GameType, T> EveryGame<T>()
         {
-            return Enum.GetValues(typeof(GameType)).Cast<GameType>().ToDictionary(a => a, a => default(T));
+            // The game ports cast the host's games (numbered below 1000) to GameType, so those numbers are keys too.
+            return Enum.GetValues(typeof(GameType)).Cast<GameType>().Union(Enumerable.Range(0, 1000).Select(a => (GameType)a)).ToDictionary(a => a, a => default(T));
         }
     }
 }
