@@ -76,7 +76,7 @@ namespace PlanHost
             }
             if (next() != null)
             {
-                output.WriteLine("port's next draw: {0} at {1:yyyy-MM-dd HH:mm:ss}, last {2}", next().GameIndex, next().OpenTime, Format(next().LastOpen));
+                output.WriteLine("port's next draw: {0} at {1:yyyy-MM-dd HH:mm:ss}, last {2}", next().GameIndex, next().OpenTime, SourceRunner.Format(next().LastOpen));
             }
             PrintDraws("port's draws of the day", LotteryData.Static_Lottery.JSHistory[dataGame], output);
             LotteryData.Modes.History_Day asked;
@@ -87,12 +87,7 @@ namespace PlanHost
         static void PrintDraws(string name, LotteryData.Modes.History_Day day, TextWriter output)
         {
             List<LotteryData.Modes.HistoryInfo> draws = day == null ? new List<LotteryData.Modes.HistoryInfo>() : day.HistoryList;
-            output.WriteLine("{0}: {1}{2}", name, draws.Count, string.Concat(draws.Select(a => Environment.NewLine + "  " + Format(a))));
-        }
-
-        static string Format(LotteryData.Modes.HistoryInfo draw)
-        {
-            return string.Format("{0} {1:yyyy-MM-dd HH:mm:ss} {2}", draw.GameIndex, draw.OpenTime, draw.OpenNums == null ? "" : string.Join(",", draw.OpenNums));
+            output.WriteLine("{0}: {1}{2}", name, draws.Count, string.Concat(draws.Select(a => Environment.NewLine + "  " + SourceRunner.Format(a))));
         }
 
         /// <summary>

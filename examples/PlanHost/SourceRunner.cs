@@ -62,7 +62,10 @@ namespace PlanHost
             return results;
         }
 
-        static string Format(HistoryInfo draw)
+        /// <summary>
+        /// A draw as in the draws files, with seconds ("none" for no draw).
+        /// </summary>
+        internal static string Format(HistoryInfo draw)
         {
             return draw == null ? "none" : string.Format("{0} {1:yyyy-MM-dd HH:mm:ss} {2}", draw.GameIndex, draw.OpenTime, string.Join(",", draw.OpenNums ?? new List<int>()));
         }
