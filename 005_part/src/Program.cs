@@ -22,29 +22,55 @@ namespace 软件无法升级打不开软件点这
                 var wjlj = parentPath+"\\" + item;
                 if (File.Exists(wjlj))
                 {
-                    File.Delete(parentPath + "\\" + item);
+                    if (File.Exists(wjlj + ".bak"))
+                        File.Delete(wjlj + ".bak");
+                    File.Move(wjlj, wjlj + ".bak");
                 }
+            }
+            try
+            {
+                foreach (var item in fileList)
+                {
+                    var responseUrl  = url + item;
+                    
+                    HttpWebRequest request = (HttpWebRequest)WebRequest.Create(responseUrl);
+
+                    HttpWebResponse response = request.GetResponse() as HttpWebResponse;
+
+                    Stream stream = response.GetResponseStream();
+
+                    using (Stream stream1 = new FileStream(parentPath + "\\" + item, FileMode.Create))
+                    {
+                        byte[] bt = new byte[1024];
+                        int size = stream.Read(bt, 0, bt.Length);
+                        while (size > 0)
+                        {
+                            stream1.Write(bt, 0, size);
+                            size = stream.Read(bt, 0, bt.Length);
+                        }
+                        stream1.Close(); stream.Close();
+                    }
+                }
+            }
+            catch
+            {
+                foreach (var item in fileList)
+                {
+                    var wjlj = parentPath + "\\" + item;
+                    if (File.Exists(wjlj + ".bak"))
+                    {
+                        if (File.Exists(wjlj))
+                            File.Delete(wjlj);
+                        File.Move(wjlj + ".bak", wjlj);
+                    }
+                }
+                throw;
             }
             foreach (var item in fileList)
             {
-                var responseUrl  = url + item;
-                
-                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(responseUrl);
-
-                HttpWebResponse response = request.GetResponse() as HttpWebResponse;
-
-                Stream stream = response.GetResponseStream();
-
-                Stream stream1 = new FileStream(parentPath + "\\" + item, FileMode.Create);
-
-                byte[] bt = new byte[1024];
-                int size = stream.Read(bt, 0, bt.Length);
-                while (size > 0)
-                {
-                    stream1.Write(bt, 0, size);
-                    size = stream.Read(bt, 0, bt.Length);
-                }
-                stream1.Close(); stream.Close();
+                var wjlj = parentPath + "\\" + item;
+                if (File.Exists(wjlj + ".bak"))
+                    File.Delete(wjlj + ".bak");
             }
         }
     }
