@@ -902,28 +902,28 @@ namespace _050_DALTAZO_GamePort
                 // For these branches GameIndex must hold 8 leading date digits followed by the
                 // sequence number. Substring(8) throws on a shorter string.
                 int num2 = Tu_string.TryParseInt(GameIndex.Substring(8), false) + 1;
-                nextGameIndex = ctime + num2.ToString().PadLeft(3, '0');
+                nextGameIndex = time.ToString("yyyyMMdd") + num2.ToString().PadLeft(3, '0');
             }
             else if (Game == GameType.秒速飞艇 && GameIndex.EndsWith("320"))
             {
                 string ctime = time.ToString("yyyy-MM-dd");
                 nextTime = Convert.ToDateTime(ctime + " 09:02:00");
                 int num2 = Tu_string.TryParseInt(GameIndex.Substring(8), false) + 1;
-                nextGameIndex = ctime + num2.ToString().PadLeft(3, '0');
+                nextGameIndex = time.ToString("yyyyMMdd") + num2.ToString().PadLeft(3, '0');
             }
             else if (Game == GameType.分分飞艇 && GameIndex.EndsWith("192"))
             {
                 string ctime = time.ToString("yyyy-MM-dd");
                 nextTime = Convert.ToDateTime(ctime + " 09:04:00");
                 int num2 = Tu_string.TryParseInt(GameIndex.Substring(8), false) + 1;
-                nextGameIndex = ctime + num2.ToString().PadLeft(3, '0');
+                nextGameIndex = time.ToString("yyyyMMdd") + num2.ToString().PadLeft(3, '0');
             }
             else if (Game == GameType.台州时时彩 && GameIndex.EndsWith("192"))
             {
                 string ctime = time.ToString("yyyy-MM-dd");
                 nextTime = Convert.ToDateTime(ctime + " 09:05:00");
                 int num2 = Tu_string.TryParseInt(GameIndex.Substring(8), false) + 1;
-                nextGameIndex = ctime + num2.ToString().PadLeft(3, '0');
+                nextGameIndex = time.ToString("yyyyMMdd") + num2.ToString().PadLeft(3, '0');
             }
             else if (Game == GameType.台湾大乐透 && GameIndex.EndsWith("180"))
             {
@@ -1004,7 +1004,7 @@ namespace _050_DALTAZO_GamePort
                 string text8 = time.ToString("yyyy-MM-dd");
                 nextTime = Convert.ToDateTime(text8 + " 08:05:00");
                 int num2 = Tu_string.TryParseInt(GameIndex.Substring(8), false) + 1;
-                nextGameIndex = text8 + num2.ToString().PadLeft(3, '0');
+                nextGameIndex = time.ToString("yyyyMMdd") + num2.ToString().PadLeft(3, '0');
             }
             else if ((Game == GameType.极速时时彩 || Game == GameType.极速快三) && GameIndex.EndsWith("960"))
             {
@@ -1020,7 +1020,7 @@ namespace _050_DALTAZO_GamePort
                 string ctime = time.ToString("yyyy-MM-dd");
                 nextTime = Convert.ToDateTime(ctime + " 08:00:15");
                 int num2 = Tu_string.TryParseInt(GameIndex.Substring(8), false) + 1;
-                nextGameIndex = ctime + num2.ToString().PadLeft(3, '0');
+                nextGameIndex = time.ToString("yyyyMMdd") + num2.ToString().PadLeft(3, '0');
             }
             else if (Game == GameType.五分彩 && GameIndex.EndsWith("288"))
             {
