@@ -342,6 +342,7 @@ namespace _217_位置相加_金额加减_Plan
             NoWinAdd = info.NoWinAdd;
 
             MinMoney = info.MinMoney;
+            reSeMoney = info.reSeMoney;
 
             if (ListGroup == null)
             {

@@ -1,3 +1,4 @@
+using System.IO;
 using Xunit;
 
 namespace Tests.Plans
@@ -16,6 +17,17 @@ namespace Tests.Plans
             Assert.Equal("733004|第2组|冠军 3@9.8|15", bets.For("733004")[2]);
             Assert.Equal("733005|第1组|第三名 2@9.8|25", bets.For("733005")[0]);
             Assert.Equal("733006|第1组|第三名 3@9.8|10", bets.For("733006")[0]);
+        }
+
+        [Fact]
+        public void SettingsMergedIntoAnExistingPlanKeepTheResetStake()
+        {
+            // SetConf(xml, false) merges the saved settings into this plan, reSeMoney included.
+            var plan = PlanHost.PlanRunner.CreatePlan(Path.Combine(PlanTest.Root, "015_217Plan"));
+            plan.SetConf(File.ReadAllText(PlanTest.Data("015_217Plan.xml")), false);
+            plan.ExpandInfo = plan.ExpandInfo ?? new OpenForYouyi.PlanExpandInfo();
+            // 35 > MaxMoney 30 gives reSeMoney 10, as with the settings applied directly.
+            Assert.Equal("733006|第1组|第三名 3@9.8|10", PlanTest.Run(plan, "pk10", 6).For("733006")[0]);
         }
     }
 }
