@@ -251,9 +251,9 @@ namespace _088_位置相加取余数_Plan
             // Only the last decimal digit of the sum is kept. For example, 5 plus a selected
             // number of 8 gives 13, which keeps 3.
             int numLast = Class_tools.Tu_string.TryParseInt(lastNum.ToString().ToCharArray().Last(), false);
-            // A last digit of 0 maps to 10. So an excluded number of 10 stands where the digit 0
-            // would.
-            if (numLast == 0)
+            // A last digit of 0 maps to 10 only in a game without the number 0, such as PK10. In
+            // 时时彩, whose numbers run 0 to 9, the excluded number is 0 itself.
+            if (numLast == 0 && !StaticTools.GetGameScopeNum(this.S_GameType).Contains(0))
             {
                 numLast = 10;
             }
