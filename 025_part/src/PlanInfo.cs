@@ -252,10 +252,10 @@ namespace 位置投注
         {
             List<string> betList = new List<string>();
             PlanGroup itemGroup = (PlanGroup)group;
-            // Once S_PlanMode is 进阶方案 it latches into planMode, and S_PlanMode is then forced back
-            // to 内置方案, so the advanced path stays on for this instance.
+            // planMode follows S_PlanMode: 进阶方案 selects the advanced path, any other value the
+            // built-in one. S_PlanMode is left as set, so the saved mode is kept.
             if (S_PlanMode == BetPlanMode.进阶方案) planMode = BetPlanMode.进阶方案;
-            S_PlanMode = BetPlanMode.内置方案;
+            else planMode = BetPlanMode.内置方案;
             if (planMode == BetPlanMode.内置方案)
             {
                 // Built-in path: bets straight from this period's draw with no follow, watch or
