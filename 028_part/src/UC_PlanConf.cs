@@ -53,7 +53,7 @@ namespace 高级号码切换投注
                 //添加默认值
                 foreach (int _item in StaticTools.GetGameScopeLoation(gameType))
                 {
-                    dataGridViewX_BetGroupConf.Rows.Add(new object[] {true, _item, ""});
+                    dataGridViewX_BetGroupConf.Rows.Add(new object[] {true, "", null, _item});
                 }
             }
             else
