@@ -311,13 +311,6 @@ namespace 号码追踪双面组合路子
             //获取资金群信息
             PlanGroup itemGroup = (PlanGroup)group;
 
-            // A progressive_bet mode stashed by the previous call is put back into S_PlanMode
-            // before it is read.
-            if (tempPlanMode == BetPlanMode.progressive_bet)
-            {
-                S_PlanMode = tempPlanMode;
-            }
-
             // bregress captures the mode once, when the AloneBet handlers are first built, and the
             // lambdas keep that value.
             bool bregress = S_PlanMode == BetPlanMode.regress_fact;
@@ -386,13 +379,12 @@ namespace 号码追踪双面组合路子
                         List<int> _indexNums = a.Parm["betLocation"] as List<int>;
                         string betContent = a.Parm["betContent"].ToString();
 
-                        // betContent is reassigned on each pass, so every location after the first
-                        // formats the previous location's output rather than the original content.
+                        // Every location formats the original content on its own.
                         _indexNums.ForEach(b =>
                         {
                             string bstr = GameTools.GetLocationChinese(S_GameType, b);
-                            betContent = GameTools.FormatBallNum(S_GameType, GameTools.FormatBallNum_ShuangMian(p, b, betContent), false);
-                            BetList.Add(bstr + " " + betContent);
+                            string locContent = GameTools.FormatBallNum(S_GameType, GameTools.FormatBallNum_ShuangMian(p, b, betContent), false);
+                            BetList.Add(bstr + " " + locContent);
                         });
 
                         // For games other than xyft, the sum label 冠亚和/冠亞和 before 大小单双 is
@@ -455,7 +447,14 @@ namespace 号码追踪双面组合路子
 
 
             }
-            return itemGroup.Alone.StartBet(S_GameType, this, itemGroup, planItem);
+            try
+            {
+                return itemGroup.Alone.StartBet(S_GameType, this, itemGroup, planItem);
+            }
+            finally
+            {
+                S_PlanMode = tempPlanMode;
+            }
         }
 
         /// <summary>
@@ -593,7 +592,7 @@ namespace 号码追踪双面组合路子
         }
 
         /// <summary>
-        /// This holds the configured mode between CreateBetContent calls while S_PlanMode is
+        /// This holds the configured mode during a CreateBetContent call while S_PlanMode is
         /// temporarily overridden.
         /// </summary>
         private BetPlanMode tempPlanMode = BetPlanMode.regress_fact;
