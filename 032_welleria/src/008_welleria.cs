@@ -159,13 +159,16 @@ namespace welleria
 
             #region 处理分组信息
             // ExpandInfo is recreated here because the copy of ExpandInfo above runs only when the
-            // incoming value is non-null. info.ExpandInfo is still read directly on the next line,
-            // so an incoming plan with no ExpandInfo throws here.
+            // incoming value is non-null. SameCutMoney is copied only when the incoming plan
+            // has ExpandInfo.
             if (ExpandInfo == null)
             {
                 ExpandInfo = new PlanExpandInfo();
             }
-            this.ExpandInfo.SameCutMoney = info.ExpandInfo.SameCutMoney;
+            if (info.ExpandInfo != null)
+            {
+                this.ExpandInfo.SameCutMoney = info.ExpandInfo.SameCutMoney;
+            }
             if (this.ListGroup == null)
             {
                 this.ListGroup = new List<PlanGroup>();
