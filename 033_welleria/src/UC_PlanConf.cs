@@ -173,6 +173,10 @@ namespace welleria
                 }
             }
             checkBox_OpenPlan.Checked = plan_.S_OpenState;
+            if (plan_.ListGroup.Count == 0)
+            {
+                return;
+            }
 
             // Reading the money, mode and counts from the first group expects ListGroup to hold at
             // least one group; every group is saved with the same values from the shared controls.
