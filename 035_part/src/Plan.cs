@@ -311,12 +311,15 @@ namespace 位置相加切换
             for (int q = 0; q < jingdu.Count; q++)
             {
                 var log = Tu_string.ToListString(jingdu[q], null);
-                // History is fetched only when the formula has a parenthesised draw offset.
-                // Formulas without one rely on whatever HistoryWinLog already holds.
-                if (jingdu[q].Contains("("))
+                // History is fetched for the largest parenthesised draw offset. An item without
+                // one reads draw 1, so a formula without any offset fetches one draw.
                 {
                     //包含算式，需要找出历史进度最大者
                     var js = Tu_string.GetBetweenArr_K(jingdu[q], "\\((\\s{0,}[0-9]+)");
+                    if (js.Count == 0)
+                    {
+                        js.Add("1");
+                    }
                     if (js.Count > 0)
                     {
                         // Fetches enough past draws for the largest offset in the formula. For
@@ -354,7 +357,7 @@ namespace 位置相加切换
                     else
                     {
                         x = Tu_string.TryParseInt(item, false);
-                        y = Tu_string.TryParseInt(item, false);
+                        y = 1;
                     }
                     // Items that parse to zero or less, or fail to parse, are skipped and add
                     // nothing to the sum.
