@@ -118,6 +118,8 @@ namespace 位置相加切换
                 int i = 1;
                 foreach (DataGridViewRow item in dataGridViewX_BetGroupConf.Rows)
                 {
+                    if (item.IsNewRow) { continue; }
+
                     PlanGroup planStruct = new PlanGroup();
 
                     planStruct.GroupIndex = i;
