@@ -299,8 +299,11 @@ namespace 上下期位置投注
                 List<int> list2 = Tools.GetLocationWinningNums(planItem.WinningNums, PG.LastbetLocation);
 
                 // On a loss the stake grows by the multiplier: a stake of 10 with a rule of "10*2"
-                // gives 20. A rule with no '*' or '=' throws here.
-                resultMoney = PG.PlanInfo.O_LostBetMoney * Tu_string.TryParseDouble(str.Split('*', '=')[1], false);
+                // gives 20. A rule with no '*' or '=' keeps the last stake.
+                if (Tu_string.Contains_K(str, new string[] { "*", "=" }))
+                {
+                    resultMoney = PG.PlanInfo.O_LostBetMoney * Tu_string.TryParseDouble(str.Split('*', '=')[1], false);
+                }
 
                 PG.PlanInfo.O_LostBetMoney = resultMoney;
 
