@@ -51,7 +51,7 @@ namespace 跟反长龙
                 }
             }
             GameTools.PlanFormInitialize(comboBoxEx_PlanMode, comboBoxEx_DoubleMode, comboBoxEx_QQGconf);
-            if ((gameType == GameType.nc) || (gameType == GameType.klc))
+            if (((gameType == GameType.nc) || (gameType == GameType.klc)) && !dataGridViewX_BetGroupConf.Columns.Cast<DataGridViewColumn>().Any(c => c.HeaderText == "正投尾大小"))
             {
                 dataGridViewX_BetGroupConf.Columns.Add(new DataGridViewCheckBoxXColumn() { HeaderText = "正投尾大小", CheckBoxPosition = DevComponents.DotNetBar.eCheckBoxPosition.Right });
                 dataGridViewX_BetGroupConf.Columns.Add(new DataGridViewCheckBoxXColumn() { HeaderText = "反投尾大小", CheckBoxPosition = DevComponents.DotNetBar.eCheckBoxPosition.Right });
@@ -116,7 +116,16 @@ namespace 跟反长龙
             }
             else
             {
-                StructToForm(PlanConf_);
+                string conf = PlanConf_;
+                PlanConf_ = null;
+                try
+                {
+                    StructToForm(conf);
+                }
+                finally
+                {
+                    PlanConf_ = conf;
+                }
             }
         }
 
