@@ -66,6 +66,7 @@ namespace 号码位置切换投注
         {
             S_GameType = info.S_GameType;
             S_OpenState = info.S_OpenState;
+            WinningStop = info.WinningStop;
             S_MonitorGameIndex = info.S_MonitorGameIndex;
             if (info.ExpandInfo != null)
             {
