@@ -162,11 +162,11 @@ namespace 号码位置切换投注
             checkBox_OpenPlan.Checked = p.S_OpenState;
 
             //线填充方案中的参数
-            if (p.ListGroup.First().PlanInfo.BetMoney != null)
+            if (p.ListGroup.Any() && p.ListGroup.First().PlanInfo.BetMoney != null)
                 textBoxX_BetMoeny.Text = Tu_string.JoinList(p.ListGroup.First().PlanInfo.BetMoney.CutContent, "\r\n");
             // The stake is read from the first group only, because saving writes the same stake
             // into every group.
-            if (p.ListGroup.First().PlanInfo.BetMoney != null)
+            if (p.ListGroup.Any() && p.ListGroup.First().PlanInfo.BetMoney != null)
                 comboBoxEx_DoubleMode.Text = p.ListGroup.First().PlanInfo.BetMoney.CutMode.ToString();
             GameTools.PlanConfTuForm(p, checkBox_OpenPlan, textBoxX_BetMoeny, comboBoxEx_DoubleMode,  numericUpDown_MonitorGameIndex, numericUpDown_FollowGameIndexNum, comboBoxEx_PlanMode,comboBoxEx_QQGconf);//填充投注设置
         }
