@@ -452,13 +452,11 @@ namespace 尾数遗漏大于设定 {
 				int gn = item.GameNum[oneGroup.LoationIndex - 1];
 				if (S_GameType == GameType.SSC)
 				{
-					// For SSC, a drawn number removes its mapped value, plus the number itself
-					// when it is also present. Draws whose number has no mapping, or whose mapped
-					// value is already gone, change nothing.
+					// For SSC, a drawn number removes its mapped value. Draws whose number has
+					// no mapping, or whose mapped value is already gone, change nothing.
 					if (dic_NumToNum.ContainsKey(gn) && gameNum.Contains(dic_NumToNum[gn]))
 					{
 						gameNum.Remove(dic_NumToNum[gn]);
-						gameNum.Remove(gn);
 					}
 					else
 					{
