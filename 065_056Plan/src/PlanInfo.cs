@@ -229,12 +229,13 @@ namespace _056_横排对子阶段金额_Plan
                         SameNumInfo model = new SameNumInfo();
                         model.SameNum = num;
                         model.StageIndex = index;
-                        // Past the last stage the money wraps to stage 0, but StageIndex keeps the
-                        // larger value. With 3 stages, index 3 uses StageMoney[0], and index 4
-                        // after it also wraps. StageMoney must hold at least one entry.
+                        // Past the last stage the money and StageIndex both wrap to stage 0.
+                        // With 3 stages, index 3 uses StageMoney[0] and is stored as 0, so the
+                        // next advance goes to 1. StageMoney must hold at least one entry.
                         if (index >= StageMoney.Count)
                         {
                             index = 0;
+                            model.StageIndex = index;
                         }
                         model.BetMoney = new Struct_InWinContentCutMode();
                         model.BetMoney.CutContent = Class_tools.Tu_string.ObjectToListString(StageMoney[index]);

@@ -19,5 +19,13 @@ namespace Tests.Plans
             // After the last stage the money wraps to stage 1: the pair 2 at 007 bets 2 again.
             Assert.Equal("20261214008|第1组|第一球 2@9.8|2", bets.For("20261214008")[0]);
         }
+
+        [Fact]
+        public void AWrappedStageMovesOnToTheNextStage()
+        {
+            var bets = PlanTest.Run("065_056Plan", "065_056Plan.xml", "ssc", 9);
+            // The pair 2 entries of 007 wrapped back to stage 1; once finished, the pair 9 at 009 moves them on to stage 2.
+            Assert.Contains("20261214010|第1组|第一球 9@9.8|6", bets);
+        }
     }
 }
