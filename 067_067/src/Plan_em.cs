@@ -650,6 +650,7 @@ namespace _067_模拟不理智
                 }
                 else
                 {
+                    item.Pond_Old = item.Pond;
                     ListGroup.Add(item);
                 }
             }
