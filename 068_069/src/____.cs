@@ -242,7 +242,7 @@ namespace _069_和值排名
             nums.Add(sNums[index - 1]); // 位数，从1开始计算
           // Stops once there is one value past the largest offset, which is enough for every
           // lookup below.
-          if (nums.Count > gInfo.LastNums.Max())
+          if (gInfo.LastNums.Count > 0 && nums.Count > gInfo.LastNums.Max())
             break;
         }
 
