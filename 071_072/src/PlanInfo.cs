@@ -436,8 +436,8 @@ namespace _072_统计指定号码杀号
             {
                 // A position is added only when its count reaches the threshold and the current
                 // draw did not already put a counted number there; a position already in
-                // BetContent can be added a second time.
-                if (item.Value >= group1.ConditionApper && !group1.StatisticsNum.Contains(planItem.WinningNums[item.Key - 1]))
+                // BetContent is not added again.
+                if (item.Value >= group1.ConditionApper && !group1.StatisticsNum.Contains(planItem.WinningNums[item.Key - 1]) && !group1.BetContent.Exists(b => b.BetLoation == item.Key))
                 {
                     Struct_InWinContentCutMode conMoney = new Struct_InWinContentCutMode();
                     // Each new bet gets its own money setting built from the group's BetMoney.
