@@ -344,6 +344,10 @@ namespace _076_冠亚和下注_Plan
                 {
                     petPG.PlanInfo.SetConf(item.PlanInfo);
                     petPG.MoneyInfo = new List<MoneyConf>(item.MoneyInfo);
+                    if (petPG.MoneyIndex >= petPG.MoneyInfo.Count)
+                    {
+                        petPG.MoneyIndex = 0;
+                    }
                 }
                 else
                 {
