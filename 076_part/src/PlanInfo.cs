@@ -332,9 +332,9 @@ namespace 号码追踪冷热排名
             int index = 0;
             // SelectIndex is matched against the values in planItem.WinningNums, and the 1-based
             // position of that match becomes the draw position to read. If SelectIndex is not
-            // present, FindIndex gives -1, index becomes 0 and GameNum[index - 1] below reads
-            // position -1.
+            // present, FindIndex gives -1, index becomes 0 and no content is built for this group.
             index = planItem.WinningNums.FindIndex((int num) => num == itemGroup.SelectIndex) + 1;
+            if (index == 0) return null;
             string location = OpenForYouyi.GameTools.GetLocationChinese(this.S_GameType, index);
             // Each entry in LastNums is a rank among the distinct numbers seen at this position,
             // newest draw first. For example, with recent values 3,3,7,3,5 and times = 2, the
