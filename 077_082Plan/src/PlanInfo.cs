@@ -359,6 +359,10 @@ namespace _082_位置追踪号码杀号_Plan
             // (Last()), giving a 1-based index. If the value is absent there, FindIndex returns -1
             // and historyNum becomes 0.
             var historyNum = itemGroup.History.Last().GameNum.FindIndex(a => a == lastNum) + 1;//该方案的下标
+            if (historyNum < 1)
+            {
+                return null;
+            }
             var historyNumList = new List<int>();
             historyNumList.Add(historyNum);
             var num = StaticTools.GetGameScopeLoation(S_GameType);
@@ -425,7 +429,7 @@ namespace _082_位置追踪号码杀号_Plan
                 {
                     Tu_System.log(LogRank.显示框, "[{0}] 已经没有金额可以,当前小组开关将关闭.. ", msgid);
                     itemGroup.PlanInfo.S_OpenState = false;
-                    return list;
+                    return null;
                 }
                 else
                 {
