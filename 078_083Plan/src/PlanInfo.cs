@@ -300,6 +300,7 @@ namespace _083_号码追踪统计冷热_Plan
                 }
                 //获取 INDEX1
                 int index1 = itemGroup.History[i + 1].GameNum.FindIndex(a => a == itemGroup.FollowNum) + 1;
+                if (index1 == 0) continue;
                 //向后找 告诉我被追踪的数字出现的当期的位置的下一期的同位的对应的号码
                 int killnum = itemGroup.History[i].GameNum[index1 - 1];
                 //在原始列表中删除这个数字
