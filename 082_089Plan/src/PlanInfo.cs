@@ -290,13 +290,16 @@ namespace _089_排除中奖位置投注_Plan
                 itemGroup.History = data;
             }
             // After a win of the group's bet on the draw just opened, the single winning position
-            // is removed; the report holds an entry marked as a win.
+            // is removed; it is taken from the report entry of this group's own winning bet.
             if (itemGroup.PlanInfo.O_LastIsWin && itemGroup.PlanInfo.O_LostBetContent.Count > 0)
             {
                 //上次 赢了 排除中奖的位置
-                BetContentWinnReport logInfo = planItem.WinningReport.WinnReport.Find(a => a.IsWinn);
-                int zu = GameTools.LoationToInt(S_GameType, logInfo.BetContent);
-                itemGroup.BetLoation.Remove(zu);
+                BetContentWinnReport logInfo = planItem.WinningReport.WinnReport.Find(a => a.IsWinn && itemGroup.PlanInfo.O_LostBetContent.Exists(b => b.BetContet == a.BetContent));
+                if (logInfo != null)
+                {
+                    int zu = GameTools.LoationToInt(S_GameType, logInfo.BetContent);
+                    itemGroup.BetLoation.Remove(zu);
+                }
 
             }
 
