@@ -299,7 +299,7 @@ namespace _092_追踪排除中奖号码_Plan
                     // The reset fires only when every open group is at or below its MinNums, not
                     // just this one. Example: three open groups with 2, 2 and 5 numbers left and
                     // MinNums 2 do not reset.
-                    if (ListGroup.FindAll(a => (a.PlanInfo.S_OpenState==true) && !(a.BetNum.Count > a.MinNums)).Count==ListGroup.FindAll(a=>a.PlanInfo.S_OpenState==true).Count)
+                    if (ListGroup.FindAll(a => (a.PlanInfo.S_OpenState==true) && a.BetNum != null && !(a.BetNum.Count > a.MinNums)).Count==ListGroup.FindAll(a=>a.PlanInfo.S_OpenState==true).Count)
                     {
                         AllGroupReset = true;
                         return betList;
