@@ -350,7 +350,7 @@ namespace _093_排除追踪位置投注_Plan
                 {
                     // The reset is raised only when every open group is at or below its
                     // MinLocationNum; one group short of positions on its own just places no bets.
-                    var Records = ListGroup.FindAll(a => a.PlanInfo.S_OpenState && !(a.BetLoation.Count > a.MinLocationNum));
+                    var Records = ListGroup.FindAll(a => a.PlanInfo.S_OpenState && a.BetLoation != null && !(a.BetLoation.Count > a.MinLocationNum));
                     var OpenGroup = ListGroup.FindAll(a => a.PlanInfo.S_OpenState);
                     if (Records.Count == OpenGroup.Count)
                     {
