@@ -142,7 +142,7 @@ namespace _097_对子追踪上期双面_Plan
             List<Struct_WinningLogInfo> wLog = itemGroup.Winhistory;
             // Fetches up to four past draws for this group's position, ascending. If none are
             // available, returning null means no bet content this round. The indexing below reads
-            // entries 1 and 2, so at least three entries must come back.
+            // entries 1 and 2 only when at least three entries came back.
             if (!Tools.GetInGameIndexLastWinnLog(S_GameType, ExpandInfo.UserPort, planItem, itemGroup.PlanInfo, ref wLog, 4, true, SortOrder.Ascending))
             {
                 return null;
@@ -175,7 +175,7 @@ namespace _097_对子追踪上期双面_Plan
                     if (planItem.WinningNums[item - 1] != itemGroup.SelectNum && wLog.Last().GameNum[item - 1] != itemGroup.SelectNum)
                     {
                         // 获取这些位置的【上期】开奖结果是不是和分组ITEM的对子相同
-                        if (itemGroup.Winhistory[1].GameNum[item - 1] == itemGroup.SelectNum && itemGroup.Winhistory[2].GameNum[item - 1] == itemGroup.SelectNum)
+                        if (itemGroup.Winhistory.Count > 2 && itemGroup.Winhistory[1].GameNum[item - 1] == itemGroup.SelectNum && itemGroup.Winhistory[2].GameNum[item - 1] == itemGroup.SelectNum)
                         {  // 如果相同，则【本期】开奖结果也要相同
                             // The first qualifying position wins. The number the current draw has
                             // there becomes the locked target until a reset clears it.
