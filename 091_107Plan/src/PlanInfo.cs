@@ -192,6 +192,7 @@ namespace _107_随码长龙_Plan
         // more, hasApper keeps its earlier value so the same signal keeps betting.
         if (itemGroup.lastBetNum  <1 )
         {
+            itemGroup.hasApper = 0;
 
             // Walks draws newest first (history is fetched in descending order) and counts
             // consecutive pairs whose follower is in ApperNums; any miss resets hasApper to 0, so
