@@ -235,7 +235,7 @@ namespace 位置相加
                     {
                         // In this mode, an open group at or after this one that holds the same bet
                         // and did not win last time also suppresses it.
-                        if (this.ListGroup.GetRange(groupIndex - 1, this.ListGroup.Count - groupIndex).Find(a => (a.PlanInfo.S_OpenState && (a.LastBet == jsonStr)) && !a.PlanInfo.O_LastIsWin) != null)
+                        if (this.ListGroup.GetRange(groupIndex - 1, (this.ListGroup.Count - groupIndex) + 1).Find(a => (a.PlanInfo.S_OpenState && (a.LastBet == jsonStr)) && !a.PlanInfo.O_LastIsWin) != null)
                         {
                             return new List<string>();
                         }
