@@ -292,9 +292,9 @@ namespace _114_期号对应杀号_Plan
                 string[] barr = planGroup.CutNumStr.Split('=');
                 int a = barr[0].TryParseInt();//+-偏移
 
-                // The offset is applied to the kill number and only its last digit is kept, so 9
-                // plus 3 gives 12, then 2; a result of 0 becomes 10.
-                int c = (killNum + a).ToString().Last().TryParseInt();//偏移值只有+-10;
+                // The offset is applied to the kill number and the result wraps within 1 to 10, so 9
+                // plus 3 gives 12, then 2, and 2 minus 3 gives -1, then 9; a result of 0 becomes 10.
+                int c = (((killNum + a) % 10) + 10) % 10;//偏移值只有+-10;
                 if (c < 1) { c += 10; }
                 killNums.Add(c);
               
@@ -302,7 +302,7 @@ namespace _114_期号对应杀号_Plan
                 if (barr.Length > 0)
                 {
                     // barr[1] is read here, so CutNumStr needs text on both sides of the '='.
-                    int d = (killNum + barr[1].TryParseInt()).ToString().Last().TryParseInt();//偏移值只有+-10;
+                    int d = (((killNum + barr[1].TryParseInt()) % 10) + 10) % 10;//偏移值只有+-10;
                     if (d < 1) { d += 10; }
                     killNums.Add(d);
                 }
