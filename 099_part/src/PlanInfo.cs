@@ -403,6 +403,10 @@ namespace 号码追踪冷热排名_一起翻倍
                         // position in the later draw is collected. This follows where the selected
                         // number sat before each draw.
                         var index = itemGroup.PlanInfo.HistoryWinLog[i + 1].GameNum.FindIndex(a => a == itemGroup.SelectIndex) + 1;
+                        if (index == 0)
+                        {
+                            continue;
+                        }
                         current = item.GameNum[index - 1];
                         // Repeated numbers are ignored, so nums holds distinct values in order
                         // from the newest draw back.

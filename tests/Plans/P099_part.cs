@@ -1,3 +1,5 @@
+using System.IO;
+using PlanHost;
 using Xunit;
 
 namespace Tests.Plans
@@ -15,6 +17,16 @@ namespace Tests.Plans
             Assert.Equal(new[] { "733102|第1组|第七名 3@9.8|20", "733102|第1组|第七名 8@9.8|20", "733102|第2组|冠军 9@9.8|15" }, bets.For("733102"));
             Assert.Equal(new[] { "733103|第1组|亚军 5@9.8|10", "733103|第1组|亚军 10@9.8|10", "733103|第2组|冠军 10@9.8|5" }, bets.For("733103"));
             Assert.Empty(bets.For("733100"));
+        }
+
+        [Fact]
+        public void AtSscDrawsWithoutTheSelectedNumberAreSkipped()
+        {
+            // At 时时彩 1 is missing from many earlier draws; those draws are passed over.
+            var plan = PlanRunner.ApplySettings(PlanRunner.CreatePlan(Path.Combine(PlanTest.Root, "099_part")),
+                File.ReadAllText(PlanTest.Data("099_part.xml")).Replace("北京赛车", "重庆时时彩"));
+            var bets = PlanTest.Run(plan, "ssc", 101);
+            Assert.Equal(new[] { "20261214101|第1组|第五球 6@9.8|10", "20261214101|第1组|第五球 9@9.8|10" }, bets.For("20261214101"));
         }
     }
 }
