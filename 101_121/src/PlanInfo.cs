@@ -332,15 +332,15 @@ namespace _121_统计双面下号码
                 List<int> betNums = new List<int>();
                 // SelectIndex is 1-based, so position 1 reads GameNum[0]. This step needs at least
                 // two history entries, or the indexer throws.
-                int num1 = itemGroup.Winhistory[0].GameNum[itemGroup.SelectIndex - 1];
-                int num2 = itemGroup.Winhistory[1].GameNum[itemGroup.SelectIndex - 1];
-                // When the first two history entries hold the same number at this position,
+                int num1 = itemGroup.Winhistory[itemGroup.Winhistory.Count - 1].GameNum[itemGroup.SelectIndex - 1];
+                int num2 = itemGroup.Winhistory[itemGroup.Winhistory.Count - 2].GameNum[itemGroup.SelectIndex - 1];
+                // When the latest two history entries hold the same number at this position,
                 // nothing is bet and an empty list is returned.
                 if (num1 != num2)
                 {
                     StaticTools.GetGameScopeNum(S_GameType).ForEach(a =>
                     {
-                        // Skips the two numbers from the first two history entries, then keeps
+                        // Skips the two numbers from the latest two history entries, then keeps
                         // only those whose big/small or odd/even attribute equals the newest
                         // draw's attribute.
                         if (a != num1 && a != num2)
