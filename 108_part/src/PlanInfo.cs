@@ -479,10 +479,11 @@ namespace 号码投注_分组金额
                     }
                     else
                     {
-                        // With no multiplier for this win count, startmoney stays 0 and the bets
-                        // below are built with a stake of 0; WinCount is not cleared here, but the
-                        // round restart below clears it.
+                        // With no multiplier for this win count, startmoney falls back to the
+                        // starting stake; WinCount is not cleared here, but the round restart
+                        // below clears it.
                         Tu_System.log(LogRank.Debug, "[{0}]  注意,没有:"+group2.WinCount+" 个的算法..",记录);
+                        startmoney = this.StartMoney;
                     }
                 }
             }
