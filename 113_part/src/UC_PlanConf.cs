@@ -206,9 +206,8 @@ namespace 双面组合路子_阶段
                 }
 
             }
-            // This calls First() on ListGroup with no check, so a plan whose ListGroup is empty
-            // throws here.
-            if (mPlanInfo.ListGroup.First().BetContent != null)
+            // The mode is read from the first group only when ListGroup has at least one group.
+            if (mPlanInfo.ListGroup.Count > 0 && mPlanInfo.ListGroup.First().BetContent != null)
             {
                 comboBoxEx_warkenMode.Text = mPlanInfo.ListGroup.First().BetContent.CutMode.ToString();
             }
