@@ -257,11 +257,16 @@ namespace _139_高级自定义路子_阶段
             {
                 //初始化分组资金
                 itemGroup.BetMoney = new List<Struct_InWinContentCutMode>();
+                itemGroup.StageIndex = 0;
                 StageMoney.ForEach(a => itemGroup.BetMoney.Add(new Struct_InWinContentCutMode
                 {
                     CutContent = Tu_string.ObjectToListString(a),
                     CutMode = GroupCutMode.随机取值
                 }));
+                if (itemGroup.BetMoney.Count < 1)
+                {
+                    return conlist;
+                }
             }
 
             // Advance one stage either after a win or once the current stage's values are used up.
