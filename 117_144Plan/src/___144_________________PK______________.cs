@@ -392,7 +392,7 @@ namespace _144_自定义长龙阶段金额_Plan
 
                 // BetIndex is used as a queue. Once every position has been used, it refills from
                 // SelectIndex and cycles again.
-                if(itemGroup.BetIndex.Count<1)
+                if(itemGroup.BetIndex == null || itemGroup.BetIndex.Count<1)
                 {
                     itemGroup.BetIndex = new List<int>(itemGroup.SelectIndex);
                 }
@@ -513,6 +513,7 @@ namespace _144_自定义长龙阶段金额_Plan
                     item1.BetContent = new List<string>(item.BetContent);
                     item1.StType = item.StType;
                     item1.BetMoney = null;
+                    item1.StageIndex = 0;
                 }
                 else
                 {
