@@ -508,10 +508,14 @@ namespace _150_号码追踪指定_金额算法
 
             PlanGroup itemGroup = (PlanGroup)group;
 
-            // FindIndex gives -1 when SelectNum is absent from the draw, making selectIndex 0 and
-            // the indexing below -1, which throws. Otherwise the 1-based draw position selects the
-            // group, by list order, whose Betlocation is used.
+            // FindIndex gives -1 when SelectNum is absent from the draw, making selectIndex 0; then,
+            // or when no group sits at that position, nothing is bet. Otherwise the 1-based draw
+            // position selects the group, by list order, whose Betlocation is used.
             int selectIndex = planItem.WinningNums.FindIndex(a => a == itemGroup.SelectNum) + 1;
+            if (selectIndex < 1 || selectIndex > PlanGroupInfo.Count)
+            {
+                return betList;
+            }
 
 
             // Positions come from the group at the drawn position, while the numbers bet come from
