@@ -161,9 +161,9 @@ namespace _152_号码N期不中跟上期
                     planGroup.PlanInfo.SetConf(item.PlanInfo);
                     planGroup.Betlocation = item.Betlocation;
                     planGroup.BetNums = item.BetNums;
-                    // OldNums is rebuilt from the incoming BetNums, so the saved numbers become
-                    // the fixed numbers again. The incoming OldNums is not used.
-                    planGroup.OldNums =new List<int>( item.BetNums);
+                    // OldNums is taken from the incoming OldNums, so the saved fixed numbers are
+                    // kept. When the incoming OldNums is empty, the incoming BetNums is used.
+                    planGroup.OldNums =new List<int>( item.OldNums.Any() ? item.OldNums : item.BetNums);
                 }
                 else
                 {
