@@ -331,9 +331,9 @@ namespace _153_位置投注_资金分配_Plan
                         List<Struct_UserBet> newList = new List<Struct_UserBet>();
                         if (hasLoation.Count > 0)
                         {
-                            // The text after the first space is reused as is, so each new bet
-                            // carries the same number part as the first bet.
-                            string betNum = item.Value.First().BetContet.GetRight_K(" ");
+                            // The shared number is reused, so each new bet carries the same
+                            // number as the first bet.
+                            string betNum = hasNum.First().ToString();
 
                             StaticTools.GetGameScopeLoation(S_GameType).ForEach(a =>
                             {
