@@ -350,9 +350,13 @@ namespace _165_重复号码投注
             // the statisticsNum draws just before it and builds the repeat picks. It then checks
             // whether those picks would have hit that draw. When a window gives no picks, skipnum
             // shifts it one row older and numNow-- repeats the same step, so numNow counts only
-            // windows that had picks. If history runs out first, the indexing throws.
+            // windows that had picks. If history runs out first, the back-test stops.
             for (int numNow = 1; numNow <= pg.MonitorIndex; numNow++)
             {
+                if (numNow + skipnum + statisticsNum > pg.Winhistory.Count)
+                {
+                    break;
+                }
                 // With skipnum at 0, numNow 1 reads Winhistory[0], the newest draw. Its statistics
                 // window is rows 1 through statisticsNum. This relies on the descending sort
                 // requested above.
