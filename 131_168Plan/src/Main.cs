@@ -331,7 +331,7 @@ namespace _168_指定路子顺序下注_Plan
             {
                 // If no window size is set, it falls back to the length of the left part of the
                 // longest rule, so enough history is fetched for the longest pattern.
-                StatisticsNum = S_LuZiStr.OrderByDescending(a => a.Length).First().GetLeft_k("=").ToCharArray().Length;
+                StatisticsNum = S_LuZiStr.OrderByDescending(a => a.GetLeft_k("=").Length).First().GetLeft_k("=").ToCharArray().Length;
             }
             List<Struct_WinningLogInfo> Winhistory = MyPlanGroup.Winhistory;
             // If history can't be read, the method returns null and this group places no bet this
@@ -385,6 +385,8 @@ namespace _168_指定路子顺序下注_Plan
                 //按key 的长度降序
                 foreach (var item in Ls)
                 {
+                    if (item > sLuZi.Length)
+                        continue;
                     if (item != sLuZi.Length)
                     {
                         // Trims the pattern to the current key length, keeping the first item-1
@@ -475,9 +477,9 @@ namespace _168_指定路子顺序下注_Plan
             S_LostMoneyEnd = info.S_LostMoneyEnd;
             TwoType = info.TwoType;
             LuZiStr = info.LuZiStr;
-            // The window size here is recomputed from the first rule only, overwriting any stored
+            // The window size here covers the longest rule key and never drops below the stored
             // value.
-            StatisticsNum = Tu_string.ObjectToListString(info.LuZiStr.First().GetLeft_k("="), new string[0]).Count;
+            StatisticsNum = Math.Max(info.StatisticsNum, info.LuZiStr.Max(a => a.GetLeft_k("=").Length));
             if (ListGroup == null)
             {
                 ListGroup = new List<PlanGroup>();
