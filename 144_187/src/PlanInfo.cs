@@ -211,9 +211,10 @@ namespace _187_追踪号码冷热统计
                 if (i + 1 < HistoryWinLogCount)
                 {
                     // This is the position where the tracked number appeared in the older draw.
-                    // The + 1 here and the - 1 on the next line cancel out, so the same position
+                    // The + 1 here and the - 1 below cancel out, so the same position
                     // is read from the newer draw.
                     int lastXIndex = itemGroup.PlanInfo.HistoryWinLog[i + 1].GameNum.FindIndex(a => a == itemGroup.FindNum) + 1;
+                    if (lastXIndex == 0) { continue; }
                     int PlanNum = itemGroup.PlanInfo.HistoryWinLog[i].GameNum[lastXIndex-1];
                     // The first time a number is seen it is stored as 0, and each later sighting
                     // adds 1.
