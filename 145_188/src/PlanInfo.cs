@@ -509,9 +509,9 @@ namespace _188_指定位置取多_金额算法
             {
                 item.PlanInfo.BetMoney.ResetContent();
             }
-            // The first content line is parsed as a plain number, so a "key=value" line gives no
-            // stake through this path.
-            return Tu_string.TryParseDouble(PlanGroupInfo.First().PlanInfo.BetMoney.CutContent.First(), false);
+            // The compounding base is cleared so the next bet starts again from StartMoney.
+            lastMoney = -1;
+            return StartMoney;
         }
 
         private string o_LastBetDataResultGameIndex;
