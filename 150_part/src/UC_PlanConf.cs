@@ -220,7 +220,7 @@ namespace 双面组合路子
                     
             }
             //设置投注方式
-            if (struct_PC.ListGroup.First().BetContent != null)
+            if (struct_PC.ListGroup.Count > 0 && struct_PC.ListGroup.First().BetContent != null)
             {
                 this.comboBoxEx_warkenMode.Text = struct_PC.ListGroup.First().BetContent.CutMode.ToString();
             }
