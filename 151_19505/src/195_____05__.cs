@@ -502,6 +502,8 @@ namespace _195_期号尾数05下注
             foreach (var item in ListGroup)
             {
                 item.PlanInfo.BetMoney.ResetContent();
+                if (item.LastMoney != null) item.LastMoney.ResetContent();
+                if (item.MaxMoney != null) item.MaxMoney.ResetContent();
             }
             return res;
         }
@@ -586,7 +588,7 @@ namespace _195_期号尾数05下注
         /// <summary>
         /// Holds -1 when no last number is being followed.
         /// </summary>
-        int LastNum_;
+        int LastNum_ = -1;
         /// <summary>
         /// 跟投的末位号码
         /// </summary>
@@ -601,7 +603,7 @@ namespace _195_期号尾数05下注
         /// <summary>
         /// Holds -1 when no maximum number is being followed.
         /// </summary>
-        int MaxNum_;
+        int MaxNum_ = -1;
         /// <summary>
         /// 跟投的最大号码
         /// </summary>

@@ -1,3 +1,5 @@
+using System.IO;
+using PlanHost;
 using Xunit;
 
 namespace Tests.Plans
@@ -17,6 +19,16 @@ namespace Tests.Plans
             // on the stakes where group 1's progressions stood.
             Assert.Empty(bets.For("733010"));
             Assert.Equal(new[] { "733011|第1组|冠军 2@9.8|20", "733011|第1组|亚军 2@9.8|20" }, bets.For("733011").GetRange(0, 2));
+        }
+
+        [Fact]
+        public void AGroupSavedWithoutFollowedNumbersFollowsNothingBeforeAnIssueEndingIn1Or6()
+        {
+            string xml = File.ReadAllText(PlanTest.Data("151_19505.xml")).Replace("<LastNum>-1</LastNum>", "").Replace("<MaxNum>-1</MaxNum>", "");
+            var plan = PlanRunner.ApplySettings(PlanRunner.CreatePlan(Path.Combine(PlanTest.Root, "151_19505")), xml);
+            var bets = PlanTest.Run(plan, "pk10", 4);
+            // No number is followed yet, so nothing (not number 0) is bet before 733006.
+            Assert.Empty(bets);
         }
     }
 }
