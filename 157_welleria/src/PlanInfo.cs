@@ -288,10 +288,10 @@ namespace welleria {
           {//确定跟了指定位置
             item.BetLoation.ForEach(a =>
             {
-              loationStr = GameTools.GetLocationChinese(S_GameType, a);
+              string betLoationStr = GameTools.GetLocationChinese(S_GameType, a);
               foreach (string SNoe in item.BetNums)
               {
-                betList.Add(loationStr + " " + GameTools.FormatBallNum(S_GameType, SNoe));
+                betList.Add(betLoationStr + " " + GameTools.FormatBallNum(S_GameType, SNoe));
               }
             });
             continue;
