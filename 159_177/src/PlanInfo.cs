@@ -433,11 +433,14 @@ namespace _177_高级位置投注_期期滚
                     }
                 }
             }
-            // Reached on every call, whether or not QiQiGun is on or a loss was found, so the
-            // stake and both position sets are always reset before this draw's lines are built.
-            itemGroup.PlanInfo.BetMoney.ResetContent();
-            itemGroup.BetLocation.ResetContent();
-            itemGroup.SelectLoation.ResetContent();
+            // Reached on every call in QiQiGun mode, whether or not a loss was found, so there the
+            // stake and both position sets are reset before this draw's lines are built.
+            if (this.QiQiGun)
+            {
+                itemGroup.PlanInfo.BetMoney.ResetContent();
+                itemGroup.BetLocation.ResetContent();
+                itemGroup.SelectLoation.ResetContent();
+            }
             List<string> betList = new List<string>();
             //用于期期滚的投注显示
             List<int> lastBetNum = new List<int>();
