@@ -135,7 +135,7 @@ namespace _210_位置相加位置投注_Plan
 
                 // Every group holds the same rows copied from the grid, so the first group's list
                 // alone rebuilds the grid.
-                foreach (BetInfo betInfo in info.ListGroup.First().CutList)
+                foreach (BetInfo betInfo in info.ListGroup.Take(1).SelectMany(g => g.CutList))
                 {
                     dataGridViewX_BetGroupConf.Rows.Add(new object[] { 
                         betInfo.OpenState,                        
