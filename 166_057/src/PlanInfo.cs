@@ -365,6 +365,10 @@ namespace _057_统计号码指定数量
             }
             //计算6点前后数据
             DateTime newDate = Winhistory.First().OpenTime;
+            if (newDate.Hour < 6)
+            {
+                newDate = newDate.AddDays(-1);
+            }
             ScopeTime timeScrope = new ScopeTime()
             {
                 StartTime = Class_tools.Tu_string.TryParseTime(newDate.ToString("yyyy-MM-dd") + " " + "06:00"),
