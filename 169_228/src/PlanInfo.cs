@@ -105,6 +105,7 @@ namespace _228_冷热排名_阶段金额 {
 				this.ExpandInfo.SetInfo(info.ExpandInfo);
 			}
 			this.S_Index = info.S_Index;
+			this.StageMoney = info.StageMoney;
 			this.S_PlanMode = info.S_PlanMode;
 			this.S_QQGconf = info.S_QQGconf;
 			this.S_GetMoneyEnd = info.S_GetMoneyEnd;
