@@ -177,7 +177,11 @@ namespace _238_普通号码追踪开位投某 {
             // The position index comes from the latest logged draw (last in Winhistory), but the
             // number is read from the current planItem draw; the number found is then matched
             // against openLoation, so openLoation holds a drawn number, not a place.
-            var targetNum = planItem.WinningNums[itemGroup.Winhistory.Last().GameNum.FindIndex(a => a == itemGroup.FollowNum)];
+            int lastIdx = itemGroup.Winhistory.Last().GameNum.FindIndex(a => a == itemGroup.FollowNum);
+            if (lastIdx < 0) {
+                return betList;
+            }
+            var targetNum = planItem.WinningNums[lastIdx];
             var loacha = itemGroup.OpenNumToBetNum.Find(a => a.openLoation == targetNum);
             if (loacha != null) {
                 loacha.BetNums.ForEach(n => betList.Add(loationStr + " " + GameTools.FormatBallNum(S_GameType, n, false)));
