@@ -83,7 +83,7 @@ namespace _240_时时彩全号下注_Plan
                 // A new UI control is created and initialized on every read, so callers that need
                 // to keep a control must keep the returned instance.
                 UC_Control_ = new UC_PlanConf();
-                UC_Control_.initialize(GameType.北京赛车);
+                UC_Control_.initialize(GameType.时时彩);
                 return UC_Control_;
             }
         }
