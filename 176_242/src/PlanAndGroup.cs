@@ -549,6 +549,8 @@ namespace _242_号码追踪_阶段金额
 
 
                 //重置下注金额
+                item.MoneyIndex = 0;
+                item.BetMoneys = null;
 
             }
             return returnMoney;
