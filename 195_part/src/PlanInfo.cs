@@ -96,9 +96,9 @@ namespace 位置号码相加开某投某
             S_LostMoneyEnd = info.S_LostMoneyEnd;
             timeNum = info.timeNum;
             // Without this guard, a source with no expand info would leave ExpandInfo null here.
-            // Line 101 still reads info.ExpandInfo, so that source must carry one.
+            // Line 101 reads info.ExpandInfo only when that source carries one.
             if (ExpandInfo == null) ExpandInfo = new PlanExpandInfo();
-            ExpandInfo.SameCutMoney = info.ExpandInfo.SameCutMoney;
+            if (info.ExpandInfo != null) ExpandInfo.SameCutMoney = info.ExpandInfo.SameCutMoney;
             #endregion
 
             if (ListGroup == null) ListGroup = new List<PlanGroup>();
