@@ -225,14 +225,16 @@ namespace 号码位置切换投注
             List<string> betList = new List<string>();
             string functionSimpleName = "创建投注内容";
 
-            // A saved 投注线 mode is latched into planMode and S_PlanMode is then forced back to
-            // 投注AB计划, so once latched the mode stays 投注线 for the life of this instance even if the
-            // setting later changes.
+            // The working mode follows the current S_PlanMode setting on every call; any mode other
+            // than 投注线 is treated as 投注AB计划.
             if (this.S_PlanMode == BetPlanMode.投注线)
             {
                 this.planMode = BetPlanMode.投注线;
             }
-            S_PlanMode = BetPlanMode.投注AB计划;
+            else
+            {
+                this.planMode = BetPlanMode.投注AB计划;
+            }
 
             //刷新盈赢数据
             var historyWinLog = itemGroup.PlanInfo.HistoryWinLog;
