@@ -295,6 +295,10 @@ namespace 双面组合路子加强 {
                 foreach (int item in NumsList) {
                     //计算位置和投注内容
                     int loID = pGroup.BetLocation[index];
+                    while(loID > planItem.WinningNums.Count && loID != StaticTools.GetGameScopeLoation(S_GameType).Count + 1) {
+                        index++;
+                        loID = pGroup.BetLocation[index];
+                    }
                     string loStrName = GameTools.GetLocationChinese(S_GameType, loID);
                     index++;
                     // The checks run in a fixed order and the first match wins. "尾数大"/"尾大" contain
@@ -410,7 +414,7 @@ namespace 双面组合路子加强 {
                 }
                 if(_group.PlanInfo.O_LostBetMoney > _group.MaxMoney) {
                     if(_group.StartMoney > 0) {
-                        _Money = _group.ResetMoney;
+                        _Money = _group.StartMoney;
                     }
                 }
             }
