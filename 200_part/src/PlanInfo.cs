@@ -105,8 +105,8 @@ namespace 跟上期双面取多投注
             followCut = info.followCut;
             noAdd = info.noAdd;
             if (ExpandInfo == null) ExpandInfo = new PlanExpandInfo();
-            // This line reads info.ExpandInfo without a null check, unlike the block above.
-            this.ExpandInfo.SameCutMoney = info.ExpandInfo.SameCutMoney;
+            // SameCutMoney is copied only when the source has an ExpandInfo.
+            if (info.ExpandInfo != null) this.ExpandInfo.SameCutMoney = info.ExpandInfo.SameCutMoney;
             if (ListGroup == null) ListGroup = new List<PlanGroup>();
             // Groups are matched by group name. A matched group is updated in place, and an
             // unmatched one is added as the same object.
@@ -302,7 +302,7 @@ namespace 跟上期双面取多投注
                     {
                         // Dragon/tiger pairs position p with position 11-p: p=1 compares
                         // GameNum[0] with GameNum[9], and p=5 compares GameNum[4] with GameNum[5].
-                        sumRank = num > groupT.PlanInfo.HistoryWinLog[0].GameNum[10 - Class_tools.Tu_string.TryParseInt(item)] ? sumRank + 1 : sumRank;
+                        sumRank = sumRank != -1 && num > groupT.PlanInfo.HistoryWinLog[0].GameNum[10 - Class_tools.Tu_string.TryParseInt(item)] ? sumRank + 1 : sumRank;
                     }
                     else
                     {
@@ -354,8 +354,8 @@ namespace 跟上期双面取多投注
             }
             if (groupT.selDoubleFace.Equals("龙虎"))
             {
-                // Once sumRank is -1, later positions still add to it. A later pair can then lift
-                // it to 0 or higher, and the check below would pass anyway.
+                // Once sumRank is -1, later positions do not add to it, so the check below keeps
+                // dragon/tiger ruled out.
                 if (sumRank != -1)
                 {
                     if (sumRank > groupT.selLocation.Count / 2)
