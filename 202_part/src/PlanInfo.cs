@@ -59,7 +59,7 @@ namespace 位置号码上下期监控开某投某
             this.S_OpenState = info.S_OpenState;
             this.S_MonitorGameIndex = info.S_MonitorGameIndex;
             // The expand info is merged only when the incoming one exists. If info.ExpandInfo is
-            // null, the SameCutMoney copy below throws.
+            // null, the SameCutMoney copy below is skipped.
             if (info.ExpandInfo != null)
             {
                 if (this.ExpandInfo == null)
@@ -78,7 +78,10 @@ namespace 位置号码上下期监控开某投某
             {
                 this.ExpandInfo = new PlanExpandInfo();
             }
-            this.ExpandInfo.SameCutMoney = info.ExpandInfo.SameCutMoney;
+            if (info.ExpandInfo != null)
+            {
+                this.ExpandInfo.SameCutMoney = info.ExpandInfo.SameCutMoney;
+            }
 
             if (this.ListGroup == null)
             {
