@@ -242,17 +242,17 @@ namespace 双面换位置正投反投
             // list is a PlanGroup; any other IPlanGroup type throws InvalidCastException here.
             PlanGroup itemGroup = (PlanGroup)group;
 
-            // The mode is latched into planMode before S_PlanMode is overwritten below, so once
-            // betting mode is seen it stays in effect for every later call, even though S_PlanMode
-            // itself then reads 模拟监控.
+            // The mode is read from S_PlanMode on every call, so a change made through SetConf
+            // takes effect on the next draw.
             if (S_PlanMode == BetPlanMode.监控中投注)
             {
                 planMode = BetPlanMode.监控中投注;
             }
+            else
+            {
+                planMode = BetPlanMode.模拟监控;
+            }
 
-            // This assignment runs on every call, so after the first call S_PlanMode always reads
-            // 模拟监控 and GetConf serializes that value rather than the one loaded by SetConf.
-            S_PlanMode = BetPlanMode.模拟监控;//调试 
             List<string> betList = new List<string>();
             if (planMode == BetPlanMode.模拟监控)
             {
