@@ -108,8 +108,11 @@ namespace 位置号码加数字投位置
                 this.ExpandInfo = new PlanExpandInfo();
             }
             // This runs after SetInfo so that SameCutMoney always takes the incoming value. It
-            // reads info.ExpandInfo directly, so that value must not be null here.
-            this.ExpandInfo.SameCutMoney = info.ExpandInfo.SameCutMoney;
+            // reads info.ExpandInfo directly, so it is skipped when that value is null.
+            if (info.ExpandInfo != null)
+            {
+                this.ExpandInfo.SameCutMoney = info.ExpandInfo.SameCutMoney;
+            }
            
             
 
