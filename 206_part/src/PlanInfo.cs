@@ -226,14 +226,13 @@ namespace 位置号码投注位置切换投注
           
             if(S_PlanMode == BetPlanMode.追号模式)
             {
-                // Once set to chase mode, planMode never returns to single mode within this
-                // instance, because nothing in the shown code writes 单式 back to it.
+                // planMode follows the current S_PlanMode on every call.
                 planMode = BetPlanMode.追号模式;
             }
-            // S_PlanMode is forced to single mode after its value is latched into planMode. It is
-            // saved by GetConf, so a saved configuration records single mode even when chase mode
-            // was chosen.
-            S_PlanMode = BetPlanMode.单式;
+            else
+            {
+                planMode = BetPlanMode.单式;
+            }
             List<string> betList = new List<string>();
             string nullMarkMoneyData = "生产数据";
             //获取最新中奖期号
@@ -383,7 +382,7 @@ namespace 位置号码投注位置切换投注
                                 }
                                 ((Dictionary<string, object>)(a.Parm))["betlocation"] = bet;
                                 ((Dictionary<string, object>)(a.Parm))["isNew"] = false;
-                                ((Dictionary<string, object>)(a.Parm))["selLocation"] = selLocation;
+                                ((Dictionary<string, object>)(a.Parm))["selLocation"] = sel;
                                 return res;
                             };
                     }
