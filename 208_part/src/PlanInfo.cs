@@ -311,6 +311,7 @@ namespace 追踪号码冷热排名投注
             {
                 // snum is the 1-based position where chaseNum appeared in the older draw i.
                 int snum = gp.PlanInfo.HistoryWinLog[i].GameNum.IndexOf(gp.chaseNum) + 1;
+                if (snum == 0) continue;
                 // This takes the number drawn at that same position in the next, newer draw (i -
                 // 1). So nums collects what came out where chaseNum had just been, most recent
                 // first.
