@@ -78,9 +78,10 @@ namespace 号码追踪开某投某
             if( this.ExpandInfo ==null)
                 this.ExpandInfo = new OpenForYouyi.PlanExpandInfo();
 
-            // This dereferences info.ExpandInfo with no null check, so an incoming config without
-            // ExpandInfo throws here even though the block above tolerates it.
-            ExpandInfo.SameCutMoney = info.ExpandInfo.SameCutMoney;
+            // SameCutMoney is copied only when the incoming config carries ExpandInfo, matching
+            // the block above.
+            if (info.ExpandInfo != null)
+                ExpandInfo.SameCutMoney = info.ExpandInfo.SameCutMoney;
 
             if (this.ListGroup == null)
             {
@@ -286,9 +287,11 @@ namespace 号码追踪开某投某
             string LocationIndexChinese = OpenForYouyi.GameTools.GetLocationChinese(this.S_GameType, LocationIndex);
 
             // The tracked number's spot in the draw before the newest one picks which entry of the
-            // newest draw is read. If the number is absent there, GameNumIndex is 0 and the read
-            // below uses index -1, which throws.
+            // newest draw is read. If the number is absent there, GameNumIndex is 0 and an empty
+            // list is returned.
             int GameNumIndex = Pgroup.PlanInfo.HistoryWinLog[1].GameNum.IndexOf(Pgroup.FollowNum) + 1;
+            if (GameNumIndex == 0)
+                return BetContents;
 
             // This reads the number drawn in the newest draw at the spot where the tracked number
             // stood one draw earlier. For example, if the tracked number was 3rd in the older draw
