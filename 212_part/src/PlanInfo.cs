@@ -233,7 +233,7 @@ namespace 正反投长龙一起翻倍
             // fetched newest first; if they differ and no run is active, the oldest is dropped and
             // duplicates removed, so a streak of FollowLength draws collapses to one distinct
             // entry.
-            if (ltem[ltem.Count - 1] != ltem[ltem.Count - 2])
+            if (ltem.Count >= 2 && ltem[ltem.Count - 1] != ltem[ltem.Count - 2])
             {
                 if (!itemGroup.StopBuyLength_HaveValue)
                 {
