@@ -79,9 +79,11 @@ namespace 开某投某增号投注
             {
                 this.ExpandInfo = new OpenForYouyi.PlanExpandInfo();
             }
-            // This line reads info.ExpandInfo without the null check used above, so it needs a
-            // loaded ExpandInfo.
-            this.ExpandInfo.SameCutMoney = info.ExpandInfo.SameCutMoney;
+            // This line reads info.ExpandInfo only when the loaded settings contain an ExpandInfo.
+            if (info.ExpandInfo != null)
+            {
+                this.ExpandInfo.SameCutMoney = info.ExpandInfo.SameCutMoney;
+            }
 
             if (this.ListGroup == null)
             {

@@ -1,3 +1,4 @@
+using System.IO;
 using Xunit;
 
 namespace Tests.Plans
@@ -17,6 +18,16 @@ namespace Tests.Plans
             // Group 2's stakes ran out; group 1 adds 8 on its third stake.
             Assert.Equal(new[] { "733004|第1组|冠军 1@9.8|30", "733004|第1组|冠军 2@9.8|30", "733004|第1组|冠军 9@9.8|30", "733004|第1组|冠军 8@9.8|30" },
                 bets.For("733004"));
+        }
+
+        [Fact]
+        public void SavedSettingsWithoutExpandInfoMergeIntoThePlan()
+        {
+            // The saved settings carry no ExpandInfo; SetConf(xml, false) merges them instead of failing.
+            var plan = PlanHost.PlanRunner.CreatePlan(Path.Combine(PlanTest.Root, "213_part"));
+            plan.SetConf(File.ReadAllText(PlanTest.Data("213_part.xml")), false);
+            Assert.Equal(new[] { "733002|第1组|冠军 1@9.8|10", "733002|第1组|冠军 2@9.8|10", "733002|第2组|第三名 8@9.8|5" },
+                PlanTest.Run(plan, "pk10", 1).For("733002"));
         }
     }
 }
