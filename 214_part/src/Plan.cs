@@ -81,13 +81,13 @@ namespace 冷热排名切换投注
 
             this.Reset = info.Reset;
             this.noChange = info.noChange;
-            // info.ExpandInfo is read unguarded below, so a source with a null ExpandInfo throws
-            // here, even though the block above tolerates it.
+            // SameCutMoney is copied only when the source carries an ExpandInfo, as in the block above.
             if (ExpandInfo == null)
             {
                 ExpandInfo = new PlanExpandInfo();
             }
-            ExpandInfo.SameCutMoney = info.ExpandInfo.SameCutMoney;
+            if (info.ExpandInfo != null)
+                ExpandInfo.SameCutMoney = info.ExpandInfo.SameCutMoney;
 
             if (ListGroup == null)
             {
