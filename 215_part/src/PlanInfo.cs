@@ -79,9 +79,9 @@ namespace 位置号码开某投某指定规则投注
 
 
             if (ExpandInfo == null) ExpandInfo = new PlanExpandInfo();
-            // This reads info.ExpandInfo without a null check, even though the block above allows
-            // it to be null. The incoming configuration therefore has to carry an ExpandInfo.
-            ExpandInfo.SameCutMoney = info.ExpandInfo.SameCutMoney;
+            // SameCutMoney is copied only when the incoming configuration carries an ExpandInfo,
+            // as in the block above.
+            if (info.ExpandInfo != null) ExpandInfo.SameCutMoney = info.ExpandInfo.SameCutMoney;
 
 
             if (ListGroup == null)
