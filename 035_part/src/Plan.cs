@@ -313,34 +313,29 @@ namespace 位置相加切换
                 var log = Tu_string.ToListString(jingdu[q], null);
                 // History is fetched for the largest parenthesised draw offset. An item without
                 // one reads draw 1, so a formula without any offset fetches one draw.
+                //包含算式，需要找出历史进度最大者
+                var js = Tu_string.GetBetweenArr_K(jingdu[q], "\\((\\s{0,}[0-9]+)");
+                if (js.Count == 0)
                 {
-                    //包含算式，需要找出历史进度最大者
-                    var js = Tu_string.GetBetweenArr_K(jingdu[q], "\\((\\s{0,}[0-9]+)");
-                    if (js.Count == 0)
-                    {
-                        js.Add("1");
-                    }
-                    if (js.Count > 0)
-                    {
-                        // Fetches enough past draws for the largest offset in the formula. For
-                        // "3(2)+5(4)" that is 4 draws.
-                        var MaxJS = Tu_string.ListStringToInt(js).Max();
-                        //存储历史数据到历史记录
-                        var thisLog = PlanG.PlanInfo.HistoryWinLog;//历史数据
-                        // Failing to get the earlier draws returns an empty bet list. It also
-                        // removes this draw's processed markers, with the draw numbers joined by
-                        // commas as the key, so the same draw is not recorded as handled.
-                        if (Tools.GetInGameIndexLastWinnLog(S_GameType,ExpandInfo.UserPort, planItem, PlanG.PlanInfo, ref thisLog, MaxJS, true, SortOrder.Ascending) == false)
-                        {
-                            PlanG.PlanInfo.O_IsDisposeGameIndex = "";
-                            PlanG.PlanInfo.O_GroupExpandInfo.IsDiseposeOpenNums.Remove(Tu_string.JoinList(planItem.WinningNums, ",", -1, '0'));
-                            Tu_System.log(LogRank.Debug, "[{0}] 注意!在取出期号:" + planItem.GameIndex + "的前:" + MaxJS + "期失败..", msg_);
-                            return betContent;
-                        }
-                        // The fetched list replaces the stored history only on success.
-                        PlanG.PlanInfo.HistoryWinLog = thisLog;
-                    }
+                    js.Add("1");
                 }
+                // Fetches enough past draws for the largest offset in the formula. For
+                // "3(2)+5(4)" that is 4 draws.
+                var MaxJS = Tu_string.ListStringToInt(js).Max();
+                //存储历史数据到历史记录
+                var thisLog = PlanG.PlanInfo.HistoryWinLog;//历史数据
+                // Failing to get the earlier draws returns an empty bet list. It also
+                // removes this draw's processed markers, with the draw numbers joined by
+                // commas as the key, so the same draw is not recorded as handled.
+                if (Tools.GetInGameIndexLastWinnLog(S_GameType,ExpandInfo.UserPort, planItem, PlanG.PlanInfo, ref thisLog, MaxJS, true, SortOrder.Ascending) == false)
+                {
+                    PlanG.PlanInfo.O_IsDisposeGameIndex = "";
+                    PlanG.PlanInfo.O_GroupExpandInfo.IsDiseposeOpenNums.Remove(Tu_string.JoinList(planItem.WinningNums, ",", -1, '0'));
+                    Tu_System.log(LogRank.Debug, "[{0}] 注意!在取出期号:" + planItem.GameIndex + "的前:" + MaxJS + "期失败..", msg_);
+                    return betContent;
+                }
+                // The fetched list replaces the stored history only on success.
+                PlanG.PlanInfo.HistoryWinLog = thisLog;
                 // If no item yields a ball, sum stays 0, and every position in this segment is
                 // still bet with 0.
                 int sum = 0;//记录正在处理的期号号码和内容
