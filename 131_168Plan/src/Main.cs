@@ -331,7 +331,7 @@ namespace _168_指定路子顺序下注_Plan
             {
                 // If no window size is set, it falls back to the length of the left part of the
                 // longest rule, so enough history is fetched for the longest pattern.
-                StatisticsNum = S_LuZiStr.OrderByDescending(a => a.GetLeft_k("=").Length).First().GetLeft_k("=").ToCharArray().Length;
+                StatisticsNum = S_LuZiStr.Max(a => a.GetLeft_k("=").Length);
             }
             List<Struct_WinningLogInfo> Winhistory = MyPlanGroup.Winhistory;
             // If history can't be read, the method returns null and this group places no bet this
