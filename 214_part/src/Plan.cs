@@ -51,7 +51,13 @@ namespace 冷热排名切换投注
         /// <returns></returns>
         public string GetConf()
         {
+            var mode = S_PlanMode;
+            if (planMode == BetPlanMode.多组单号)
+            {
+                S_PlanMode = planMode;
+            }
             string conf = Class_Serialize.XmlSerializeObject(this);
+            S_PlanMode = mode;
             return conf;
         }
 

@@ -1,3 +1,6 @@
+using System.IO;
+using OpenForYouyi;
+using PlanHost;
 using Xunit;
 
 namespace Tests.Plans
@@ -13,6 +16,15 @@ namespace Tests.Plans
             Assert.Equal(new[] { "733101|第1组|冠军 9@9.8|10", "733101|第1组|冠军 3@9.8|10", "733101|第2组|第五名 1@9.8|5" }, bets.For("733101"));
             // All lost 733101 (冠军 10): group 1 moves on to ranks 9 and 10, now 8 and 2, on stake 20.
             Assert.Equal(new[] { "733102|第1组|冠军 8@9.8|20", "733102|第1组|冠军 2@9.8|20" }, bets.For("733102").GetRange(0, 2));
+        }
+
+        [Fact]
+        public void SettingsSavedAfterARunKeepTheMultiGroupMode()
+        {
+            IPlanBet plan = PlanTest.Plan("214_part", "214_part.xml");
+            plan.S_PlanMode = BetPlanMode.多组单号;
+            PlanTest.Run(plan, "pk10", 3);
+            Assert.Equal(BetPlanMode.多组单号, PlanRunner.ApplySettings(PlanRunner.CreatePlan(Path.Combine(PlanTest.Root, "214_part")), plan.GetConf()).S_PlanMode);
         }
     }
 }
