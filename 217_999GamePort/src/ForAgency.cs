@@ -72,7 +72,7 @@ namespace _999_模拟盘口_GamePort
                                                          GameType.XYE28 };
 			PortAtt.GetName = "模拟盘口代理";
 
-			return false;
+			return true;
 		}
 
 		public void OnDispose()

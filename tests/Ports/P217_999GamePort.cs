@@ -30,6 +30,7 @@ namespace Tests.Ports
             Assert.Contains("user login: True 登陆成功", text);
             // The simulated port logs in with its own placeholder account.
             Assert.Equal("模拟会员账号", login.userName);
+            Assert.Contains("agency initialize: True", text);
             Assert.Contains("agency login: True 登陆成功", text);
             Assert.Contains("user list: 0 user(s)", text);
             // The port reads the next draw the host holds: the following issue, the one after the last extrapolated.
