@@ -224,7 +224,7 @@ namespace LotteryData.SourceSite
             }
             if (dailyGame && (DateTime.Now.Hour < 0x17) && (Tu_string.TryParseInt(GameIndex, false) == 1))
             {
-                gameIndex = DateTime.Now.ToString("yyyyMMdd") + GameIndex.PadLeft(3, '0');
+                gameIndex = time.ToString("yyyyMMdd") + GameIndex.PadLeft(3, '0');
             }
             return gameIndex;
         }
