@@ -156,9 +156,13 @@ namespace win64.SourceSite.VIP
                 var opennums = Class_tools.Tu_string.ObjectToListInt(model["kjhm"]);
                 var index = model["qihao"].ToString();
                 var time = model["kjsj"].ToString();
-                // The open time is pinned to today's date, so a last draw from before midnight
-                // read just after midnight gets today's date instead of yesterday's.
+                // The open time is first pinned to today's date; a result more than half a day
+                // ahead is a last draw from before midnight, so it is moved back to yesterday.
                 DateTime opentime = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd") + " " + time);
+                if (opentime > DateTime.Now.AddHours(12))
+                {
+                    opentime = opentime.AddDays(-1);
+                }
                 // The next period is the current one plus one; for example 202003010123 gives
                 // 202003010124.
                 var nextIndex = (Class_tools.Tu_string.TryParseLong(index, false) + 1).ToString();
