@@ -206,13 +206,12 @@ namespace win64.SourceSite.欢乐官网
                 if(Tu_string.NotNullOrWhite( Twohtml))
                 {
                     GetCurrentHistory(Twohtml, ref result, Game);
-                    // With a second day loaded, only draws strictly between 06:03 on the date and
-                    // 05:00 on the next day are kept. Draws at exactly either bound are dropped,
-                    // and the list is not re-sorted.
-                    DateTime StartTime =DateTime.Parse(date.ToString("yyyy-MM-dd") + " 06:03");
-                    DateTime EndTime = DateTime.Parse(date.AddDays(1).ToString("yyyy-MM-dd") + " 05:00") ;
-                    result.HistoryList = result.HistoryList.Where(a => a.OpenTime > StartTime && a.OpenTime < EndTime).ToList();
                 }
+                // Only draws strictly between 06:03 on the date and 05:00 on the next day are kept.
+                // Draws at exactly either bound are dropped, and the list is not re-sorted.
+                DateTime StartTime =DateTime.Parse(date.ToString("yyyy-MM-dd") + " 06:03");
+                DateTime EndTime = DateTime.Parse(date.AddDays(1).ToString("yyyy-MM-dd") + " 05:00") ;
+                result.HistoryList = result.HistoryList.Where(a => a.OpenTime > StartTime && a.OpenTime < EndTime).ToList();
                 // An empty day counts as failure, so callers can rely on Ok meaning at least one
                 // draw.
                 if (result.HistoryList == null || !(result.HistoryList.Count > 0))
@@ -251,10 +250,10 @@ namespace win64.SourceSite.欢乐官网
                 var time = Convert.ToDateTime(timeStand);
                 var OpenNumsObj = strObj["Num"].ToString();
                 var openNums =Tu_string.ObjectToListInt( OpenNumsObj);
-                // The number after the date is read from characters 8 to 10, so Qs needs at least
-                // 11 characters. With "20190101123", NExtState is 124 and NextIndex is
+                // The number after the date is padded to three digits and read from characters 8
+                // to 10. With "20190101123", NExtState is 124 and NextIndex is
                 // "20190101124".
-                var NExtState =Tu_string.TryParseInt (Qs.Substring(8, 3),false) + 1 ;
+                var NExtState =Tu_string.TryParseInt (FormatGameIndex(Qs).Substring(8, 3),false) + 1 ;
                 var NextIndex = Qs.Substring(0, 8) + NExtState.ToString().PadLeft(3, '0');
                 // Draws are assumed to be 3 minutes apart, so the next time is counted from the
                 // last draw time and not read from the site.
