@@ -172,6 +172,15 @@ namespace Tests.Sources
         }
 
         [Fact]
+        public void 开奖网KeepsTheNextDayWhenTheDaysPageHasNoDraws()
+        {
+            // The site's draws begin on its epoch day, so the day before it has a page without draws.
+            var day = Ask("开奖网", Site, GameType.jssc, Draws.Epoch.AddDays(-1)).Day;
+            Assert.True(day.Ok);
+            Assert.Equal(Draws.Day("jssc", Draws.Epoch).Select(a => a.Issue), day.HistoryList.Select(a => a.GameIndex).OrderBy(a => a));
+        }
+
+        [Fact]
         public void Cp098ProviderReadsJssc()
         {
             Draw current;

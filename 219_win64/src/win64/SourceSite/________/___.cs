@@ -34,6 +34,10 @@ namespace win64.SourceSite.幸运飞艇极速开奖
         {
             HtmlAgilityPack.HtmlNode doc = LotteryData.LotteryTools.GetNode(html);
             HtmlAgilityPack.HtmlNodeCollection nodes = doc.SelectNodes($"//table[@id='table-{GameStr[Game]}']/tr[@class='tr']");
+            if (nodes == null)
+            {
+                return;
+            }
 
             for (int i = 0; i < nodes.Count; i++)
             {
@@ -111,7 +115,7 @@ namespace win64.SourceSite.幸运飞艇极速开奖
                 {
                     resolvelottery(Game, html[1], date, ref result);
                 }
-                result.Ok = true;
+                result.Ok = result.HistoryList.Count > 0;
                 return result;
             }
             catch (Exception)
