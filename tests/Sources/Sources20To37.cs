@@ -223,7 +223,9 @@ namespace Tests.Sources
         [Fact]
         public void ethFailsWithoutTheSite()
         {
-            Assert.False(Ask("eth", Down, GameType.ethAirship, Day).Next.Ok);
+            SourceRunner.Result result = Ask("eth", Down, GameType.ethAirship, Day);
+            Assert.False(result.Next.Ok);
+            Assert.False(result.Day.Ok);
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 using Class_tools;
 using LotteryData;
 using LotteryData.Enums;
@@ -170,7 +171,7 @@ namespace win64.SourceSite.eth官网
                 // The end page is inclusive. An empty page stops the scan early.
                 for (int s = cal[0]; s <= cal[1]; s++)
                 {
-                    List<object> data2 = new List<object>();
+                    List<object> data2 = null;
                     // Each page is retried up to six times. Exceptions are swallowed so a failed
                     // attempt just retries. The Length >= 0 check accepts any non-null array,
                     // including an empty one.
@@ -193,6 +194,11 @@ namespace win64.SourceSite.eth官网
                         }
                     }
 
+                    if (data2 == null)
+                    {
+                        result.Ok = false;
+                        return result;
+                    }
                     if (data2.Count == 0) break;
                     for (int i2 = 0; i2 < data2.Count; i2++)
                     {
@@ -282,11 +288,15 @@ namespace win64.SourceSite.eth官网
 
                 string roundNo = jsonObj["roundNo"].ToString();
                 // The next time and issue are inferred, not read. The time is the last draw plus
-                // the interval. The issue keeps the first 8 characters and adds one to the rest,
-                // padded to 4 digits, for example "xxxxxxxx0041" becomes "xxxxxxxx0042". A roundNo
+                // the interval. Within a day the issue keeps the first 8 characters and adds one to the rest,
+                // padded to 4 digits, for example "xxxxxxxx0041" becomes "xxxxxxxx0042". After the
+                // day's last draw the date prefix moves to the next day and the count restarts at 0001. A roundNo
                 // shorter than 8 characters throws and leads to Ok = false.
                 var NextDt = Dt.AddMinutes(GameInterval[Game]);
-                var NextNo = roundNo.Substring(0, 8) + (Tu_string.TryParseInt(roundNo.Substring(8)) + 1).ToString().PadLeft(4, '0');
+                var NextSeq = Tu_string.TryParseInt(roundNo.Substring(8)) + 1;
+                var NextNo = NextSeq > GameTotal[Game]
+                    ? DateTime.ParseExact(roundNo.Substring(0, 8), "yyyyMMdd", CultureInfo.InvariantCulture).AddDays(1).ToString("yyyyMMdd") + "0001"
+                    : roundNo.Substring(0, 8) + NextSeq.ToString().PadLeft(4, '0');
                 sinfo.LastOpen = new HistoryInfo
                 {
                     GameType = Game,
