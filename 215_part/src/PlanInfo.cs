@@ -353,10 +353,11 @@ namespace 位置号码开某投某指定规则投注
                         // Once Nperiod periods have been bet on one trigger, the trigger is reset
                         // to the newest drawn number. Until then, the original trigger number is
                         // reused. Example: with Nperiod 3, counts 0, 1 and 2 reuse the trigger and
-                        // count 3 takes a new one.
+                        // count 3 takes a new one, which is then held in the same way.
                         if (betCount >= itemGroup.Nperiod)
                         {
                             openNum = itemGroup.PlanInfo.HistoryWinLog[0].GameNum[itemGroup.selLocation - 1];
+                            betCount = 0;
                         }
 
 
