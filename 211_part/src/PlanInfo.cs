@@ -77,7 +77,13 @@ namespace 号码追踪位置冷热排名
 
         public string GetConf()
         {
+            var mode = S_PlanMode;
+            if (planMode == BetPlanMode.断续投注)
+            {
+                S_PlanMode = planMode;
+            }
             string str = Class_Serialize.XmlSerializeObject(this);
+            S_PlanMode = mode;
             return str;
         }
 

@@ -53,7 +53,13 @@ namespace 开某投某增号投注
         public OpenForYouyi.PlanExpandInfo ExpandInfo { get; set; }
         public string GetConf()
         {
+            var mode = S_PlanMode;
+            if (planMode == OpenForYouyi.BetPlanMode.Press)
+            {
+                S_PlanMode = planMode;
+            }
             string Res = Class_tools.Class_Serialize.XmlSerializeObject(this);
+            S_PlanMode = mode;
             return Res;
         }
         public void SetConf(PlanInfo info)

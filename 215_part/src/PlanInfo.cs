@@ -51,7 +51,13 @@ namespace 位置号码开某投某指定规则投注
 
         public string GetConf()
         {
+            var mode = S_PlanMode;
+            if (planMode == BetPlanMode.重新开始模式)
+            {
+                S_PlanMode = planMode;
+            }
             string xml = Class_Serialize.XmlSerializeObject(this);
+            S_PlanMode = mode;
             return xml;
         }
 
