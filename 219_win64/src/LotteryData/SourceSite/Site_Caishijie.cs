@@ -222,10 +222,6 @@ namespace LotteryData.SourceSite
             {
                 gameIndex = DateTime.Now.AddDays(1.0).ToString("yyyyMMdd") + GameIndex.PadLeft(3, '0');
             }
-            if (dailyGame && (DateTime.Now.Hour < 0x17) && (Tu_string.TryParseInt(GameIndex, false) == 1))
-            {
-                gameIndex = time.ToString("yyyyMMdd") + GameIndex.PadLeft(3, '0');
-            }
             return gameIndex;
         }
 
