@@ -288,10 +288,10 @@ namespace win64.SourceSite.eth官网
 
                 string roundNo = jsonObj["roundNo"].ToString();
                 // The next time and issue are inferred, not read. The time is the last draw plus
-                // the interval. Within a day the issue keeps the first 8 characters and adds one to the rest,
-                // padded to 4 digits, for example "xxxxxxxx0041" becomes "xxxxxxxx0042". After the
-                // day's last draw the date prefix moves to the next day and the count restarts at 0001. A roundNo
-                // shorter than 8 characters throws and leads to Ok = false.
+                // the interval. Within a day the issue keeps the first 8 characters and adds one to
+                // the rest, padded to 4 digits, for example "xxxxxxxx0041" becomes "xxxxxxxx0042".
+                // After the day's last draw the date prefix moves to the next day and the count
+                // restarts at 0001. A roundNo shorter than 8 characters throws and leads to Ok = false.
                 var NextDt = Dt.AddMinutes(GameInterval[Game]);
                 var NextSeq = Tu_string.TryParseInt(roundNo.Substring(8)) + 1;
                 var NextNo = NextSeq > GameTotal[Game]
