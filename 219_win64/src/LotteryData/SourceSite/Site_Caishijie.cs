@@ -177,8 +177,8 @@ namespace LotteryData.SourceSite
             try
             {
                 List<string> list = this.GetPostUrl(Game, date);
-                string current = list.First<string>();
-                string next = list.Last<string>();
+                string current = list.First();
+                string next = list.Last();
                 this.GetCurrentHistory(ref result, current, Game, date);
                 if (next.NotNullOrWhite())
                 {
@@ -190,7 +190,7 @@ namespace LotteryData.SourceSite
                     DateTime EndTime = DateTime.Parse(date.AddDays(1.0).ToString("yyyy-MM-dd") + " 05:00");
                     result.HistoryList = (from a in result.HistoryList
                                           where (a.OpenTime > StartTime) && (a.OpenTime < EndTime)
-                                          select a).ToList<HistoryInfo>();
+                                          select a).ToList();
                 }
                 if ((result.HistoryList == null) || !(result.HistoryList.Count > 0))
                 {
