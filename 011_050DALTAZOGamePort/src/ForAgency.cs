@@ -446,8 +446,8 @@ namespace _050_DALTAZO_GamePort
                     {
                         for (int i = 0; i < GameListbool[gameType].Keys.Count; i++)
                         {
-                            var key = GameListbool[gameType].Keys.ToList()[i];
-                            GameListbool[gameType][key].Clear();
+                            var user = GameListbool[gameType].Keys.ToList()[i];
+                            GameListbool[gameType][user].Clear();
                         }
                         var postData = string.Format("ticket={0}&memberno={1}&memberlist=&gamestring={2}&mtype=2&idno={3}", http.ticket, username, GameNo[gameType], GameIdNo[gameType]);
                         string json = http.SeedPost(postData, url, HttpType.API, http.ticket, http.api_url);
@@ -465,25 +465,25 @@ namespace _050_DALTAZO_GamePort
                         var datas = dic["data"] as object[];
                         if (datas.Length > 0)
                         {
-                            var fisrt = datas[0] as object[];
-                            var gameIndexOk = fisrt[4].ToString();
+                            var first = datas[0] as object[];
+                            var gameIndexOk = first[4].ToString();
                             if (!gameIndexOk.Equals(GameListIndex[gameType]))
                             {
                                 GameListIndex[gameType] = gameIndexOk;
                                 for (int i = 0; i < GameListbool[gameType].Keys.Count; i++)
                                 {
-                                    var key = GameListbool[gameType].Keys.ToList()[i];
-                                    GameListbool[gameType][key].Clear();
+                                    var user = GameListbool[gameType].Keys.ToList()[i];
+                                    GameListbool[gameType][user].Clear();
                                 }
                             }
                         }
 
                         for (int i = 0; i < GameListbool[gameType].Keys.Count; i++)
                         {
-                            var key = GameListbool[gameType].Keys.ToList()[i];
-                            if (!GameListbool[gameType][key].ContainsKey(json))
+                            var user = GameListbool[gameType].Keys.ToList()[i];
+                            if (!GameListbool[gameType][user].ContainsKey(json))
                             {
-                                GameListbool[gameType][key].Add(json, false);
+                                GameListbool[gameType][user].Add(json, false);
                             }
                         }
                     }
@@ -493,37 +493,37 @@ namespace _050_DALTAZO_GamePort
                     }
                     for (int i = 0; i < GameListbool[gameType][targetUser].Keys.Count; i++)
                     {
-                        var key1 = GameListbool[gameType][targetUser].Keys.ToList()[i];
-                        if (string.IsNullOrWhiteSpace(key1) || GameListbool[gameType][targetUser][key1])
+                        var json = GameListbool[gameType][targetUser].Keys.ToList()[i];
+                        if (string.IsNullOrWhiteSpace(json) || GameListbool[gameType][targetUser][json])
                         {
                             continue;
                         }
-                        GameListbool[gameType][targetUser][key1] = true;
-                        var dic2 = js.Deserialize(key1, typeof(object)) as Dictionary<string, object>;
-                        var datas2 = dic2["data"] as object[];
+                        GameListbool[gameType][targetUser][json] = true;
+                        var dic = js.Deserialize(json, typeof(object)) as Dictionary<string, object>;
+                        var datas = dic["data"] as object[];
                         List<Struct_UserBet> orderInfos = new List<Struct_UserBet>();
-                        for(int j1=0;j1< datas2.Length; j1++)
+                        for(int j1=0;j1< datas.Length; j1++)
                         {
                             var orderInfo = new Struct_UserBet();
-                            var item2 = datas2[j1] as object[];
-                            string gameIndex = item2[0].ToString();
-                            bool flagNow=Tu_string.TryParseLong(gameIndex, false) > Tu_string.TryParseLong(GameIdNo[gameType], false);//如果是新订单号,则赋值
-                            if(flagNow)
+                            var row = datas[j1] as object[];
+                            string betNum = row[0].ToString();
+                            bool isNew=Tu_string.TryParseLong(betNum, false) > Tu_string.TryParseLong(GameIdNo[gameType], false);//如果是新订单号,则赋值
+                            if(isNew)
                             {
-                                GameIdNo[gameType] = gameIndex;
+                                GameIdNo[gameType] = betNum;
                             }
 
-                            var gametype = item2[3].ToString();
-                            if(!GameNo[gameType].Equals(gametype))
+                            var gameNo = row[3].ToString();
+                            if(!GameNo[gameType].Equals(gameNo))
                             {
                                 continue;
                             }
-                            var username1 = item2[2].ToString();
-                            if (!username1.ToLower().Equals(targetUser.ToLower()))
+                            var member = row[2].ToString();
+                            if (!member.ToLower().Equals(targetUser.ToLower()))
                             {
                                 continue;
                             }
-                            orderInfo.BetNum = gameIndex;
+                            orderInfo.BetNum = betNum;
                             bool orderExists = LastGetUserBetNum[gameType].ContainsKey(targetUser) && IDCTools.Exists(LastGetUserBetNum[gameType][targetUser], orderInfo.BetNum, false);
 
                             if (Tu_string.NotNullOrWhite(orderInfo.BetNum) && orderExists)//如果爆机过,则跳过此单
@@ -532,18 +532,18 @@ namespace _050_DALTAZO_GamePort
                             }
                             if (!orderInfos.Exists(existing => existing.BetNum.Contains(orderInfo.BetNum)) && Tu_string.NotNullOrWhite(orderInfo.BetNum))
                             {
-                                orderInfo.BetTime = item2[5].ToString();
+                                orderInfo.BetTime = row[5].ToString();
 
-                                var content1 = item2[7].ToString() + "|" + item2[8].ToString();
-                                var bettype1 = FromIDContent(gameType, content1);
-                                if (string.IsNullOrWhiteSpace(bettype1)||!bettype1.Contains("|"))
+                                var content = row[7].ToString() + "|" + row[8].ToString();
+                                var betType = FromIDContent(gameType, content);
+                                if (string.IsNullOrWhiteSpace(betType)||!betType.Contains("|"))
                                 {
                                     continue;
                                 }
 
-                                orderInfo.BetContet = bettype1.Replace("|", " ") + "@" + item2[9].ToString();
-                                orderInfo.BetMoney = Tu_string.TryParseDouble(item2[10].ToString(), false);
-                                orderInfo.GameIndex = IDCTools.GameIndexProcess(gameType,item2[4].ToString());
+                                orderInfo.BetContet = betType.Replace("|", " ") + "@" + row[9].ToString();
+                                orderInfo.BetMoney = Tu_string.TryParseDouble(row[10].ToString(), false);
+                                orderInfo.GameIndex = IDCTools.GameIndexProcess(gameType,row[4].ToString());
                                 orderInfo.GameType = gameType;
                                 orderInfo.GameTypeStr = gameType.ToString();
                                 orderInfo.userName = targetUser;
@@ -596,14 +596,13 @@ namespace _050_DALTAZO_GamePort
                     }
                 }
             }
-            catch (Exception ec)
+            catch (Exception)
             {
             }
         }
         public Struct_UserInfo GetUserInfo()
         {
-            var userInfo = new Struct_UserInfo();
-            return userInfo;
+            return new Struct_UserInfo();
         }
 
         public Dictionary<string, string> GetUserList(bool GetAll = false, bool onLine = false)
@@ -630,13 +629,13 @@ namespace _050_DALTAZO_GamePort
                 var datas = dic["data"] as object[];
                 for (int i = 0; i < datas.Length; i++)
                 {
-                    var users = datas[i] as object[];
-                    var type = users[3].ToString();
+                    var row = datas[i] as object[];
+                    var type = row[3].ToString();
                     if (!type.Equals("2"))
                     {
                         continue;
                     }
-                    var user = users[1].ToString();
+                    var user = row[1].ToString();
                     if (!copy.ContainsKey(user))
                     {
                         copy.Add(user, "");
@@ -651,7 +650,7 @@ namespace _050_DALTAZO_GamePort
                 }
                 return copy;
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 return copy;
             }
@@ -659,8 +658,7 @@ namespace _050_DALTAZO_GamePort
 
         public Enum_UserState GetUserState()
         {
-            var state = new Enum_UserState();
-            return state;
+            return new Enum_UserState();
         }
 
         public bool LoginAgency(Login login, out Enum_LoginResult LogingResult, out string LoginHtmlCode)
@@ -682,7 +680,7 @@ namespace _050_DALTAZO_GamePort
                 {
                     dic = js.Deserialize(json, typeof(object)) as Dictionary<string, object>;
                 }
-                catch (Exception ec)
+                catch (Exception)
                 {
                     getUrl = string.Format("https://{0}/get_bet_url.ashx", Tu_string.GetTopUrl(http.Nav.NavUrl.Trim()));
                     gdata = string.Format("code={0}", http.Nav.NavCode.Trim());
@@ -704,33 +702,33 @@ namespace _050_DALTAZO_GamePort
                 gdata = string.Format("accounts={0}&pwd={1}&extwagerno={2}&sign={3}", login.userName.Trim(), login.passWord.Trim(), key, sign);
                 json = http.SeedPost(gdata, getUrl, HttpType.HttpS_HttpResponse_Json, "", "", false);
                 dic = js.Deserialize(json,typeof(object)) as Dictionary<string, object>;
-                var code1 = dic["code"].ToString();
-                var msg1 = dic["msg"].ToString();
-                var api_url1 = dic["api_url"].ToString();
-                var ticket1 = dic["ticket"].ToString();
+                var loginCode = dic["code"].ToString();
+                var msg = dic["msg"].ToString();
+                var apiUrl = dic["api_url"].ToString();
+                var ticket = dic["ticket"].ToString();
                 username = dic["memberno"].ToString();
-                if (msg1.Contains("帐号与密码不匹配"))
+                if (msg.Contains("帐号与密码不匹配"))
                 {
                     LogingResult = Enum_LoginResult.密码错误;
                     Tu_System.log(LogRank.Debug, "密码错误");
                     return true;
                 }
-                else if (msg1.Contains("帐号被锁定"))
+                else if (msg.Contains("帐号被锁定"))
                 {
                     LogingResult = Enum_LoginResult.账号被停用;
                     Tu_System.log(LogRank.Debug, "账号被停用");
                     return true;
                 }
-                if (string.IsNullOrWhiteSpace(code1) || code1.Equals("1") || string.IsNullOrWhiteSpace(api_url1) || string.IsNullOrWhiteSpace(ticket1))
+                if (string.IsNullOrWhiteSpace(loginCode) || loginCode.Equals("1") || string.IsNullOrWhiteSpace(apiUrl) || string.IsNullOrWhiteSpace(ticket))
                 {
                     return false;
                 }
-                http.api_url = api_url1;
-                http.ticket = ticket1;
+                http.api_url = apiUrl;
+                http.ticket = ticket;
                 LogingResult = Enum_LoginResult.已登陆;
                 return true;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
 
             }
@@ -753,8 +751,7 @@ namespace _050_DALTAZO_GamePort
             int i = 1;
             while (true)
             {
-                var LoginStruct = this.PortAtt.NowLogin;
-                if (LoginAgency(LoginStruct, out errMsg, out LoginHtmlCode))
+                if (LoginAgency(this.PortAtt.NowLogin, out errMsg, out LoginHtmlCode))
                 {
                     break;
                 }

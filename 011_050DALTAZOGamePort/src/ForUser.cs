@@ -148,15 +148,15 @@ namespace _050_DALTAZO_GamePort
         { 
             if (StaticTools.ExceptGame(gameType, GameType.PL3_双面) && content.Contains(" "))
             {
-                string[] array = content.Split(new char[] { ' ' });
-                bool flag = array[1].IsNumber_K();
-                if (array[0].Equals("冠亚") && flag)
+                string[] parts = content.Split(new char[] { ' ' });
+                bool isNumber = parts[1].IsNumber_K();
+                if (parts[0].Equals("冠亚") && isNumber)
                 {
-                    return "冠亚和 " + Convert.ToInt32(array[1]);
+                    return "冠亚和 " + Convert.ToInt32(parts[1]);
                 }
-                else if (array[0].Equals("冠亚") && !flag)
+                else if (parts[0].Equals("冠亚") && !isNumber)
                 {
-                    return "冠亚和 " + array[1];
+                    return "冠亚和 " + parts[1];
                 }
             }
             else if (StaticTools.ExceptGame(gameType, GameType.PK10_双面))
@@ -192,22 +192,19 @@ namespace _050_DALTAZO_GamePort
             else if (StaticTools.ExceptGame(gameType, GameType.幸运农场_双面))
             {
 
-                bool flag;
                 if (content.Contains(" "))
                 {
-                    string[] array2 = content.Split(new char[]
+                    string[] parts = content.Split(new char[]
                     {
                         ' '
                     });
-                    flag = array2[1].IsNumber_K();
-                    bool flag2 = array2[1].Contains("尾数");
-                    if (flag2)
+                    if (parts[1].Contains("尾数"))
                     {
-                        return array2[0] + " " + array2[1].Replace("尾数", "尾");
+                        return parts[0] + " " + parts[1].Replace("尾数", "尾");
                     }
-                    if (array2[1].Contains("合数"))
+                    if (parts[1].Contains("合数"))
                     {
-                        return array2[0] + " " + array2[1].Replace("合数", "合");
+                        return parts[0] + " " + parts[1].Replace("合数", "合");
                     }
                 }
                 if (content.Contains_K(new string[]
@@ -257,78 +254,77 @@ namespace _050_DALTAZO_GamePort
         /// </summary>
         public string PostData(GameType gameType, ref List<Struct_UserBet> list)
         {
-            string txt = "";
+            string wagers = "";
             List<Struct_UserBet> overItem = new List<Struct_UserBet>();
             for (int i = 0; i < list.Count; i++)
             {
                 // BetContet must contain an '@'. The part before it is the play text, the part
                 // after it is carried through as-is, and without an '@' the [1] index below
                 // throws.
-                string str = this.ToNewSimplifiedChinese(list[i].BetContet.Trim());          
-                    string text = this.StandardBall(gameType, str.Split(new char[]
+                string content = this.ToNewSimplifiedChinese(list[i].BetContet.Trim());          
+                    string play = this.StandardBall(gameType, content.Split(new char[]
                     {
                             '@'
                     })[0].Trim());
-                    string text2 = str.Split(new char[]
+                    string rest = content.Split(new char[]
                     {
                             '@'
                     })[1].Trim();
                     // The content is rewritten into the normalized "play @ rest" form, so the
                     // caller's objects change even when the bet is later dropped.
-                    list[i].BetContet = text + " @ " + text2;
+                    list[i].BetContet = play + " @ " + rest;
                     // A play containing "连", or with no space separating ball from bet type, has
                     // no entry in GameList and is set aside instead of being posted.
-                    if (text.Contains("连") || !text.Trim().Contains(" "))
+                    if (play.Contains("连") || !play.Trim().Contains(" "))
                     {
                         overItem.Add(list[i]);
                     }
                     else
                     {
-                        string ball = text.Trim().Split(' ').ToList<string>()[0].Trim();
-                        string oddsType = text.Trim().Split(' ').ToList<string>().Last<string>().Trim();
-                        string text3 = "";
+                        string ball = play.Trim().Split(' ').ToList()[0].Trim();
+                        string oddsType = play.Trim().Split(' ').ToList().Last().Trim();
+                        string codeAndOdds = "";
                         // GameList keys are "ball|type" and values are "code|odds". Only keys with
                         // a '|' can match, and the first match wins.
                         foreach (KeyValuePair<string, string> current in this.GameList[gameType])
                         {
                             if (current.Key.Contains("|"))
                             {
-                                string item = current.Key.Trim().Split(new char[]
+                                string entryBall = current.Key.Trim().Split(new char[]
                                 {
                                     '|'
                                 })[0].Trim();
-                                string item2 = current.Key.Trim().Split(new char[]
+                                string entryType = current.Key.Trim().Split(new char[]
                                 {
                                     '|'
                                 })[1].Trim();
-                                if (ball.Equals(item) && oddsType.Equals(item2))
+                                if (ball.Equals(entryBall) && oddsType.Equals(entryType))
                                 {
-                                    text3 = current.Value;
+                                    codeAndOdds = current.Value;
                                     break;
                                 }
                             }
                         }
-                        string text4 = text3;
                         // A bet with no matching GameList entry is dropped rather than failing the
                         // whole batch.
-                        if (string.IsNullOrWhiteSpace(text4))
+                        if (string.IsNullOrWhiteSpace(codeAndOdds))
                         {
                             overItem.Add(list[i]);
                         }
                         else
                         {
-                            string text5 = text4.Split(new char[]
+                            string code = codeAndOdds.Split(new char[]
                             {
                                 '|'
                             })[0].Trim();
-                            string str2 = text4.Split(new char[]
+                            string odds = codeAndOdds.Split(new char[]
                             {
                                 '|'
                             })[1].Trim();
-                            string str3 = list[i].BetMoney.ToString();
+                            string money = list[i].BetMoney.ToString();
                             // For example, a value "A|B" and BetMoney 10 add "A:B:10;". Submit
                             // trims the final ';'.
-                            txt += string.Format("{0}:{1}:{2};", text5, str2, str3);
+                            wagers += string.Format("{0}:{1}:{2};", code, odds, money);
                         }
                     }
                 
@@ -341,7 +337,7 @@ namespace _050_DALTAZO_GamePort
             {
                 list.Remove(overItem[i]);
             }
-            return txt;
+            return wagers;
         }
 
 
@@ -364,7 +360,6 @@ namespace _050_DALTAZO_GamePort
             items.Add("The underlying connection was closed");
             items.Add("本次请求并未返回任何数据");
             items.Add("基础连接已经关闭");
-            List<string> list = items;
             bool result;
             if (!items.Any(a => html.Contains(a)) && code <= 399 && code != 0)
             {
@@ -406,7 +401,7 @@ namespace _050_DALTAZO_GamePort
             if (!betDetail.Equals("empty") && !betDetail.Equals(before))
             {
                 GameTools.Play(Tu_System.GetSoftPath() + "GameFile\\sound\\投注成功.wav");
-                this.PortAtt.OnUpdateBetDataReport(Game, list.Select((Struct_UserBet a) => a.BetNum).ToList<string>(), Enum_BetState.Success);
+                this.PortAtt.OnUpdateBetDataReport(Game, list.Select((Struct_UserBet a) => a.BetNum).ToList(), Enum_BetState.Success);
                 return "success";
             }
             return "fail";
@@ -418,15 +413,14 @@ namespace _050_DALTAZO_GamePort
         /// </summary>
         public string Submit(GameType Game, ref List<Struct_UserBet> list)
         {
-            string text = this.PostData(Game, ref list);
-            string ticket;
+            string postData = this.PostData(Game, ref list);
+            string before;
             string url;
             HttpResult httpResult;
-            bool flag;
             string result;
             // Nothing left to send after normalization counts as done, so an all-dropped batch is
             // not retried.
-            if (string.IsNullOrWhiteSpace(text))
+            if (string.IsNullOrWhiteSpace(postData))
             {
                 result = "success";
             }
@@ -434,19 +428,19 @@ namespace _050_DALTAZO_GamePort
             {
                 // Snapshot of the bet detail taken before posting. RepairBet compares against it
                 // to tell whether this post landed.
-                ticket = this.GetBetDetail(Game);
+                before = this.GetBetDetail(Game);
                 url = string.Format("{0}/Betting.ashx", http.api_url);
-                text = string.Format("ticket={0}&gameno={1}&roundno={2}&wagers={3}", new object[] { http.ticket, this.GameNo[Game], this.GameIndexList[Game], text.TrimEnd(new char[] { ';' }) });
+                postData = string.Format("ticket={0}&gameno={1}&roundno={2}&wagers={3}", new object[] { http.ticket, this.GameNo[Game], this.GameIndexList[Game], postData.TrimEnd(new char[] { ';' }) });
                 // The lock serializes all posts from this port and keeps at least about 2 s
                 // between them across threads.
                 lock (this.sub)
                 {
-                    // Elapsed seconds are truncated. With 0.5 s elapsed num is 0 and the thread
-                    // sleeps a full 2 s; with 1.9 s elapsed num is 1 and it sleeps 1 s.
-                    int num = (int)DateTime.Now.Subtract(this.time).TotalSeconds;
-                    if (num < 2)
+                    // Elapsed seconds are truncated. With 0.5 s elapsed seconds is 0 and the thread
+                    // sleeps a full 2 s; with 1.9 s elapsed seconds is 1 and it sleeps 1 s.
+                    int seconds = (int)DateTime.Now.Subtract(this.time).TotalSeconds;
+                    if (seconds < 2)
                     {
-                        System.Threading.Thread.Sleep((2 - num) * 1000);
+                        System.Threading.Thread.Sleep((2 - seconds) * 1000);
                     }
                     // The timestamp is taken before the request, so the spacing is measured from
                     // post start to post start.
@@ -454,7 +448,7 @@ namespace _050_DALTAZO_GamePort
                     HttpItem httpItem = new HttpItem();
                     httpItem.URL = url;
                     httpItem.Method = "POST";
-                    httpItem.Postdata = text;
+                    httpItem.Postdata = postData;
                     httpItem.ReadWriteTimeout = 8000;
                     httpItem.Timeout = 8000;
                     httpItem.Expect100Continue = false;
@@ -469,10 +463,9 @@ namespace _050_DALTAZO_GamePort
                 // A status of 0, any status of 400 or higher, or a known network-failure text in
                 // the body is treated as an unknown outcome, so the bet is verified rather than
                 // re-posted blindly.
-                flag = this.LineException((int)httpResult.StatusCode, httpResult.Html);
-                if (flag)
+                if (this.LineException((int)httpResult.StatusCode, httpResult.Html))
                 {
-                    result = this.RepairBet(Game, list, ticket, true);
+                    result = this.RepairBet(Game, list, before, true);
                 }
                 else
                 {
@@ -480,61 +473,61 @@ namespace _050_DALTAZO_GamePort
                     try
                     {
                       System.Web.Script.Serialization.JavaScriptSerializer javaScriptSerializer = new System.Web.Script.Serialization.JavaScriptSerializer();
-                        Dictionary<string, object> dictionary = javaScriptSerializer.Deserialize<object>(html) as Dictionary<string, object>;
-                        string text3 = dictionary["code"].ToString();
-                        string text4 = dictionary["msg"].ToString();
+                        Dictionary<string, object> reply = javaScriptSerializer.Deserialize<object>(html) as Dictionary<string, object>;
+                        string code = reply["code"].ToString();
+                        string msg = reply["msg"].ToString();
                         // Closed-market rejections are reported as failures but return "success",
                         // so the batch is not retried against a closed draw.
-                        if (!text3.Equals("0") && text4.Contains_K(new string[]
+                        if (!code.Equals("0") && msg.Contains_K(new string[]
                         {
                             "非交易时间,不允许下注",
                             "指定期数为非交易状态"
                         }))
                         {
                             GameTools.Play(Tu_System.GetSoftPath() + "GameFile\\sound\\投注失败.wav");
-                            this.PortAtt.OnUpdateBetDataReport(Game, list.Select((Struct_UserBet a) => a.BetNum).ToList<string>(), Enum_BetState.Fail);
+                            this.PortAtt.OnUpdateBetDataReport(Game, list.Select((Struct_UserBet a) => a.BetNum).ToList(), Enum_BetState.Fail);
                             result = "success";
                         }
-                        else if (!text3.Equals("0") && text4.Contains_K(new string[]
+                        else if (!code.Equals("0") && msg.Contains_K(new string[]
                         {
                             "最高单注金额"
                         }))
                         {
                             GameTools.Play(Tu_System.GetSoftPath() + "GameFile\\sound\\投注失败.wav");
-                            this.PortAtt.OnUpdateBetDataReport(Game, list.Select((Struct_UserBet a) => a.BetNum).ToList<string>(), Enum_BetState.OverMaxBet);
+                            this.PortAtt.OnUpdateBetDataReport(Game, list.Select((Struct_UserBet a) => a.BetNum).ToList(), Enum_BetState.OverMaxBet);
                             result = "success";
                         }
-                        else if (string.IsNullOrWhiteSpace(text3) || !text3.Equals("0"))
+                        else if (string.IsNullOrWhiteSpace(code) || !code.Equals("0"))
                         {
-                            result = this.RepairBet(Game, list, ticket, false);
+                            result = this.RepairBet(Game, list, before, false);
                         }
                         else
                         {
                             // Code "0" may carry a fresh ticket. It replaces the session ticket
                             // only when it is non-blank, so later requests use the newest value.
-                            string text5 = dictionary["ticket"].ToString();
-                            if (!string.IsNullOrWhiteSpace(text5))
+                            string ticket = reply["ticket"].ToString();
+                            if (!string.IsNullOrWhiteSpace(ticket))
                             {
-                                this.http.ticket = text5;
+                                this.http.ticket = ticket;
                             }
-                            object[] array = dictionary["data"] as object[];
+                            object[] data = reply["data"] as object[];
                             // An accepted reply with an empty data array is not trusted as a
                             // placement and is verified instead.
-                            if (array.Length == 0)
+                            if (data.Length == 0)
                             {
-                                result = this.RepairBet(Game, list, ticket, false);
+                                result = this.RepairBet(Game, list, before, false);
                             }
                             else
                             {
                                 GameTools.Play(Tu_System.GetSoftPath() + "GameFile\\sound\\投注成功.wav");
-                                this.PortAtt.OnUpdateBetDataReport(Game, list.Select((Struct_UserBet a) => a.BetNum).ToList<string>(), Enum_BetState.Success);
+                                this.PortAtt.OnUpdateBetDataReport(Game, list.Select((Struct_UserBet a) => a.BetNum).ToList(), Enum_BetState.Success);
                                 result = "success";
                             }
                         }
                     }
                     catch (Exception)
                     {
-                        result = this.RepairBet(Game, list, ticket, false);
+                        result = this.RepairBet(Game, list, before, false);
                     }
                 }
             }
@@ -554,15 +547,14 @@ namespace _050_DALTAZO_GamePort
             }
             else
             {
-                List<Struct_UserBet> list = betData.ToList<Struct_UserBet>();
+                List<Struct_UserBet> list = betData.ToList();
                 // At most 6 attempts. Because list is passed by ref, later attempts see the
                 // already-normalized and filtered bets.
                 for (int i = 0; i < 6; i++)
                 {
                     try
                     {
-                        string text = this.Submit(gameType, ref list);
-                        if (text.Equals("success"))
+                        if (this.Submit(gameType, ref list).Equals("success"))
                         {
                             break;
                         }
@@ -616,14 +608,14 @@ namespace _050_DALTAZO_GamePort
                     System.Web.Script.Serialization.JavaScriptSerializer javaScriptSerializer =
                         new System.Web.Script.Serialization.JavaScriptSerializer();
 
-                    Dictionary<string, object> dictionary;
+                    Dictionary<string, object> reply;
 
                     // The first attempt uses http. If its reply cannot be parsed as JSON, the same
                     // request is repeated over https. A second parse failure reaches the outer
                     // catch and returns false.
                     try
                     {
-                        dictionary =
+                        reply =
                             javaScriptSerializer.Deserialize<object>(html)
                             as Dictionary<string, object>;
                     }
@@ -648,21 +640,21 @@ namespace _050_DALTAZO_GamePort
                             "",
                             true);
 
-                        dictionary =
+                        reply =
                             javaScriptSerializer.Deserialize<object>(html)
                             as Dictionary<string, object>;
                     }
 
-                    string text2 = dictionary["code"].ToString();
+                    string code = reply["code"].ToString();
 
                     postUrl = "";
 
                     // Only code "0" yields a login URL. Any other code leaves postUrl blank and
                     // the login returns false.
-                    if (text2.Equals("0"))
+                    if (code.Equals("0"))
                     {
                         postUrl =
-                            dictionary["login_url"].ToString();
+                            reply["login_url"].ToString();
                     }
 
                     if (string.IsNullOrWhiteSpace(postUrl))
@@ -684,7 +676,7 @@ namespace _050_DALTAZO_GamePort
             this.key,
             this.codeKey
                             });
-                        string str4 =
+                        string sign =
                             IDCTools.md532(postData);
                         postData =
                             string.Format(
@@ -694,7 +686,7 @@ namespace _050_DALTAZO_GamePort
             login.userName.Trim(),
             login.passWord.Trim(),
             this.key,
-            str4
+            sign
                             });
                         html =
                             this.http.SeedPost(
@@ -705,23 +697,23 @@ namespace _050_DALTAZO_GamePort
                             "",
                             false);
 
-                        dictionary =
+                        reply =
                             javaScriptSerializer.Deserialize<object>(html)
                             as Dictionary<string, object>;
 
                         // Every key read here must be present in the reply, otherwise the indexer
                         // throws and the login returns false.
-                        string text3 =
-                            dictionary["code"].ToString();
-                        string text4 =
-                            dictionary["msg"].ToString();
-                        string text5 =
-                            dictionary["api_url"].ToString();
-                        string text6 =
-                            dictionary["ticket"].ToString();
+                        string loginCode =
+                            reply["code"].ToString();
+                        string msg =
+                            reply["msg"].ToString();
+                        string apiUrl =
+                            reply["api_url"].ToString();
+                        string ticket =
+                            reply["ticket"].ToString();
                         // Credential messages are checked before the success test, so a reply that
                         // carries both a message and a ticket is still reported as a failure.
-                        if (text4.Contains("帐号与密码不匹配"))
+                        if (msg.Contains("帐号与密码不匹配"))
                         {
                             errStr = Enum_LoginResult.UserError;
                             Tu_System.log(LogRank.Erro, "密码错误", new object[0]);
@@ -729,7 +721,7 @@ namespace _050_DALTAZO_GamePort
                         }
                         else
                         {
-                            if (text4.Contains("帐号被锁定"))
+                            if (msg.Contains("帐号被锁定"))
                             {
                                 errStr = Enum_LoginResult.UserOff;
                                 Tu_System.log(LogRank.Erro, "账号被停用", new object[0]);
@@ -739,12 +731,12 @@ namespace _050_DALTAZO_GamePort
                             {
                                 // Success requires a code other than "1" plus a non-blank api_url
                                 // and ticket. Both are stored for use in later betting requests.
-                                if (!string.IsNullOrWhiteSpace(text3) && !text3.Equals("1") && !string.IsNullOrWhiteSpace(text5) && !string.IsNullOrWhiteSpace(text6))
+                                if (!string.IsNullOrWhiteSpace(loginCode) && !loginCode.Equals("1") && !string.IsNullOrWhiteSpace(apiUrl) && !string.IsNullOrWhiteSpace(ticket))
                                 {
                                     this.http.api_url =
-                                        text5;
+                                        apiUrl;
                                     this.http.ticket =
-                                        text6;
+                                        ticket;
                                     errStr =
                                         Enum_LoginResult.LoginSucceed;
                                     result = true;
@@ -863,72 +855,71 @@ namespace _050_DALTAZO_GamePort
         {
             // The overnight windows are built from today's date taken from the clock, not from the
             // date of time.
-            string text = DateTime.Now.ToString("yyyy-MM-dd");
+            string today = DateTime.Now.ToString("yyyy-MM-dd");
             if ((Game == GameType.极速飞艇 ||
                 Game == GameType.极速赛车 ||
                 Game == GameType.极速赛车单双 ||
                 Game == GameType.极速赛车龙虎) &&
-                time >= Convert.ToDateTime(text + " 04:00:30") &&
-                time <= Convert.ToDateTime(text + " 04:02:00"))
+                time >= Convert.ToDateTime(today + " 04:00:30") &&
+                time <= Convert.ToDateTime(today + " 04:02:00"))
             {
                 // Draws in the overnight pause jump straight to 07:31. From 04:01:00 to 07:31:00
                 // is 12600 s, and 12600 / 75 = 168, so the index is advanced by the 168 slots
                 // skipped at the 75 s pace.
-                nextTime = Convert.ToDateTime(text + " 07:31:00");
-                DateTime t = Convert.ToDateTime(text + " 04:01:00");
-                DateTime t2 = Convert.ToDateTime(text + " 07:31:00");
-                TimeSpan timeSpan = t2.Subtract(t);
-                int num = (int)(timeSpan.TotalSeconds / 75.0);
-                string GameIndex2 = GameIndex;
-                nextGameIndex = (Tu_string.TryParseLong(GameIndex2, false) + (long)num).ToString();
+                nextTime = Convert.ToDateTime(today + " 07:31:00");
+                DateTime pauseStart = Convert.ToDateTime(today + " 04:01:00");
+                DateTime pauseEnd = Convert.ToDateTime(today + " 07:31:00");
+                TimeSpan timeSpan = pauseEnd.Subtract(pauseStart);
+                int skipped = (int)(timeSpan.TotalSeconds / 75.0);
+                nextGameIndex = (Tu_string.TryParseLong(GameIndex, false) + (long)skipped).ToString();
                 return;
             }
             else if ((Game == GameType.老挝2分彩 || Game == GameType.老挝5分彩) &&
-                time >= Convert.ToDateTime(text + " 03:58:00") &&
-                time <= Convert.ToDateTime(text + " 04:02:00"))
+                time >= Convert.ToDateTime(today + " 03:58:00") &&
+                time <= Convert.ToDateTime(today + " 04:02:00"))
             {
                 // From 03:59:10 to 07:34:10 is 215 minutes, and 215 / 5 = 43, so the index jumps
                 // by 43.
-                nextTime = Convert.ToDateTime(text + " 07:34:10");
-                DateTime t = Convert.ToDateTime(text + " 03:59:10");
-                TimeSpan timeSpan = Convert.ToDateTime(text + " 07:34:10").Subtract(t);
-                int num = (int)(timeSpan.TotalMinutes / 5.0);
-                nextGameIndex = (Tu_string.TryParseLong(GameIndex, false) + (long)num).ToString();
+                nextTime = Convert.ToDateTime(today + " 07:34:10");
+                DateTime pauseStart = Convert.ToDateTime(today + " 03:59:10");
+                TimeSpan timeSpan = Convert.ToDateTime(today + " 07:34:10").Subtract(pauseStart);
+                int skipped = (int)(timeSpan.TotalMinutes / 5.0);
+                nextGameIndex = (Tu_string.TryParseLong(GameIndex, false) + (long)skipped).ToString();
             }
             else if (Game == GameType.PK10 && GameIndex.EndsWith("480"))
             {
-                string ctime = time.ToString("yyyy-MM-dd");
-                nextTime = Convert.ToDateTime(ctime + " 09:02:00");
+                string day = time.ToString("yyyy-MM-dd");
+                nextTime = Convert.ToDateTime(day + " 09:02:00");
                 // For these branches GameIndex must hold 8 leading date digits followed by the
                 // sequence number. Substring(8) throws on a shorter string.
-                int num2 = Tu_string.TryParseInt(GameIndex.Substring(8), false) + 1;
-                nextGameIndex = time.ToString("yyyyMMdd") + num2.ToString().PadLeft(3, '0');
+                int nextNumber = Tu_string.TryParseInt(GameIndex.Substring(8), false) + 1;
+                nextGameIndex = time.ToString("yyyyMMdd") + nextNumber.ToString().PadLeft(3, '0');
             }
             else if (Game == GameType.秒速飞艇 && GameIndex.EndsWith("320"))
             {
-                string ctime = time.ToString("yyyy-MM-dd");
-                nextTime = Convert.ToDateTime(ctime + " 09:02:00");
-                int num2 = Tu_string.TryParseInt(GameIndex.Substring(8), false) + 1;
-                nextGameIndex = time.ToString("yyyyMMdd") + num2.ToString().PadLeft(3, '0');
+                string day = time.ToString("yyyy-MM-dd");
+                nextTime = Convert.ToDateTime(day + " 09:02:00");
+                int nextNumber = Tu_string.TryParseInt(GameIndex.Substring(8), false) + 1;
+                nextGameIndex = time.ToString("yyyyMMdd") + nextNumber.ToString().PadLeft(3, '0');
             }
             else if (Game == GameType.分分飞艇 && GameIndex.EndsWith("192"))
             {
-                string ctime = time.ToString("yyyy-MM-dd");
-                nextTime = Convert.ToDateTime(ctime + " 09:04:00");
-                int num2 = Tu_string.TryParseInt(GameIndex.Substring(8), false) + 1;
-                nextGameIndex = time.ToString("yyyyMMdd") + num2.ToString().PadLeft(3, '0');
+                string day = time.ToString("yyyy-MM-dd");
+                nextTime = Convert.ToDateTime(day + " 09:04:00");
+                int nextNumber = Tu_string.TryParseInt(GameIndex.Substring(8), false) + 1;
+                nextGameIndex = time.ToString("yyyyMMdd") + nextNumber.ToString().PadLeft(3, '0');
             }
             else if (Game == GameType.台州时时彩 && GameIndex.EndsWith("192"))
             {
-                string ctime = time.ToString("yyyy-MM-dd");
-                nextTime = Convert.ToDateTime(ctime + " 09:05:00");
-                int num2 = Tu_string.TryParseInt(GameIndex.Substring(8), false) + 1;
-                nextGameIndex = time.ToString("yyyyMMdd") + num2.ToString().PadLeft(3, '0');
+                string day = time.ToString("yyyy-MM-dd");
+                nextTime = Convert.ToDateTime(day + " 09:05:00");
+                int nextNumber = Tu_string.TryParseInt(GameIndex.Substring(8), false) + 1;
+                nextGameIndex = time.ToString("yyyyMMdd") + nextNumber.ToString().PadLeft(3, '0');
             }
             else if (Game == GameType.台湾大乐透 && GameIndex.EndsWith("180"))
             {
-                string ctime = time.ToString("yyyy-MM-dd");
-                nextTime = Convert.ToDateTime(ctime + " 13:09:00");
+                string day = time.ToString("yyyy-MM-dd");
+                nextTime = Convert.ToDateTime(day + " 13:09:00");
                 nextGameIndex = time.ToString("yyyyMMdd") + "001";
             }
             else if (Game == GameType.极速飞艇 ||
@@ -947,154 +938,154 @@ namespace _050_DALTAZO_GamePort
             }
             else if (Game == GameType.PK10 && GameIndex.EndsWith("570"))
             {
-                string text2 = GameIndex.Substring(0, 8).Insert(4, "-").Insert(7, "-");
-                DateTime dateTime = Convert.ToDateTime(text2 + " 00:00:00");
+                string date = GameIndex.Substring(0, 8).Insert(4, "-").Insert(7, "-");
+                DateTime dateTime = Convert.ToDateTime(date + " 00:00:00");
                 dateTime = dateTime.AddDays(1.0);
-                text2 = dateTime.ToString("yyyyMMdd");
-                nextGameIndex = text2 + "001";
+                date = dateTime.ToString("yyyyMMdd");
+                nextGameIndex = date + "001";
                 nextTime = time.AddMinutes(2.0);
             }
             else if (Game == GameType.秒速飞艇 && GameIndex.EndsWith("380"))
             {
-                string text3 = GameIndex.Substring(0, 8).Insert(4, "-").Insert(7, "-");
-                DateTime dateTime = Convert.ToDateTime(text3 + " 00:00:00");
+                string date = GameIndex.Substring(0, 8).Insert(4, "-").Insert(7, "-");
+                DateTime dateTime = Convert.ToDateTime(date + " 00:00:00");
                 dateTime = dateTime.AddDays(1.0);
-                text3 = dateTime.ToString("yyyyMMdd");
-                nextGameIndex = text3 + "001";
+                date = dateTime.ToString("yyyyMMdd");
+                nextGameIndex = date + "001";
                 nextTime = time.AddMinutes(3.0);
             }
             else if (Game == GameType.分分飞艇 && GameIndex.EndsWith("228"))
             {
-                string text4 = GameIndex.Substring(0, 8).Insert(4, "-").Insert(7, "-");
-                DateTime dateTime = Convert.ToDateTime(text4 + " 00:00:00");
+                string date = GameIndex.Substring(0, 8).Insert(4, "-").Insert(7, "-");
+                DateTime dateTime = Convert.ToDateTime(date + " 00:00:00");
                 dateTime = dateTime.AddDays(1.0);
-                text4 = dateTime.ToString("yyyyMMdd");
-                nextGameIndex = text4 + "001";
+                date = dateTime.ToString("yyyyMMdd");
+                nextGameIndex = date + "001";
                 nextTime = time.AddMinutes(5.0);
             }
             else if (Game == GameType.台州时时彩 && GameIndex.EndsWith("228"))
             {
-                string text5 = GameIndex.Substring(0, 8).Insert(4, "-").Insert(7, "-");
-                DateTime dateTime = Convert.ToDateTime(text5 + " 00:00:00");
+                string date = GameIndex.Substring(0, 8).Insert(4, "-").Insert(7, "-");
+                DateTime dateTime = Convert.ToDateTime(date + " 00:00:00");
                 dateTime = dateTime.AddDays(1.0);
-                text5 = dateTime.ToString("yyyyMMdd");
-                nextGameIndex = text5 + "001";
+                date = dateTime.ToString("yyyyMMdd");
+                nextGameIndex = date + "001";
                 nextTime = time.AddMinutes(5.0);
             }
             else if ((Game == GameType.PC蛋蛋28 || Game == GameType.伊朗分分彩) && GameIndex.EndsWith("400"))
             {
-                string text6 = GameIndex.Substring(0, 8).Insert(4, "-").Insert(7, "-");
-                DateTime dateTime = Convert.ToDateTime(text6 + " 00:00:00");
+                string date = GameIndex.Substring(0, 8).Insert(4, "-").Insert(7, "-");
+                DateTime dateTime = Convert.ToDateTime(date + " 00:00:00");
                 dateTime = dateTime.AddDays(1.0);
-                text6 = dateTime.ToString("yyyyMMdd");
-                nextGameIndex = text6 + "001";
+                date = dateTime.ToString("yyyyMMdd");
+                nextGameIndex = date + "001";
                 nextTime = time.AddMinutes(3.0);
             }
             else if ((Game == GameType.韩国三分彩 || Game == GameType.供暖期上海三分彩) && GameIndex.EndsWith("240"))
             {
-                string text7 = GameIndex.Substring(0, 8).Insert(4, "-").Insert(7, "-");
-                DateTime dateTime = Convert.ToDateTime(text7 + " 00:00:00");
+                string date = GameIndex.Substring(0, 8).Insert(4, "-").Insert(7, "-");
+                DateTime dateTime = Convert.ToDateTime(date + " 00:00:00");
                 dateTime = dateTime.AddDays(1.0);
-                text7 = dateTime.ToString("yyyyMMdd");
-                nextGameIndex = text7 + "001";
+                date = dateTime.ToString("yyyyMMdd");
+                nextGameIndex = date + "001";
                 nextTime = time.AddMinutes(5.0);
             }
             else if ((Game == GameType.韩国三分彩 || Game == GameType.供暖期上海三分彩) && GameIndex.EndsWith("048"))
             {
-                string text8 = time.ToString("yyyy-MM-dd");
-                nextTime = Convert.ToDateTime(text8 + " 08:05:00");
-                int num2 = Tu_string.TryParseInt(GameIndex.Substring(8), false) + 1;
-                nextGameIndex = time.ToString("yyyyMMdd") + num2.ToString().PadLeft(3, '0');
+                string day = time.ToString("yyyy-MM-dd");
+                nextTime = Convert.ToDateTime(day + " 08:05:00");
+                int nextNumber = Tu_string.TryParseInt(GameIndex.Substring(8), false) + 1;
+                nextGameIndex = time.ToString("yyyyMMdd") + nextNumber.ToString().PadLeft(3, '0');
             }
             else if ((Game == GameType.极速时时彩 || Game == GameType.极速快三) && GameIndex.EndsWith("960"))
             {
-                string text9 = GameIndex.Substring(0, 8).Insert(4, "-").Insert(7, "-");
-                DateTime dateTime = Convert.ToDateTime(text9 + " 00:00:00");
+                string date = GameIndex.Substring(0, 8).Insert(4, "-").Insert(7, "-");
+                DateTime dateTime = Convert.ToDateTime(date + " 00:00:00");
                 dateTime = dateTime.AddDays(1.0);
-                text9 = dateTime.ToString("yyyyMMdd");
-                nextGameIndex = text9 + "001";
+                date = dateTime.ToString("yyyyMMdd");
+                nextGameIndex = date + "001";
                 nextTime = time.AddSeconds(75.0);
             }
             else if ((Game == GameType.极速时时彩 || Game == GameType.极速快三) && GameIndex.EndsWith("192"))
             {
-                string ctime = time.ToString("yyyy-MM-dd");
-                nextTime = Convert.ToDateTime(ctime + " 08:00:15");
-                int num2 = Tu_string.TryParseInt(GameIndex.Substring(8), false) + 1;
-                nextGameIndex = time.ToString("yyyyMMdd") + num2.ToString().PadLeft(3, '0');
+                string day = time.ToString("yyyy-MM-dd");
+                nextTime = Convert.ToDateTime(day + " 08:00:15");
+                int nextNumber = Tu_string.TryParseInt(GameIndex.Substring(8), false) + 1;
+                nextGameIndex = time.ToString("yyyyMMdd") + nextNumber.ToString().PadLeft(3, '0');
             }
             else if (Game == GameType.五分彩 && GameIndex.EndsWith("288"))
             {
-                string text10 = GameIndex.Substring(0, 8).Insert(4, "-").Insert(7, "-");
-                DateTime dateTime = Convert.ToDateTime(text10 + " 00:00:00");
+                string date = GameIndex.Substring(0, 8).Insert(4, "-").Insert(7, "-");
+                DateTime dateTime = Convert.ToDateTime(date + " 00:00:00");
                 dateTime = dateTime.AddDays(1.0);
-                text10 = dateTime.ToString("yyyyMMdd");
-                nextGameIndex = text10 + "001";
+                date = dateTime.ToString("yyyyMMdd");
+                nextGameIndex = date + "001";
                 nextTime = time.AddSeconds(300.0);
             }
             else if (Game == GameType.五分彩 && GameIndex.EndsWith("048"))
             {
-                string ctime = time.ToString("yyyy-MM-dd");
-                nextTime = Convert.ToDateTime(ctime + " 07:35:00");
+                string day = time.ToString("yyyy-MM-dd");
+                nextTime = Convert.ToDateTime(day + " 07:35:00");
                 nextGameIndex = time.ToString("yyyyMMdd") + "091";
             }
             else if (Game == GameType.三分彩 && GameIndex.EndsWith("480"))
             {
-                string text11 = GameIndex.Substring(0, 8).Insert(4, "-").Insert(7, "-");
-                DateTime dateTime = Convert.ToDateTime(text11 + " 00:00:00");
+                string date = GameIndex.Substring(0, 8).Insert(4, "-").Insert(7, "-");
+                DateTime dateTime = Convert.ToDateTime(date + " 00:00:00");
                 dateTime = dateTime.AddDays(1.0);
-                text11 = dateTime.ToString("yyyyMMdd");
-                nextGameIndex = text11 + "001";
+                date = dateTime.ToString("yyyyMMdd");
+                nextGameIndex = date + "001";
                 nextTime = time.AddSeconds(180.0);
             }
             else if (Game == GameType.三分彩 && GameIndex.EndsWith("080"))
             {
-                string ctime = time.ToString("yyyy-MM-dd");
-                nextTime = Convert.ToDateTime(ctime + " 07:33:00");
+                string day = time.ToString("yyyy-MM-dd");
+                nextTime = Convert.ToDateTime(day + " 07:33:00");
                 nextGameIndex = time.ToString("yyyyMMdd") + "151";
             }
             else if ((Game == GameType.一分彩 || Game == GameType.一分赛车) && GameIndex.EndsWith("1440"))
             {
-                string text12 = GameIndex.Substring(0, 8).Insert(4, "-").Insert(7, "-");
-                DateTime dateTime = Convert.ToDateTime(text12 + " 00:00:00");
+                string date = GameIndex.Substring(0, 8).Insert(4, "-").Insert(7, "-");
+                DateTime dateTime = Convert.ToDateTime(date + " 00:00:00");
                 dateTime = dateTime.AddDays(1.0);
-                text12 = dateTime.ToString("yyyyMMdd");
-                nextGameIndex = text12 + "0001";
+                date = dateTime.ToString("yyyyMMdd");
+                nextGameIndex = date + "0001";
                 nextTime = time.AddSeconds(60.0);
             }
             else if ((Game == GameType.一分彩 || Game == GameType.一分赛车) && GameIndex.EndsWith("0240"))
             {
-                string ctime = time.ToString("yyyy-MM-dd");
-                nextTime = Convert.ToDateTime(ctime + " 07:31:00");
+                string day = time.ToString("yyyy-MM-dd");
+                nextTime = Convert.ToDateTime(day + " 07:31:00");
                 nextGameIndex = time.ToString("yyyyMMdd") + "0451";
             }
             else if ((Game == GameType.三分快三 || Game == GameType.三分赛车) && GameIndex.EndsWith("480"))
             {
-                string text13 = GameIndex.Substring(0, 8).Insert(4, "-").Insert(7, "-");
-                DateTime dateTime = Convert.ToDateTime(text13 + " 00:00:00");
+                string date = GameIndex.Substring(0, 8).Insert(4, "-").Insert(7, "-");
+                DateTime dateTime = Convert.ToDateTime(date + " 00:00:00");
                 dateTime = dateTime.AddDays(1.0);
-                text13 = dateTime.ToString("yyyyMMdd");
-                nextGameIndex = text13 + "001";
+                date = dateTime.ToString("yyyyMMdd");
+                nextGameIndex = date + "001";
                 nextTime = time.AddSeconds(180.0);
             }
             else if ((Game == GameType.三分快三 || Game == GameType.三分赛车) && GameIndex.EndsWith("080"))
             {
-                string ctime = time.ToString("yyyy-MM-dd");
-                nextTime = Convert.ToDateTime(ctime + " 07:33:00");
+                string day = time.ToString("yyyy-MM-dd");
+                nextTime = Convert.ToDateTime(day + " 07:33:00");
                 nextGameIndex = time.ToString("yyyyMMdd") + "151";
             }
             else if ((Game == GameType.五分快三 || Game == GameType.五分赛车) && GameIndex.EndsWith("288"))
             {
-                string text14 = GameIndex.Substring(0, 8).Insert(4, "-").Insert(7, "-");
-                DateTime dateTime = Convert.ToDateTime(text14 + " 00:00:00");
+                string date = GameIndex.Substring(0, 8).Insert(4, "-").Insert(7, "-");
+                DateTime dateTime = Convert.ToDateTime(date + " 00:00:00");
                 dateTime = dateTime.AddDays(1.0);
-                text14 = dateTime.ToString("yyyyMMdd");
-                nextGameIndex = text14 + "001";
+                date = dateTime.ToString("yyyyMMdd");
+                nextGameIndex = date + "001";
                 nextTime = time.AddSeconds(300.0);
             }
             else if ((Game == GameType.五分快三 || Game == GameType.五分赛车) && GameIndex.EndsWith("048"))
             {
-                string ctime = time.ToString("yyyy-MM-dd");
-                nextTime = Convert.ToDateTime(ctime + " 07:35:00");
+                string day = time.ToString("yyyy-MM-dd");
+                nextTime = Convert.ToDateTime(day + " 07:35:00");
                 nextGameIndex = time.ToString("yyyyMMdd") + "091";
             }
             else if (Game == GameType.PK10)
@@ -1158,13 +1149,12 @@ namespace _050_DALTAZO_GamePort
             }
             else
             {
-                Dictionary<string, DateTime> dictionary = this.GameLotteryIndex[Game].Keys.ToList<Dictionary<string, DateTime>>()[0];
-                string text = dictionary.Keys.ToList<string>()[0];
-                DateTime dateTime = dictionary.Values.ToList<DateTime>()[0];
-                bool flag = this.GameLotteryIndex[Game].Values.ToList<bool>()[0];
-                if (flag)
+                Dictionary<string, DateTime> current = this.GameLotteryIndex[Game].Keys.ToList()[0];
+                string index = current.Keys.ToList()[0];
+                DateTime dateTime = current.Values.ToList()[0];
+                if (this.GameLotteryIndex[Game].Values.ToList()[0])
                 {
-                    result = text;
+                    result = index;
                 }
                 else
                 {
@@ -1176,166 +1166,166 @@ namespace _050_DALTAZO_GamePort
                         Game == GameType.极速赛车龙虎
                         )
                     {
-                        string text2 = (Tu_string.TryParseLong(text, false) + 1L).ToString();
+                        string nextIndex = (Tu_string.TryParseLong(index, false) + 1L).ToString();
                         // The default step is 300 s for the two Laos games and 75 s for the 极速
                         // games.
-                        int num = 300;
+                        int step = 300;
                         switch (Game)
                         {
                             case GameType.极速飞艇:
                             case GameType.极速赛车:
                             case GameType.极速赛车单双:
                             case GameType.极速赛车龙虎:
-                                num = 75;
+                                step = 75;
                                 break;
 
                         }
-                        dateTime = dateTime.AddSeconds((double)num);
+                        dateTime = dateTime.AddSeconds((double)step);
                         // Clearing before adding keeps the single-entry rule that the [0] reads
                         // above rely on.
                         this.GameLotteryIndex[Game].Clear();
-                        Dictionary<string, DateTime> dictionary2 = new Dictionary<string, DateTime>();
-                        dictionary2.Add(text2, dateTime);
-                        this.GameLotteryIndex[Game].Add(dictionary2, false);
-                        result = text2;
+                        Dictionary<string, DateTime> next = new Dictionary<string, DateTime>();
+                        next.Add(nextIndex, dateTime);
+                        this.GameLotteryIndex[Game].Add(next, false);
+                        result = nextIndex;
                     }
-                    else if (Game == GameType.PK10 && text.EndsWith("570"))
+                    else if (Game == GameType.PK10 && index.EndsWith("570"))
                     {
-                        string text3 = text.Substring(0, 8).Insert(4, "-").Insert(7, "-");
-                        DateTime dateTime2 = Convert.ToDateTime(text3 + " 00:00:00");
-                        dateTime2 = dateTime2.AddDays(1.0);
-                        text3 = dateTime2.ToString("yyyyMMdd") + "001";
+                        string nextIndex = index.Substring(0, 8).Insert(4, "-").Insert(7, "-");
+                        DateTime day = Convert.ToDateTime(nextIndex + " 00:00:00");
+                        day = day.AddDays(1.0);
+                        nextIndex = day.ToString("yyyyMMdd") + "001";
                         dateTime = dateTime.AddSeconds(120.0);
                         this.GameLotteryIndex[Game].Clear();
-                        Dictionary<string, DateTime> dictionary5 = new Dictionary<string, DateTime>();
-                        dictionary5.Add(text3, dateTime);
-                        this.GameLotteryIndex[Game].Add(dictionary5, false);
-                        result = text3;
+                        Dictionary<string, DateTime> next = new Dictionary<string, DateTime>();
+                        next.Add(nextIndex, dateTime);
+                        this.GameLotteryIndex[Game].Add(next, false);
+                        result = nextIndex;
                     }
-                    else if (Game == GameType.PK10 && !text.EndsWith("570"))
+                    else if (Game == GameType.PK10 && !index.EndsWith("570"))
                     {
-                        string text5 = text.Substring(0, 8);
-                        int num2 = Tu_string.TryParseInt(text.Substring(8), false) + 1;
-                        string text6 = text5 + num2.ToString().PadLeft(3, '0');
+                        string date = index.Substring(0, 8);
+                        int nextNumber = Tu_string.TryParseInt(index.Substring(8), false) + 1;
+                        string nextIndex = date + nextNumber.ToString().PadLeft(3, '0');
                         dateTime = dateTime.AddSeconds(120.0);
                         this.GameLotteryIndex[Game].Clear();
-                        Dictionary<string, DateTime> dictionary6 = new Dictionary<string, DateTime>();
-                        dictionary6.Add(text6, dateTime);
-                        this.GameLotteryIndex[Game].Add(dictionary6, false);
-                        result = text6;
+                        Dictionary<string, DateTime> next = new Dictionary<string, DateTime>();
+                        next.Add(nextIndex, dateTime);
+                        this.GameLotteryIndex[Game].Add(next, false);
+                        result = nextIndex;
                     }
-                    else if (Game == GameType.秒速飞艇 && text.EndsWith("380"))
+                    else if (Game == GameType.秒速飞艇 && index.EndsWith("380"))
                     {
-                        string text7 = text.Substring(0, 8).Insert(4, "-").Insert(7, "-");
-                        DateTime dateTime3 = Convert.ToDateTime(text7 + " 00:00:00");
-                        dateTime3 = dateTime3.AddDays(1.0);
-                        text7 = dateTime3.ToString("yyyyMMdd") + "001";
+                        string nextIndex = index.Substring(0, 8).Insert(4, "-").Insert(7, "-");
+                        DateTime day = Convert.ToDateTime(nextIndex + " 00:00:00");
+                        day = day.AddDays(1.0);
+                        nextIndex = day.ToString("yyyyMMdd") + "001";
                         dateTime = dateTime.AddSeconds(180.0);
                         this.GameLotteryIndex[Game].Clear();
-                        Dictionary<string, DateTime> dictionary7 = new Dictionary<string, DateTime>();
-                        dictionary7.Add(text7, dateTime);
-                        this.GameLotteryIndex[Game].Add(dictionary7, false);
-                        result = text7;
+                        Dictionary<string, DateTime> next = new Dictionary<string, DateTime>();
+                        next.Add(nextIndex, dateTime);
+                        this.GameLotteryIndex[Game].Add(next, false);
+                        result = nextIndex;
                     }
-                    else if (Game == GameType.秒速飞艇 && !text.EndsWith("380"))
+                    else if (Game == GameType.秒速飞艇 && !index.EndsWith("380"))
                     {
-                        string text8 = text.Substring(0, 8);
-                        int num3 = Tu_string.TryParseInt(text.Substring(8), false) + 1;
-                        string text9 = text8 + num3.ToString().PadLeft(3, '0');
+                        string date = index.Substring(0, 8);
+                        int nextNumber = Tu_string.TryParseInt(index.Substring(8), false) + 1;
+                        string nextIndex = date + nextNumber.ToString().PadLeft(3, '0');
                         dateTime = dateTime.AddSeconds(180.0);
                         this.GameLotteryIndex[Game].Clear();
-                        Dictionary<string, DateTime> dictionary8 = new Dictionary<string, DateTime>();
-                        dictionary8.Add(text9, dateTime);
-                        this.GameLotteryIndex[Game].Add(dictionary8, false);
-                        result = text9;
+                        Dictionary<string, DateTime> next = new Dictionary<string, DateTime>();
+                        next.Add(nextIndex, dateTime);
+                        this.GameLotteryIndex[Game].Add(next, false);
+                        result = nextIndex;
                     }
-                    else if (Game == GameType.分分飞艇 && text.EndsWith("228"))
+                    else if (Game == GameType.分分飞艇 && index.EndsWith("228"))
                     {
-                        string text10 = text.Substring(0, 8).Insert(4, "-").Insert(7, "-");
-                        DateTime dateTime2 = Convert.ToDateTime(text10 + " 00:00:00");
-                        dateTime2 = dateTime2.AddDays(1.0);
-                        text10 = dateTime2.ToString("yyyyMMdd") + "001";
+                        string nextIndex = index.Substring(0, 8).Insert(4, "-").Insert(7, "-");
+                        DateTime day = Convert.ToDateTime(nextIndex + " 00:00:00");
+                        day = day.AddDays(1.0);
+                        nextIndex = day.ToString("yyyyMMdd") + "001";
                         dateTime = dateTime.AddSeconds(300.0);
                         this.GameLotteryIndex[Game].Clear();
-                        Dictionary<string, DateTime> dictionary9 = new Dictionary<string, DateTime>();
-                        dictionary9.Add(text10, dateTime);
-                        this.GameLotteryIndex[Game].Add(dictionary9, false);
-                        result = text10;
+                        Dictionary<string, DateTime> next = new Dictionary<string, DateTime>();
+                        next.Add(nextIndex, dateTime);
+                        this.GameLotteryIndex[Game].Add(next, false);
+                        result = nextIndex;
                     }
-                    else if (Game == GameType.台湾大乐透 && text.EndsWith("180"))
+                    else if (Game == GameType.台湾大乐透 && index.EndsWith("180"))
                     {
-                        string text11 = text.Substring(0, 8).Insert(4, "-").Insert(7, "-");
-                        DateTime dateTime2 = Convert.ToDateTime(text11 + " 00:00:00");
-                        DateTime nextDay = dateTime2.AddDays(1.0);
-                        string text12 = nextDay.ToString("yyyyMMdd") + "001";
+                        string date = index.Substring(0, 8).Insert(4, "-").Insert(7, "-");
+                        DateTime day = Convert.ToDateTime(date + " 00:00:00");
+                        DateTime nextDay = day.AddDays(1.0);
+                        string nextIndex = nextDay.ToString("yyyyMMdd") + "001";
                         dateTime = Convert.ToDateTime(nextDay.ToString("yyyy-MM-dd") + " 13:09:00");
                         this.GameLotteryIndex[Game].Clear();
-                        Dictionary<string, DateTime> dictionary10 = new Dictionary<string, DateTime>();
-                        dictionary10.Add(text12, dateTime);
-                        this.GameLotteryIndex[Game].Add(dictionary10, false);
-                        result = text12;
+                        Dictionary<string, DateTime> next = new Dictionary<string, DateTime>();
+                        next.Add(nextIndex, dateTime);
+                        this.GameLotteryIndex[Game].Add(next, false);
+                        result = nextIndex;
                     }
-                    else if (Game == GameType.台州时时彩 && text.EndsWith("228"))
+                    else if (Game == GameType.台州时时彩 && index.EndsWith("228"))
                     {
-                        string text13 = text.Substring(0, 8).Insert(4, "-").Insert(7, "-");
-                        DateTime dateTime2 = Convert.ToDateTime(text13 + " 00:00:00");
-                        dateTime2 = dateTime2.AddDays(1.0);
-                        text13 = dateTime2.ToString("yyyyMMdd") + "001";
+                        string nextIndex = index.Substring(0, 8).Insert(4, "-").Insert(7, "-");
+                        DateTime day = Convert.ToDateTime(nextIndex + " 00:00:00");
+                        day = day.AddDays(1.0);
+                        nextIndex = day.ToString("yyyyMMdd") + "001";
                         dateTime = dateTime.AddSeconds(300.0);
                         this.GameLotteryIndex[Game].Clear();
-                        Dictionary<string, DateTime> dictionary11 = new Dictionary<string, DateTime>();
-                        dictionary11.Add(text13, dateTime);
-                        this.GameLotteryIndex[Game].Add(dictionary11, false);
-                        result = text13;
+                        Dictionary<string, DateTime> next = new Dictionary<string, DateTime>();
+                        next.Add(nextIndex, dateTime);
+                        this.GameLotteryIndex[Game].Add(next, false);
+                        result = nextIndex;
                     }
-                    else if (Game == GameType.分分飞艇 && !text.EndsWith("228"))
+                    else if (Game == GameType.分分飞艇 && !index.EndsWith("228"))
                     {
-                        string text14 = text.Substring(0, 8);
-                        int num4 = Tu_string.TryParseInt(text.Substring(8), false) + 1;
-                        string text15 = text14 + num4.ToString().PadLeft(3, '0');
+                        string date = index.Substring(0, 8);
+                        int nextNumber = Tu_string.TryParseInt(index.Substring(8), false) + 1;
+                        string nextIndex = date + nextNumber.ToString().PadLeft(3, '0');
                         dateTime = dateTime.AddSeconds(300.0);
                         this.GameLotteryIndex[Game].Clear();
-                        Dictionary<string, DateTime> dictionary12 = new Dictionary<string, DateTime>();
-                        dictionary12.Add(text15, dateTime);
-                        this.GameLotteryIndex[Game].Add(dictionary12, false);
-                        result = text15;
+                        Dictionary<string, DateTime> next = new Dictionary<string, DateTime>();
+                        next.Add(nextIndex, dateTime);
+                        this.GameLotteryIndex[Game].Add(next, false);
+                        result = nextIndex;
                     }
-                    else if (Game == GameType.台州时时彩 && !text.EndsWith("228"))
+                    else if (Game == GameType.台州时时彩 && !index.EndsWith("228"))
                     {
-                        string text16 = text.Substring(0, 8);
-                        int num5 = Tu_string.TryParseInt(text.Substring(8), false) + 1;
-                        string text17 = text16 + num5.ToString().PadLeft(3, '0');
+                        string date = index.Substring(0, 8);
+                        int nextNumber = Tu_string.TryParseInt(index.Substring(8), false) + 1;
+                        string nextIndex = date + nextNumber.ToString().PadLeft(3, '0');
                         dateTime = dateTime.AddSeconds(300.0);
                         this.GameLotteryIndex[Game].Clear();
-                        Dictionary<string, DateTime> dictionary13 = new Dictionary<string, DateTime>();
-                        dictionary13.Add(text17, dateTime);
-                        this.GameLotteryIndex[Game].Add(dictionary13, false);
-                        result = text17;
+                        Dictionary<string, DateTime> next = new Dictionary<string, DateTime>();
+                        next.Add(nextIndex, dateTime);
+                        this.GameLotteryIndex[Game].Add(next, false);
+                        result = nextIndex;
                     }
-                    else if ((Game == GameType.PC蛋蛋28 || Game == GameType.伊朗分分彩) && text.EndsWith("400"))
+                    else if ((Game == GameType.PC蛋蛋28 || Game == GameType.伊朗分分彩) && index.EndsWith("400"))
                     {
-                        string text18 = text.Substring(0, 8).Insert(4, "-").Insert(7, "-");
-                        DateTime dateTime2 = Convert.ToDateTime(text18 + " 00:00:00");
-                        dateTime2 = dateTime2.AddDays(1.0);
-                        text18 = dateTime2.ToString("yyyyMMdd") + "001";
+                        string nextIndex = index.Substring(0, 8).Insert(4, "-").Insert(7, "-");
+                        DateTime day = Convert.ToDateTime(nextIndex + " 00:00:00");
+                        day = day.AddDays(1.0);
+                        nextIndex = day.ToString("yyyyMMdd") + "001";
                         dateTime = dateTime.AddSeconds(180.0);
                         this.GameLotteryIndex[Game].Clear();
-                        Dictionary<string, DateTime> dictionary14 = new Dictionary<string, DateTime>();
-                        dictionary14.Add(text18, dateTime);
-                        this.GameLotteryIndex[Game].Add(dictionary14, false);
-                        result = text18;
+                        Dictionary<string, DateTime> next = new Dictionary<string, DateTime>();
+                        next.Add(nextIndex, dateTime);
+                        this.GameLotteryIndex[Game].Add(next, false);
+                        result = nextIndex;
                     }
-                    else if ((Game == GameType.PC蛋蛋28 || Game == GameType.伊朗分分彩) && !text.EndsWith("400"))
+                    else if ((Game == GameType.PC蛋蛋28 || Game == GameType.伊朗分分彩) && !index.EndsWith("400"))
                     {
-                        string text19 = text.Substring(0, 8);
-                        int num6 = Tu_string.TryParseInt(text.Substring(8), false) + 1;
-                        string text20 = text19 + num6.ToString().PadLeft(3, '0');
+                        string date = index.Substring(0, 8);
+                        int nextNumber = Tu_string.TryParseInt(index.Substring(8), false) + 1;
+                        string nextIndex = date + nextNumber.ToString().PadLeft(3, '0');
                         dateTime = dateTime.AddSeconds(180.0);
                         this.GameLotteryIndex[Game].Clear();
-                        Dictionary<string, DateTime> dictionary15 = new Dictionary<string, DateTime>();
-                        dictionary15.Add(text20, dateTime);
-                        this.GameLotteryIndex[Game].Add(dictionary15, false);
-                        result = text20;
+                        Dictionary<string, DateTime> next = new Dictionary<string, DateTime>();
+                        next.Add(nextIndex, dateTime);
+                        this.GameLotteryIndex[Game].Add(next, false);
+                        result = nextIndex;
                     }
                     else
                     {
@@ -1360,19 +1350,17 @@ namespace _050_DALTAZO_GamePort
             }
             else
             {
-                string text = next.LastOpen.GameIndex;
+                string lastIndex = next.LastOpen.GameIndex;
                 if (next.Ok)
                 {
                     LotteryData.Enums.GameType gameType = (LotteryData.Enums.GameType)Game;
-                    bool flag = LotteryData.Static_Lottery.GameNextInfo[gameType] == null || !LotteryData.Static_Lottery.GameNextInfo[gameType].Ok;
-                    if (flag)
+                    if (LotteryData.Static_Lottery.GameNextInfo[gameType] == null || !LotteryData.Static_Lottery.GameNextInfo[gameType].Ok)
                     {
                         result = true;
                     }
                     else
                     {
-                        bool flag2 = LotteryData.Static_Lottery.GameNextInfo[gameType].LastOpen == null || string.IsNullOrWhiteSpace(LotteryData.Static_Lottery.GameNextInfo[gameType].LastOpen.GameIndex);
-                        if (flag2)
+                        if (LotteryData.Static_Lottery.GameNextInfo[gameType].LastOpen == null || string.IsNullOrWhiteSpace(LotteryData.Static_Lottery.GameNextInfo[gameType].LastOpen.GameIndex))
                         {
                             result = true;
                         }
@@ -1380,8 +1368,7 @@ namespace _050_DALTAZO_GamePort
                         {
                             // Indexes are compared as numbers, so this only works while both
                             // indexes share the same date-plus-sequence layout.
-                            bool flag3 = text.TryParseLong(false) < LotteryData.Static_Lottery.GameNextInfo[gameType].LastOpen.GameIndex.TryParseLong(false);
-                            if (flag3)
+                            if (lastIndex.TryParseLong(false) < LotteryData.Static_Lottery.GameNextInfo[gameType].LastOpen.GameIndex.TryParseLong(false))
                             {
                                 next.Ok = false;
                                 result = false;
@@ -1415,28 +1402,25 @@ namespace _050_DALTAZO_GamePort
             }
             else
             {
-                string text = next.LastOpen.GameIndex;
+                string lastIndex = next.LastOpen.GameIndex;
                 if (next.Ok)
                 {
                     LotteryData.Enums.GameType gameType = (LotteryData.Enums.GameType)Game;
-                    bool flag = LotteryData.Static_Lottery.GameNextInfo[gameType] == null || !LotteryData.Static_Lottery.GameNextInfo[gameType].Ok;
-                    if (flag)
+                    if (LotteryData.Static_Lottery.GameNextInfo[gameType] == null || !LotteryData.Static_Lottery.GameNextInfo[gameType].Ok)
                     {
                         LotteryData.Static_Lottery.GameNextInfo[gameType] = next;
                         result = false;
                     }
                     else
                     {
-                        bool flag2 = LotteryData.Static_Lottery.GameNextInfo[gameType].LastOpen == null || string.IsNullOrWhiteSpace(LotteryData.Static_Lottery.GameNextInfo[gameType].LastOpen.GameIndex);
-                        if (flag2)
+                        if (LotteryData.Static_Lottery.GameNextInfo[gameType].LastOpen == null || string.IsNullOrWhiteSpace(LotteryData.Static_Lottery.GameNextInfo[gameType].LastOpen.GameIndex))
                         {
                             LotteryData.Static_Lottery.GameNextInfo[gameType] = next;
                             result = false;
                         }
                         else
                         {
-                            bool flag3 = text.TryParseLong(false) < LotteryData.Static_Lottery.GameNextInfo[gameType].LastOpen.GameIndex.TryParseLong(false);
-                            if (flag3)
+                            if (lastIndex.TryParseLong(false) < LotteryData.Static_Lottery.GameNextInfo[gameType].LastOpen.GameIndex.TryParseLong(false))
                             {
                                 result = true;
                             }
@@ -1466,10 +1450,8 @@ namespace _050_DALTAZO_GamePort
             string way = "是否需要等待";
             if (listInfo != null && OpenForYouyi.Static_parms.Open[Game].NextOpen != null && listInfo.Ok)
             {
-                LotteryData.Modes.NextInfo nextOpen = listInfo;
-                LotteryData.Modes.HistoryInfo lastOpen = nextOpen.LastOpen;
                 // A source that has already opened the draw we hold as latest settles it.
-                if (lastOpen.OpenNums != null && listInfo.LastOpen.GameIndex == OpenForYouyi.Static_parms.Open[Game].NextOpen.LastOpen.GameIndex)
+                if (listInfo.LastOpen.OpenNums != null && listInfo.LastOpen.GameIndex == OpenForYouyi.Static_parms.Open[Game].NextOpen.LastOpen.GameIndex)
                 {
                     Tu_System.log(LogRank.Erro, "[{0}]  开奖期号已改变,放弃采集其他平台..", new object[]
                     {
@@ -1478,8 +1460,7 @@ namespace _050_DALTAZO_GamePort
                     return false;
                 }
                 // A newer draw, either later in time or higher in index, also settles it.
-                bool flag = listInfo.GameIndex != OpenForYouyi.Static_parms.Open[Game].NextOpen.GameIndex && (listInfo.OpenTime > OpenForYouyi.Static_parms.Open[Game].NextOpen.OpenTime || listInfo.GameIndex.TryParseLong(false) > OpenForYouyi.Static_parms.Open[Game].NextOpen.GameIndex.TryParseLong(false));
-                if (flag)
+                if (listInfo.GameIndex != OpenForYouyi.Static_parms.Open[Game].NextOpen.GameIndex && (listInfo.OpenTime > OpenForYouyi.Static_parms.Open[Game].NextOpen.OpenTime || listInfo.GameIndex.TryParseLong(false) > OpenForYouyi.Static_parms.Open[Game].NextOpen.GameIndex.TryParseLong(false)))
                 {
                     Tu_System.log(LogRank.Erro, "[{0}] 上期开奖号码已有平台出现,放弃继续采集其他平台... ", new object[]
                     {
@@ -1515,8 +1496,8 @@ namespace _050_DALTAZO_GamePort
             }
             // When the held latest draw already has numbers there is nothing left to wait for, and
             // the method returns true.
-            bool flag3 = OpenForYouyi.Static_parms.Open[Game].NextOpen != null && OpenForYouyi.Static_parms.Open[Game].NextOpen.LastOpen.OpenNums == null;
-            if (!flag3)
+            bool waiting = OpenForYouyi.Static_parms.Open[Game].NextOpen != null && OpenForYouyi.Static_parms.Open[Game].NextOpen.LastOpen.OpenNums == null;
+            if (!waiting)
             {
                 return true;
             }
@@ -1528,11 +1509,9 @@ namespace _050_DALTAZO_GamePort
             {
                 return true;
             }
-            string gameIndex = listInfo.LastOpen.GameIndex;
-            LotteryData.Modes.NextInfo nextOpen2 = OpenForYouyi.Static_parms.Open[Game].NextOpen;
             // Keep waiting while the source reports the same draw we already hold, or reports a
             // draw with no numbers yet.
-            return gameIndex == nextOpen2.LastOpen.GameIndex || listInfo.LastOpen.OpenNums == null;
+            return listInfo.LastOpen.GameIndex == OpenForYouyi.Static_parms.Open[Game].NextOpen.LastOpen.GameIndex || listInfo.LastOpen.OpenNums == null;
         }
 
         /// <summary>
@@ -1542,11 +1521,8 @@ namespace _050_DALTAZO_GamePort
         /// </summary>
         public void ThreadRun(GameType Game, int loaNum, ref LotteryData.Modes.NextInfo listInfo, ref bool result)
         {
-            bool gatherState = true;
             System.Threading.Thread.Sleep(1000);
-            DateTime now = DateTime.Now;
             LotteryData.Modes.NextInfo nextInfo = this.GetNextInfo(Game);
-            TimeSpan timeSpan = DateTime.Now - now;
             if (nextInfo == null)
             {
                 // A failed fetch is replaced by an empty NextInfo, so the caller's checks never
@@ -1576,8 +1552,7 @@ namespace _050_DALTAZO_GamePort
         private  void Start_UpdateNextOpen(object GameInt)
         {
           
-            int GameIntegert = Tu_string.TryParseInt(GameInt, false);
-            GameType game = this.IntGameType[GameIntegert];
+            GameType game = this.IntGameType[Tu_string.TryParseInt(GameInt, false)];
             bool UpdateNext = true;
             int loaNum = StaticTools.GetGameScopeLoation(game).Count;
             // Blocks until Static_parms.Open holds this game, because every read below indexes it
@@ -1617,7 +1592,7 @@ namespace _050_DALTAZO_GamePort
                                 thread.Name = game.ToString();
                                
                                 thread.Start();
-                                DateTime t = DateTime.Now;
+                                DateTime start = DateTime.Now;
                                 while (true)
                                 {
                                     System.Threading.Thread.Sleep(1000);
@@ -1627,7 +1602,7 @@ namespace _050_DALTAZO_GamePort
                                     }
                                     // The fetch is given at most 45 s, then the thread is aborted
                                     // whatever its state.
-                                    if (DateTime.Now.Subtract(t).TotalSeconds >= 45.0)
+                                    if (DateTime.Now.Subtract(start).TotalSeconds >= 45.0)
                                     {
                                         break;
                                     }
@@ -1686,15 +1661,15 @@ namespace _050_DALTAZO_GamePort
 
                             if (LotteryData.Static_Lottery.JSHistory[gameType] != null && LotteryData.Static_Lottery.JSHistory[gameType].HistoryList != null && LotteryData.Static_Lottery.JSHistory[gameType].HistoryList.Count > 0)
                             {
-                                LotteryData.Modes.HistoryInfo last = LotteryData.Static_Lottery.JSHistory[gameType].HistoryList.Last<LotteryData.Modes.HistoryInfo>();
-                                long number = last.GameIndex.TryParseLong(false);
+                                LotteryData.Modes.HistoryInfo last = LotteryData.Static_Lottery.JSHistory[gameType].HistoryList.Last();
+                                long lastIndex = last.GameIndex.TryParseLong(false);
                                 LotteryData.Modes.HistoryInfo nowOpen = OpenForYouyi.Static_parms.Open[game].NextOpen.LastOpen;
-                                long aft = nowOpen.GameIndex.TryParseLong(false);
+                                long nowIndex = nowOpen.GameIndex.TryParseLong(false);
                                 // A draw is appended only when it directly follows the last stored
                                 // draw, either because its index is exactly one higher or because
                                 // one of the IDCTools checks accepts the pair. Otherwise the
                                 // history is left for Start_UpdateNowDayHistroy to rebuild.
-                                if (aft - number == 1L || IDCTools.GetAOZLottery(nowOpen.OpenTime, last.OpenTime) || IDCTools.GetJSFTLottery(nowOpen.OpenTime, last.OpenTime) || IDCTools.GetEPSLottery(nowOpen.GameIndex, last.GameIndex) || IDCTools.GetSuper5Lottery(gameType, nowOpen.GameIndex, last.GameIndex))
+                                if (nowIndex - lastIndex == 1L || IDCTools.GetAOZLottery(nowOpen.OpenTime, last.OpenTime) || IDCTools.GetJSFTLottery(nowOpen.OpenTime, last.OpenTime) || IDCTools.GetEPSLottery(nowOpen.GameIndex, last.GameIndex) || IDCTools.GetSuper5Lottery(gameType, nowOpen.GameIndex, last.GameIndex))
                                 {
                                     LotteryData.Modes.HistoryInfo history = new LotteryData.Modes.HistoryInfo();
                                     history.GameIndex = OpenForYouyi.Static_parms.Open[game].NextOpen.LastOpen.GameIndex;
@@ -1704,10 +1679,9 @@ namespace _050_DALTAZO_GamePort
                                     // alter the stored history.
                                     history.OpenNums = new List<int>(OpenForYouyi.Static_parms.Open[game].NextOpen.LastOpen.OpenNums);
                                     LotteryData.Static_Lottery.JSHistory[gameType].HistoryList.Add(history);
-                                    LotteryData.Modes.History_Day History_Day = LotteryData.Static_Lottery.JSHistory[gameType];
                                     // The history is sorted by open time again so Last() keeps
                                     // returning the newest draw.
-                                    History_Day.HistoryList = LotteryData.Static_Lottery.JSHistory[gameType].HistoryList.OrderBy((LotteryData.Modes.HistoryInfo a) => a.OpenTime).ToList<LotteryData.Modes.HistoryInfo>();
+                                    LotteryData.Static_Lottery.JSHistory[gameType].HistoryList = LotteryData.Static_Lottery.JSHistory[gameType].HistoryList.OrderBy((LotteryData.Modes.HistoryInfo a) => a.OpenTime).ToList();
                                     LotteryData.Static_Lottery.NextOpenTime[gameType] = OpenForYouyi.Static_parms.Open[game].NextOpen.OpenTime;
                                 }
                             }
@@ -1745,8 +1719,7 @@ namespace _050_DALTAZO_GamePort
         /// <returns></returns>
         public Class_tools.Struct.ScopeTime GetGameScopeTime(LotteryData.Enums.GameType game, DateTime time)
         {
-            LotteryData.Enums.GameType gameType = game;
-            if (gameType == LotteryData.Enums.GameType.六合彩)
+            if (game == LotteryData.Enums.GameType.六合彩)
             {
                 return new Class_tools.Struct.ScopeTime
                 {
@@ -1774,15 +1747,15 @@ namespace _050_DALTAZO_GamePort
             {
                 LotteryData.Static_Lottery.JSHistory[game] = new LotteryData.Modes.History_Day();
             }
-            long num = 0L;
-            int num2 = 0;
+            long lastIndex = 0L;
+            int passes = 0;
             while (true)
             {
                 try
                 {
-                    if (num2 > 5)
+                    if (passes > 5)
                     {
-                        num2 = 0;
+                        passes = 0;
                     }
                     long nowGameIndex = 0L;
                     if (LotteryData.Static_Lottery.PortNextOpen[game] != null && LotteryData.Static_Lottery.PortNextOpen[game].LastOpen != null && LotteryData.Static_Lottery.PortNextOpen[game].LastOpen.OpenNums != null)
@@ -1790,7 +1763,7 @@ namespace _050_DALTAZO_GamePort
                         nowGameIndex = LotteryData.Static_Lottery.PortNextOpen[game].LastOpen.GameIndex.TryParseLong(false);
                     }
 
-                    if ((LotteryData.Static_Lottery.PortNextOpen[game] != null && num < nowGameIndex || num == 0L) && !IDCTools.GetLotteryTime(game))
+                    if ((LotteryData.Static_Lottery.PortNextOpen[game] != null && lastIndex < nowGameIndex || lastIndex == 0L) && !IDCTools.GetLotteryTime(game))
                     {
                         DateTime day = GetToDay(game);
                         LotteryData.Modes.History_Day portHistory = GetPortWinning(IntGameType[Tu_string.TryParseInt(GameInt, false)], day);
@@ -1798,7 +1771,7 @@ namespace _050_DALTAZO_GamePort
                         {
                             if (portHistory.HistoryList.Count > 0)
                             {
-                                portHistory.HistoryList = portHistory.HistoryList.OrderBy((LotteryData.Modes.HistoryInfo a) => a.OpenTime).ToList<LotteryData.Modes.HistoryInfo>();
+                                portHistory.HistoryList = portHistory.HistoryList.OrderBy((LotteryData.Modes.HistoryInfo a) => a.OpenTime).ToList();
                             }
                             for (int i = 0; i < portHistory.HistoryList.Count; i++)
                             {
@@ -1825,7 +1798,7 @@ namespace _050_DALTAZO_GamePort
                             // Draws outside the current game day are dropped, and the list is
                             // ordered newest first, so the grouping below keeps the newest copy of
                             // any duplicate index.
-                            LotteryData.Static_Lottery.JSHistory[game].HistoryList = LotteryData.Static_Lottery.JSHistory[game].HistoryList.Where((LotteryData.Modes.HistoryInfo a) => a.OpenTime >= gameTime.StartTime && a.OpenTime <= gameTime.EndTime).OrderByDescending((LotteryData.Modes.HistoryInfo a) => a.OpenTime).ToList<LotteryData.Modes.HistoryInfo>();
+                            LotteryData.Static_Lottery.JSHistory[game].HistoryList = LotteryData.Static_Lottery.JSHistory[game].HistoryList.Where((LotteryData.Modes.HistoryInfo a) => a.OpenTime >= gameTime.StartTime && a.OpenTime <= gameTime.EndTime).OrderByDescending((LotteryData.Modes.HistoryInfo a) => a.OpenTime).ToList();
 
                             // The latest draw reported by the platform is added at the front when
                             // the fetched history does not contain it yet. A clone is used, so the
@@ -1837,19 +1810,19 @@ namespace _050_DALTAZO_GamePort
 
                             // Duplicates by trimmed index are removed, then the list is ordered by
                             // numeric index ascending, so the last entry is the highest draw. It
-                            // becomes num, the threshold for the next refresh.
+                            // becomes lastIndex, the threshold for the next refresh.
                             LotteryData.Static_Lottery.JSHistory[game].HistoryList = LotteryData.Static_Lottery.JSHistory[game].HistoryList
                                 .GroupBy((LotteryData.Modes.HistoryInfo a) => a.GameIndex.Trim())
-                                .Select((IGrouping<string, LotteryData.Modes.HistoryInfo> a) => a.First<LotteryData.Modes.HistoryInfo>())
+                                .Select((IGrouping<string, LotteryData.Modes.HistoryInfo> a) => a.First())
                                 .OrderBy((LotteryData.Modes.HistoryInfo a) => a.GameIndex.TryParseLong(false))
-                                .ToList<LotteryData.Modes.HistoryInfo>();
+                                .ToList();
 
-                            num = LotteryData.Static_Lottery.JSHistory[game].HistoryList.Last<LotteryData.Modes.HistoryInfo>().GameIndex.TryParseLong(false);
+                            lastIndex = LotteryData.Static_Lottery.JSHistory[game].HistoryList.Last().GameIndex.TryParseLong(false);
                         }
                     }
                     // BeginGame runs on every pass, whether or not the history was refreshed.
                     this.BeginGame(IntGameType[Tu_string.TryParseInt(GameInt, false)]);
-                    num2++;
+                    passes++;
                 }
                 catch (Exception)
                 {
@@ -1871,7 +1844,7 @@ namespace _050_DALTAZO_GamePort
                 DateTime endTime = DateTime.Parse(st.AddDays(1.0).ToString("yyyy-MM-dd") + " 04:01:00");
                 history.HistoryList = (from b in history.HistoryList
                                        where b.OpenTime >= startTime && b.OpenTime <= endTime
-                                       select b).ToList<LotteryData.Modes.HistoryInfo>();
+                                       select b).ToList();
             }
             else
             {
@@ -1881,7 +1854,7 @@ namespace _050_DALTAZO_GamePort
                     DateTime endTime = DateTime.Parse(st.AddDays(1.0).ToString("yyyy-MM-dd") + " 04:02:00");
                     history.HistoryList = (from b in history.HistoryList
                                            where b.OpenTime >= startTime && b.OpenTime <= endTime
-                                           select b).ToList<LotteryData.Modes.HistoryInfo>();
+                                           select b).ToList();
                 }
                 else
                 {
@@ -1889,7 +1862,7 @@ namespace _050_DALTAZO_GamePort
                     DateTime endTime = DateTime.Parse(st.AddDays(1.0).ToString("yyyy-MM-dd") + " 04:02:00");
                     history.HistoryList = (from b in history.HistoryList
                                            where b.OpenTime >= startTime && b.OpenTime <= endTime
-                                           select b).ToList<LotteryData.Modes.HistoryInfo>();
+                                           select b).ToList();
                 }
             }
             return history;
@@ -1902,7 +1875,7 @@ namespace _050_DALTAZO_GamePort
         /// </summary>
         private LotteryData.Modes.History_Day CopyHistory(LotteryData.Enums.GameType Game, LotteryData.Modes.History_Day source)
         {
-            LotteryData.Modes.History_Day History_Day = new LotteryData.Modes.History_Day
+            LotteryData.Modes.History_Day copy = new LotteryData.Modes.History_Day
             {
                 DayTime = source.DayTime,
                 SourceSite = source.SourceSite,
@@ -1914,22 +1887,22 @@ namespace _050_DALTAZO_GamePort
 
             source.HistoryList = (from item in source.HistoryList
                                   orderby item.OpenTime
-                                  select item).ToList<LotteryData.Modes.HistoryInfo>();
+                                  select item).ToList();
             for (int i = 0; i < source.HistoryList.Count; i += 1)
             {
-                LotteryData.Modes.HistoryInfo history_Day = new LotteryData.Modes.HistoryInfo
+                LotteryData.Modes.HistoryInfo entry = new LotteryData.Modes.HistoryInfo
                 {
                     GameType = source.HistoryList[i].GameType,
                     GameIndex = source.HistoryList[i].GameIndex,
                     OpenTime = source.HistoryList[i].OpenTime,
                     OpenNums = new List<int>(source.HistoryList[i].OpenNums)
                 };
-                History_Day.HistoryList.Add(history_Day);
+                copy.HistoryList.Add(entry);
             }
             // The next open time is the last draw time plus this game's interval, so a 10:00:00
             // draw with a 75 s interval gives 10:01:15.
-            LotteryData.Static_Lottery.NextOpenTime[Game] = History_Day.HistoryList.Last<LotteryData.Modes.HistoryInfo>().OpenTime.AddSeconds((double)this.GameInterval[(GameType)Game]);
-            return History_Day;
+            LotteryData.Static_Lottery.NextOpenTime[Game] = copy.HistoryList.Last().OpenTime.AddSeconds((double)this.GameInterval[(GameType)Game]);
+            return copy;
         }
 
         /// <summary>

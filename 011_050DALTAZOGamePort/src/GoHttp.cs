@@ -148,15 +148,15 @@ namespace _050_DALTAZO_GamePort
         {
             // Each row holds the timestamp, URL, an empty column, post data and response.
             // CreateNewDatabase runs on every write.
-            sqlite sqlite = this.dn;
-            sqlite.CreateNewDatabase();
-            List<string> list = new List<string>();
-            list.Add(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss:fff"));
-            list.Add(url);
-            list.Add("");
-            list.Add(bet_data);
-            list.Add(html);
-            sqlite.InsertData(list);
+            sqlite db = this.dn;
+            db.CreateNewDatabase();
+            List<string> values = new List<string>();
+            values.Add(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss:fff"));
+            values.Add(url);
+            values.Add("");
+            values.Add(bet_data);
+            values.Add(html);
+            db.InsertData(values);
         }
 
         /// <summary>
@@ -350,10 +350,10 @@ namespace _050_DALTAZO_GamePort
             // nothing.
             if (why.Equals("重新登陆"))   //当其他地方需要重新登陆时,启动客户端登陆
             {
-                StructY.Enum_LoginResult enum_LoginResult = StructY.Enum_LoginResult.未登陆;
+                StructY.Enum_LoginResult loginResult = StructY.Enum_LoginResult.未登陆;
                 // OnNeedLogin must be assigned. The login result is discarded, and true is
                 // returned either way.
-                OnNeedLogin.Invoke("重新登陆", out enum_LoginResult);
+                OnNeedLogin.Invoke("重新登陆", out loginResult);
                 return true;
             }
             return false;
