@@ -170,155 +170,155 @@ namespace _070_双面两期滚投_Plan
         private List<string> CreateBetContent(Struct_PlanItem planItem, IPlanGroup group)
         {
             string logName = "双面类型";
-            PlanGroup item = (PlanGroup)group;
-            List<string> list = new List<string>();
-            List<Struct_WinningLogInfo> history = item.Winhistory;
+            PlanGroup _group = (PlanGroup)group;
+            List<string> _datas = new List<string>();
+            List<Struct_WinningLogInfo> history = _group.Winhistory;
             // Three past draws are requested in ascending order. If they cannot be fetched, the
             // method returns null.
-            if (!this.Tools.GetInGameIndexLastWinnLog(this.S_GameType, this.ExpandInfo.UserPort, planItem, item.PlanInfo, ref history, 3, true, SortOrder.Ascending))
+            if (!this.Tools.GetInGameIndexLastWinnLog(this.S_GameType, this.ExpandInfo.UserPort, planItem, _group.PlanInfo, ref history, 3, true, SortOrder.Ascending))
             {
                 return null;
             }
-            item.Winhistory = history;
-            if (item.BetInfoList == null)
+            _group.Winhistory = history;
+            if (_group.BetInfoList == null)
             {
-                item.BetInfoList = new List<BetInfo>();
+                _group.BetInfoList = new List<BetInfo>();
             }
-            Dictionary<double, int> dictionary = new Dictionary<double, int>();
-            int num = 0;
-            List<BetInfo> list2 = new List<BetInfo>();
-            foreach (BetInfo info2 in item.BetInfoList)
+            Dictionary<double, int> keysIndex = new Dictionary<double, int>();
+            int _Index = 0;
+            List<BetInfo> keptBetInfos = new List<BetInfo>();
+            foreach (BetInfo item in _group.BetInfoList)
             {
-                List<Struct_UserBet> betContent = new List<Struct_UserBet>(info2.LastBetContent);
-                Struct_JudgeBetIsWinItem item1 = new Struct_JudgeBetIsWinItem();
-                item1.betContent = betContent;
-                item1.gameType = this.S_GameType;
-                item1.LostWinningNums = planItem.WinningNums;
-                Struct_WinningReport report = this.Tools.JudgeBetIsWinning(item1);
-                double num3 = report.WinnReport.Where<BetContentWinnReport>((Func<BetContentWinnReport, bool>) (a => !a.IsWinn)).Sum<BetContentWinnReport>((Func<BetContentWinnReport, double>) (a => a.BetMoney));
+                List<Struct_UserBet> betContent = new List<Struct_UserBet>(item.LastBetContent);
+                Struct_JudgeBetIsWinItem judgeItem = new Struct_JudgeBetIsWinItem();
+                judgeItem.betContent = betContent;
+                judgeItem.gameType = this.S_GameType;
+                judgeItem.LostWinningNums = planItem.WinningNums;
+                Struct_WinningReport report = this.Tools.JudgeBetIsWinning(judgeItem);
+                double lostMoney = report.WinnReport.Where(a => !a.IsWinn).Sum(a => a.BetMoney);
                 // Here MarkMoney moves by the rounded net result of the judged bets.
-                info2.MarkMoney += Math.Round(report.MarkMoneySum);
-                if (info2.MarkMoney < 0.0)
+                item.MarkMoney += Math.Round(report.MarkMoneySum);
+                if (item.MarkMoney < 0.0)
                 {
                     IEnumerable<BetContentWinnReport> source;
-                    BetInfo info3 = new BetInfo();
-                    info3.MarkMoney = info2.MarkMoney;
-                    info3.changLongLoation = new Dictionary<Struct_ShuangMianGroup, List<int>>();
-                    info3.LastBetContent = new List<Struct_UserBet>();
-                    info3.GunDongNum = info2.GunDongNum + 1;
+                    BetInfo nextBet = new BetInfo();
+                    nextBet.MarkMoney = item.MarkMoney;
+                    nextBet.changLongLoation = new Dictionary<Struct_ShuangMianGroup, List<int>>();
+                    nextBet.LastBetContent = new List<Struct_UserBet>();
+                    nextBet.GunDongNum = item.GunDongNum + 1;
                     // The debt is taken as a positive amount so it can be shared out over the
                     // chosen lines.
-                    double num4 = -info2.MarkMoney;
-                    if (info3.GunDongNum > 1)
+                    double debt = -item.MarkMoney;
+                    if (nextBet.GunDongNum > 1)
                     {
-                        source = report.WinnReport.Where<BetContentWinnReport>((Func<BetContentWinnReport, bool>) (a => a.IsWinn));
+                        source = report.WinnReport.Where(a => a.IsWinn);
                     }
                     else
                     {
-                        source = report.WinnReport.Where<BetContentWinnReport>((Func<BetContentWinnReport, bool>) (a => !a.IsWinn));
+                        source = report.WinnReport.Where(a => !a.IsWinn);
                     }
                     // The debt is split over the chosen lines and scaled by MoneyDouble. For
                     // example, 40 over 4 lines with MoneyDouble 1 gives 10 per line.
-                    double num5 = Math.Round((double) (num4 / ((double) source.Count<BetContentWinnReport>())) * this.MoneyDouble);
-                    if (num5 > 0.0)
+                    double betMoney = Math.Round((debt / ((double) source.Count())) * this.MoneyDouble);
+                    if (betMoney > 0.0)
                     {
-                        if (!dictionary.ContainsKey(num5))
+                        if (!keysIndex.ContainsKey(betMoney))
                         {
-                            num++;
-                            dictionary.Add(num5, num);
+                            _Index++;
+                            keysIndex.Add(betMoney, _Index);
                         }
-                        foreach (BetContentWinnReport report3 in source)
+                        foreach (BetContentWinnReport betReport in source)
                         {
-                            int num6 = GameTools.LoationToInt(this.S_GameType, report3.BetContent);
-                            string locationChinese = GameTools.GetLocationChinese(this.S_GameType, num6);
-                            Struct_ShuangMianGroup shuangMianGroup = StaticTools.GetShuangMianGroup(report3.BetContent);
+                            int location = GameTools.LoationToInt(this.S_GameType, betReport.BetContent);
+                            string locationChinese = GameTools.GetLocationChinese(this.S_GameType, location);
+                            Struct_ShuangMianGroup shuangMianGroup = StaticTools.GetShuangMianGroup(betReport.BetContent);
                             if (shuangMianGroup != Struct_ShuangMianGroup.百位大小)
                             {
-                                if (!info3.changLongLoation.ContainsKey(shuangMianGroup))
+                                if (!nextBet.changLongLoation.ContainsKey(shuangMianGroup))
                                 {
-                                    info3.changLongLoation.Add(shuangMianGroup, new List<int>());
+                                    nextBet.changLongLoation.Add(shuangMianGroup, new List<int>());
                                 }
-                                string str5 = locationChinese + " " + GameTools.GetBallShuangMian(this.S_GameType, shuangMianGroup, planItem.WinningNums, num6, false);
-                                Struct_UserBet item2 = new Struct_UserBet();
-                                item2.BetContet = str5 + " @1.93";
-                                item2.BetMoney = num5;
-                                item2.BetNum = Class_tools.Tu_string.GetGuid();
-                                item2.GameIndex = planItem.GameIndex;
-                                item2.GameType = this.S_GameType;
-                                info3.LastBetContent.Add(item2);
-                                list.Add(str5 + "$" + num5.ToString() + "{" + dictionary[num5].ToString() + "}");
+                                string content = locationChinese + " " + GameTools.GetBallShuangMian(this.S_GameType, shuangMianGroup, planItem.WinningNums, location, false);
+                                Struct_UserBet userBet = new Struct_UserBet();
+                                userBet.BetContet = content + " @1.93";
+                                userBet.BetMoney = betMoney;
+                                userBet.BetNum = Class_tools.Tu_string.GetGuid();
+                                userBet.GameIndex = planItem.GameIndex;
+                                userBet.GameType = this.S_GameType;
+                                nextBet.LastBetContent.Add(userBet);
+                                _datas.Add(content + "$" + betMoney.ToString() + "{" + keysIndex[betMoney].ToString() + "}");
                             }
                             else
                             {
-                                Class_tools.Tu_System.log(Class_tools.LogRank.Warn, "[{0}] 注意!获取投注内容: " + report3.BetContent + "的双面类型失败..", new object[] { logName });
+                                Class_tools.Tu_System.log(Class_tools.LogRank.Warn, "[{0}] 注意!获取投注内容: " + betReport.BetContent + "的双面类型失败..", new object[] { logName });
                             }
                         }
-                        if (info3.changLongLoation.Count > 0)
+                        if (nextBet.changLongLoation.Count > 0)
                         {
-                            list2.Add(info3);
+                            keptBetInfos.Add(nextBet);
                         }
                     }
                 }
             }
-            item.BetInfoList = list2;
+            _group.BetInfoList = keptBetInfos;
             Dictionary<Struct_ShuangMianGroup, Dictionary<int, int>> loationCut = new Dictionary<Struct_ShuangMianGroup, Dictionary<int, int>>();
-            foreach (string str8 in Enum.GetNames(typeof(Struct_ShuangMianGroup)))
+            foreach (string name in Enum.GetNames(typeof(Struct_ShuangMianGroup)))
             {
-                Struct_ShuangMianGroup SmType = (Struct_ShuangMianGroup) Enum.Parse(typeof(Struct_ShuangMianGroup), str8);
+                Struct_ShuangMianGroup SmType = (Struct_ShuangMianGroup) Enum.Parse(typeof(Struct_ShuangMianGroup), name);
                 // These are the same group filters as CreateBetContent_2 uses.
                 if ((SmType != Struct_ShuangMianGroup.百位大小) && ((this.S_GameType == GameType.pk10) || (((this.S_GameType == GameType.pk10_ssc_nc_Plan) || (this.S_GameType == GameType.Ssc)) && ((SmType != Struct_ShuangMianGroup.冠亚大小) && (SmType != Struct_ShuangMianGroup.冠亚单双)))))
                 {
                     loationCut.Add(SmType, new Dictionary<int, int>());
-                    item.SelectIndex.ForEach(a => loationCut[SmType].Add(a, 0));
-                    foreach (int num7 in item.SelectIndex)
+                    _group.SelectIndex.ForEach(a => loationCut[SmType].Add(a, 0));
+                    foreach (int iLocation in _group.SelectIndex)
                     {
-                        if (((SmType != Struct_ShuangMianGroup.前后) || ((this.S_GameType == GameType.pk10_ssc_nc_Plan) && (num7 < 6))) || ((this.S_GameType == GameType.pk10) || (num7 < 5)))
+                        if (((SmType != Struct_ShuangMianGroup.前后) || ((this.S_GameType == GameType.pk10_ssc_nc_Plan) && (iLocation < 6))) || ((this.S_GameType == GameType.pk10) || (iLocation < 5)))
                         {
-                            string ball = GameTools.GetBallShuangMian(this.S_GameType, SmType, planItem.WinningNums, num7, false);
-                            foreach (Struct_WinningLogInfo info5 in item.Winhistory)
+                            string ball = GameTools.GetBallShuangMian(this.S_GameType, SmType, planItem.WinningNums, iLocation, false);
+                            foreach (Struct_WinningLogInfo winLog in _group.Winhistory)
                             {
-                                if (GameTools.GetBallShuangMian(this.S_GameType, SmType, info5.GameNum, num7, false) == ball)
+                                if (GameTools.GetBallShuangMian(this.S_GameType, SmType, winLog.GameNum, iLocation, false) == ball)
                                 {
-                                    loationCut[SmType][num7]++;
+                                    loationCut[SmType][iLocation]++;
                                 }
                                 else
                                 {
-                                    loationCut[SmType][num7] = 0;
+                                    loationCut[SmType][iLocation] = 0;
                                 }
                             }
                         }
                     }
                 }
             }
-            BetInfo info4 = new BetInfo();
-            info4.changLongLoation = new Dictionary<Struct_ShuangMianGroup, List<int>>();
+            BetInfo newbet = new BetInfo();
+            newbet.changLongLoation = new Dictionary<Struct_ShuangMianGroup, List<int>>();
             List<string> betContentCM = new List<string>();
-            foreach (KeyValuePair<Struct_ShuangMianGroup, Dictionary<int, int>> pair2 in loationCut)
+            foreach (KeyValuePair<Struct_ShuangMianGroup, Dictionary<int, int>> groupCut in loationCut)
             {
-                foreach (KeyValuePair<int, int> pair4 in pair2.Value)
+                foreach (KeyValuePair<int, int> locationCount in groupCut.Value)
                 {
                     // Only a streak of exactly 2 places a bet.
-                    if (pair4.Value == 2)
+                    if (locationCount.Value == 2)
                     {
-                        string str10 = GameTools.GetLocationChinese(this.S_GameType, pair4.Key);
-                        if (!info4.changLongLoation.ContainsKey(pair2.Key))
+                        string locationChinese = GameTools.GetLocationChinese(this.S_GameType, locationCount.Key);
+                        if (!newbet.changLongLoation.ContainsKey(groupCut.Key))
                         {
-                            info4.changLongLoation.Add(pair2.Key, new List<int>());
+                            newbet.changLongLoation.Add(groupCut.Key, new List<int>());
                         }
                         // This builder passes true here, while CreateBetContent_2 passes false.
-                        string item3 = str10 + " " + GameTools.GetBallShuangMian(this.S_GameType, pair2.Key, planItem.WinningNums, pair4.Key, true);
-                        list.Add(item3 + "$" + this.StartMoney.ToString() + "{500}");
-                        betContentCM.Add(item3);
-                        info4.changLongLoation[pair2.Key].Add(pair4.Key);
+                        string content = locationChinese + " " + GameTools.GetBallShuangMian(this.S_GameType, groupCut.Key, planItem.WinningNums, locationCount.Key, true);
+                        _datas.Add(content + "$" + this.StartMoney.ToString() + "{500}");
+                        betContentCM.Add(content);
+                        newbet.changLongLoation[groupCut.Key].Add(locationCount.Key);
                     }
                 }
             }
-            if (info4.changLongLoation.Count > 0)
+            if (newbet.changLongLoation.Count > 0)
             {
-                info4.LastBetContent = this.Tools.CreateUserBetStruct(this.S_GameType, planItem, item.PlanInfo, this.StartMoney, betContentCM);
-                item.BetInfoList.Add(info4);
+                newbet.LastBetContent = this.Tools.CreateUserBetStruct(this.S_GameType, planItem, _group.PlanInfo, this.StartMoney, betContentCM);
+                _group.BetInfoList.Add(newbet);
             }
-            return list;
+            return _datas;
         }
 
         private List<string> CreateBetContent_2(Struct_PlanItem planItem, IPlanGroup group)
@@ -343,89 +343,87 @@ namespace _070_双面两期滚投_Plan
             // written as {n} after the amount. New streak bets always carry {500} instead.
             Dictionary<double, int> keysIndex = new Dictionary<double, int>();
             int _Index = 0;
-            List<BetInfo> obj = new List<BetInfo>();
-            foreach (BetInfo info2 in _group.BetInfoList)
+            List<BetInfo> keptBetInfos = new List<BetInfo>();
+            foreach (BetInfo item in _group.BetInfoList)
             {
-                BetInfo item = info2;
                 // The bets are copied into a new list before judging, so the judge works on its
                 // own list rather than the chain's.
                 List<Struct_UserBet> betContent = new List<Struct_UserBet>(item.LastBetContent);
-                Struct_JudgeBetIsWinItem item1 = new Struct_JudgeBetIsWinItem();
-                item1.betContent = betContent;
-                item1.gameType = this.S_GameType;
-                item1.LostWinningNums = planItem.WinningNums;
-                Struct_WinningReport report = this.Tools.JudgeBetIsWinning(item1);
-                double num3 = report.WinnReport.Where<BetContentWinnReport>((Func<BetContentWinnReport, bool>) (a => !a.IsWinn)).Sum<BetContentWinnReport>((Func<BetContentWinnReport, double>) (a => a.BetMoney));
+                Struct_JudgeBetIsWinItem judgeItem = new Struct_JudgeBetIsWinItem();
+                judgeItem.betContent = betContent;
+                judgeItem.gameType = this.S_GameType;
+                judgeItem.LostWinningNums = planItem.WinningNums;
+                Struct_WinningReport report = this.Tools.JudgeBetIsWinning(judgeItem);
+                double lostMoney = report.WinnReport.Where(a => !a.IsWinn).Sum(a => a.BetMoney);
                 // MarkMoney builds up the rounded total staked on the losing lines of this chain.
                 // For example, losses of 10 and 20 add 30.
-                item.MarkMoney += Math.Round(num3);
+                item.MarkMoney += Math.Round(lostMoney);
                 // A chain carries on only while the report's MarkMoneySum is below 1. Otherwise
-                // nothing is added to obj, so the chain is dropped when BetInfoList is replaced
-                // below.
+                // nothing is added to keptBetInfos, so the chain is dropped when BetInfoList is
+                // replaced below.
                 if (report.MarkMoneySum < 1.0)
                 {
                     IEnumerable<BetContentWinnReport> source;
-                    BetInfo info4 = new BetInfo();
-                    info4.MarkMoney = item.MarkMoney;
-                    info4.changLongLoation = new Dictionary<Struct_ShuangMianGroup, List<int>>();
-                    info4.LastBetContent = new List<Struct_UserBet>();
-                    info4.GunDongNum = item.GunDongNum + 1;
-                    double num4 = item.MarkMoney;
-                    source = report.WinnReport.Where<BetContentWinnReport>((Func<BetContentWinnReport, bool>) (a => a.IsWinn));
+                    BetInfo nextBet = new BetInfo();
+                    nextBet.MarkMoney = item.MarkMoney;
+                    nextBet.changLongLoation = new Dictionary<Struct_ShuangMianGroup, List<int>>();
+                    nextBet.LastBetContent = new List<Struct_UserBet>();
+                    nextBet.GunDongNum = item.GunDongNum + 1;
+                    source = report.WinnReport.Where(a => a.IsWinn);
                     // The money owed is split evenly over the bets that won, then scaled by
                     // MoneyDouble. For example, MarkMoney 30 over 2 winning bets with MoneyDouble
                     // 1.5 gives 22.5, which Math.Round's default to-even rounding turns into 22.
-                    double num5 = Math.Round((double) (num4 / ((double) source.Count<BetContentWinnReport>())) * this.MoneyDouble);
+                    double betMoney = Math.Round((item.MarkMoney / ((double) source.Count())) * this.MoneyDouble);
                     // A zero amount ends the chain, because no BetInfo is kept for it.
-                    if (num5 > 0.0)
+                    if (betMoney > 0.0)
                     {
-                        if (!keysIndex.ContainsKey(num5))
+                        if (!keysIndex.ContainsKey(betMoney))
                         {
                             _Index++;
-                            keysIndex.Add(num5, _Index);
+                            keysIndex.Add(betMoney, _Index);
                         }
-                        foreach (BetContentWinnReport report3 in source)
+                        foreach (BetContentWinnReport betReport in source)
                         {
-                            int betCount = GameTools.LoationToInt(this.S_GameType, report3.BetContent);
-                            string locationChinese = GameTools.GetLocationChinese(this.S_GameType, betCount);
-                            Struct_ShuangMianGroup shuangMianGroup = StaticTools.GetShuangMianGroup(report3.BetContent);
+                            int location = GameTools.LoationToInt(this.S_GameType, betReport.BetContent);
+                            string locationChinese = GameTools.GetLocationChinese(this.S_GameType, location);
+                            Struct_ShuangMianGroup shuangMianGroup = StaticTools.GetShuangMianGroup(betReport.BetContent);
                             if (shuangMianGroup != Struct_ShuangMianGroup.百位大小)
                             {
-                                if (!info4.changLongLoation.ContainsKey(shuangMianGroup))
+                                if (!nextBet.changLongLoation.ContainsKey(shuangMianGroup))
                                 {
-                                    info4.changLongLoation.Add(shuangMianGroup, new List<int>());
+                                    nextBet.changLongLoation.Add(shuangMianGroup, new List<int>());
                                 }
                                 // With false passed, the bet names the outcome of the current draw
                                 // at that position, so the chain follows outcomes that just won.
-                                string str5 = locationChinese + " " + GameTools.GetBallShuangMian(this.S_GameType, shuangMianGroup, planItem.WinningNums, betCount, false);
-                                Struct_UserBet item2 = new Struct_UserBet();
+                                string content = locationChinese + " " + GameTools.GetBallShuangMian(this.S_GameType, shuangMianGroup, planItem.WinningNums, location, false);
+                                Struct_UserBet userBet = new Struct_UserBet();
                                 // Every chained bet carries the fixed odds suffix @1.93.
-                                item2.BetContet = str5 + " @1.93";
-                                item2.BetMoney = num5;
-                                item2.BetNum = Class_tools.Tu_string.GetGuid();
-                                item2.GameIndex = planItem.GameIndex;
-                                item2.GameType = this.S_GameType;
-                                info4.LastBetContent.Add(item2);
+                                userBet.BetContet = content + " @1.93";
+                                userBet.BetMoney = betMoney;
+                                userBet.BetNum = Class_tools.Tu_string.GetGuid();
+                                userBet.GameIndex = planItem.GameIndex;
+                                userBet.GameType = this.S_GameType;
+                                nextBet.LastBetContent.Add(userBet);
                                 // Each output line has the form content$amount{tag}, and the tag
                                 // comes from keysIndex for this amount.
-                                _datas.Add(str5 + "$" + num5.ToString() + "{" + keysIndex[num5].ToString() + "}");
+                                _datas.Add(content + "$" + betMoney.ToString() + "{" + keysIndex[betMoney].ToString() + "}");
                             }
                             else
                             {
-                                Class_tools.Tu_System.log(Class_tools.LogRank.Warn, "[{0}] 注意!获取投注内容: " + report3.BetContent + "的双面类型失败..", new object[] { logName });
+                                Class_tools.Tu_System.log(Class_tools.LogRank.Warn, "[{0}] 注意!获取投注内容: " + betReport.BetContent + "的双面类型失败..", new object[] { logName });
                             }
                         }
                         // A chain is kept only if at least one of its bets could be given a
                         // two-sided group.
-                        if (info4.changLongLoation.Count > 0)
+                        if (nextBet.changLongLoation.Count > 0)
                         {
-                            obj.Add(info4);
+                            keptBetInfos.Add(nextBet);
                         }
                     }
                 }
             }
             // Only the chains that continued are kept, and any new streak bet is added after them.
-            _group.BetInfoList = obj;
+            _group.BetInfoList = keptBetInfos;
             Dictionary<Struct_ShuangMianGroup, Dictionary<int, int>> dictLocationCutNum = new Dictionary<Struct_ShuangMianGroup, Dictionary<int, int>>();
             foreach (string name in Enum.GetNames(typeof(Struct_ShuangMianGroup)))
             {
@@ -448,9 +446,9 @@ namespace _070_双面两期滚投_Plan
                             // The history is in ascending order, and any mismatch resets the
                             // count. The result is therefore the number of trailing history
                             // entries that match the current outcome.
-                            foreach (Struct_WinningLogInfo info5 in _group.Winhistory)
+                            foreach (Struct_WinningLogInfo winLog in _group.Winhistory)
                             {
-                                if (GameTools.GetBallShuangMian(this.S_GameType, SmType, info5.GameNum, iLocation, false) == ball)
+                                if (GameTools.GetBallShuangMian(this.S_GameType, SmType, winLog.GameNum, iLocation, false) == ball)
                                 {
                                     dictLocationCutNum[SmType][iLocation]++;
                                 }
@@ -466,23 +464,23 @@ namespace _070_双面两期滚投_Plan
             BetInfo newbet = new BetInfo();
             newbet.changLongLoation = new Dictionary<Struct_ShuangMianGroup, List<int>>();
             List<string> betContentCM = new List<string>();
-            foreach (KeyValuePair<Struct_ShuangMianGroup, Dictionary<int, int>> pair2 in dictLocationCutNum)
+            foreach (KeyValuePair<Struct_ShuangMianGroup, Dictionary<int, int>> groupCut in dictLocationCutNum)
             {
-                foreach (KeyValuePair<int, int> pair4 in pair2.Value)
+                foreach (KeyValuePair<int, int> locationCount in groupCut.Value)
                 {
                     // Only a streak of exactly 2 places a bet, so a longer streak such as 3 does
                     // not.
-                    if (pair4.Value == 2)
+                    if (locationCount.Value == 2)
                     {
-                        string locationChinese = GameTools.GetLocationChinese(this.S_GameType, pair4.Key);
-                        if (!newbet.changLongLoation.ContainsKey(pair2.Key))
+                        string locationChinese = GameTools.GetLocationChinese(this.S_GameType, locationCount.Key);
+                        if (!newbet.changLongLoation.ContainsKey(groupCut.Key))
                         {
-                            newbet.changLongLoation.Add(pair2.Key, new List<int>());
+                            newbet.changLongLoation.Add(groupCut.Key, new List<int>());
                         }
-                        string item3 = locationChinese + " " + GameTools.GetBallShuangMian(this.S_GameType, pair2.Key, planItem.WinningNums, pair4.Key, false);
-                        _datas.Add(item3 + "$" + this.StartMoney.ToString() + "{500}");
-                        betContentCM.Add(item3);
-                        newbet.changLongLoation[pair2.Key].Add(pair4.Key);
+                        string content = locationChinese + " " + GameTools.GetBallShuangMian(this.S_GameType, groupCut.Key, planItem.WinningNums, locationCount.Key, false);
+                        _datas.Add(content + "$" + this.StartMoney.ToString() + "{500}");
+                        betContentCM.Add(content);
+                        newbet.changLongLoation[groupCut.Key].Add(locationCount.Key);
                     }
                 }
             }
@@ -566,17 +564,17 @@ namespace _070_双面两期滚投_Plan
             // Groups are matched by S_GroupName. A matched group takes the incoming settings and a
             // copy of SelectIndex, and an unmatched one is added as it is. Groups that exist only
             // on this instance are kept.
-            foreach (PlanGroup group2 in info.ListGroup)
+            foreach (PlanGroup group in info.ListGroup)
             {
-                PlanGroup item = this.ListGroup.Find(a => a.PlanInfo.S_GroupName == group2.PlanInfo.S_GroupName);
+                PlanGroup item = this.ListGroup.Find(a => a.PlanInfo.S_GroupName == group.PlanInfo.S_GroupName);
                 if (item != null)
                 {
-                    item.PlanInfo.SetConf(group2.PlanInfo);
-                    item.SelectIndex = new List<int>(group2.SelectIndex);
+                    item.PlanInfo.SetConf(group.PlanInfo);
+                    item.SelectIndex = new List<int>(group.SelectIndex);
                 }
                 else
                 {
-                    this.ListGroup.Add(group2);
+                    this.ListGroup.Add(group);
                 }
             }
         }
