@@ -182,20 +182,20 @@ namespace welleria
             // least one group; every group is saved with the same values from the shared controls.
             if (plan_.ListGroup.First().PlanInfo.BetMoney != null)
             {
-                textBoxX_BetMoeny.Text = Tu_string.JoinList(Enumerable.First<PlanGroup>((IEnumerable<PlanGroup>)plan_.ListGroup).PlanInfo.BetMoney.CutContent, "\r\n");
+                textBoxX_BetMoeny.Text = Tu_string.JoinList(Enumerable.First((IEnumerable<PlanGroup>)plan_.ListGroup).PlanInfo.BetMoney.CutContent, "\r\n");
             }
             if (plan_.ListGroup.First().PlanInfo.BetMoney != null)
             {
-                comboBoxEx_DoubleMode.Text = Enumerable.First<PlanGroup>((IEnumerable<PlanGroup>)plan_.ListGroup).PlanInfo.BetMoney.CutMode.ToString();
+                comboBoxEx_DoubleMode.Text = Enumerable.First((IEnumerable<PlanGroup>)plan_.ListGroup).PlanInfo.BetMoney.CutMode.ToString();
             }
 
             // NumericUpDown.Value throws if the saved number falls outside the control's range of
             // 0 to 88888888.
-            numericUpDown_getNum.Value = Enumerable.First<PlanGroup>((IEnumerable<PlanGroup>)plan_.ListGroup).NoApperNum;
-            numericUpDown_maxApperNum.Value = Enumerable.First<PlanGroup>((IEnumerable<PlanGroup>)plan_.ListGroup).MinNoApperGameIndexNum;
+            numericUpDown_getNum.Value = Enumerable.First((IEnumerable<PlanGroup>)plan_.ListGroup).NoApperNum;
+            numericUpDown_maxApperNum.Value = Enumerable.First((IEnumerable<PlanGroup>)plan_.ListGroup).MinNoApperGameIndexNum;
             if (plan_.ListGroup.First().PlanInfo.BetMoney != null)
             {
-                comboBoxEx_DoubleMode.Text = Enumerable.First<PlanGroup>((IEnumerable<PlanGroup>)plan_.ListGroup).PlanInfo.BetMoney.CutMode.ToString();
+                comboBoxEx_DoubleMode.Text = Enumerable.First((IEnumerable<PlanGroup>)plan_.ListGroup).PlanInfo.BetMoney.CutMode.ToString();
             }
 
         }

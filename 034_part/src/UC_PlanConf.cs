@@ -304,11 +304,11 @@ namespace 双面组合路子
             if (xstruct.ListGroup.Count > 0)
             {
 
-                comboBoxEx_warkenMode.Text = xstruct.ListGroup.First<PlanGroup>().BetContent.CutMode.ToString();
-                this.numericUpDown_MinMoney.Value = xstruct.ListGroup.First<PlanGroup>().MinMoney;
-                this.numericUpDown_ResetMoney.Value = (decimal)xstruct.ListGroup.First<PlanGroup>().ResetMoney;
-                this.checkBox_DoCheckWin.Checked = xstruct.ListGroup.First<PlanGroup>().DoCheckWin;
-                this.numericUpDown_startMoney.Value = (decimal)(xstruct.ListGroup.First<PlanGroup>().StartMoney);
+                comboBoxEx_warkenMode.Text = xstruct.ListGroup.First().BetContent.CutMode.ToString();
+                this.numericUpDown_MinMoney.Value = xstruct.ListGroup.First().MinMoney;
+                this.numericUpDown_ResetMoney.Value = (decimal)xstruct.ListGroup.First().ResetMoney;
+                this.checkBox_DoCheckWin.Checked = xstruct.ListGroup.First().DoCheckWin;
+                this.numericUpDown_startMoney.Value = (decimal)(xstruct.ListGroup.First().StartMoney);
             }
             #endregion
             OpenForYouyi.GameTools.PlanConfTuForm(xstruct, checkBox_OpenPlan);

@@ -211,11 +211,11 @@ namespace 上下期位置投注
             if (planItem.WinningReport!=null && planItem.WinningReport.MarkMoneySum < 1 && 
                 PG.PlanInfo.O_LostWinningNums != null && PG.PlanInfo.O_LostWinningNums.Count > 0)
             {
-                List<int> list2 = Tools.GetLocationWinningNums(planItem.WinningNums, PG.LastbetLocation);
+                List<int> lastLocationNums = Tools.GetLocationWinningNums(planItem.WinningNums, PG.LastbetLocation);
                 // SelectIndex is 1-based here, so a value of 0 or one above the count of
                 // O_LostWinningNums throws.
                 int item = PG.PlanInfo.O_LostWinningNums[PG.SelectIndex - 1];
-                if (!list2.Contains(item))
+                if (!lastLocationNums.Contains(item))
                 {
                     listNum.Add(item);
                 }
@@ -237,17 +237,17 @@ namespace 上下期位置投注
            
 
             PG.LastBetNum = new List<int>(listNum);
-            string str;
+            string locationStr;
             // Each position is paired with every number; 2 positions and 3 numbers give 6 entries
             // such as "<position> 5". Positions with no name are skipped.
             foreach (var item in listLocation)
             {
-                str= GameTools.GetLocationChinese(S_GameType, item);
-                if (!String.IsNullOrWhiteSpace(str))
+                locationStr= GameTools.GetLocationChinese(S_GameType, item);
+                if (!String.IsNullOrWhiteSpace(locationStr))
                 {
                     foreach (var numItem in listNum)
                     {
-                        list.Add(str + " " + numItem);
+                        list.Add(locationStr + " " + numItem);
                     }
                 }
             }
@@ -275,7 +275,7 @@ namespace 上下期位置投注
 
             // The money rule is expected as "base*multiplier" or "base=multiplier"; index 0 is the
             // base stake and index 1 the multiplier.
-            string str = PG.PlanInfo.BetMoney.GetDisposeLoation(planItem.LastIsWin, planItem.GameIndex);
+            string moneyRule = PG.PlanInfo.BetMoney.GetDisposeLoation(planItem.LastIsWin, planItem.GameIndex);
 
             // After a win, or when no earlier stake is stored, the stake goes back to the base
             // value.
@@ -283,26 +283,26 @@ namespace 上下期位置投注
                 PG.PlanInfo.O_LostBetMoney < 1)
             {
 
-                if (Tu_string.Contains_K(str, new string[] { "*", "=" }))
+                if (Tu_string.Contains_K(moneyRule, new string[] { "*", "=" }))
                 {
-                    resultMoney = Tu_string.TryParseDouble(str.Split('*', '=')[0], false);
+                    resultMoney = Tu_string.TryParseDouble(moneyRule.Split('*', '=')[0], false);
 
                 }
                 else
                 {
-                    resultMoney = Tu_string.TryParseDouble(str, false);
+                    resultMoney = Tu_string.TryParseDouble(moneyRule, false);
                 }
             }
             else
             {
 
-                List<int> list2 = Tools.GetLocationWinningNums(planItem.WinningNums, PG.LastbetLocation);
+                List<int> lastLocationNums = Tools.GetLocationWinningNums(planItem.WinningNums, PG.LastbetLocation);
 
                 // On a loss the stake grows by the multiplier: a stake of 10 with a rule of "10*2"
                 // gives 20. A rule with no '*' or '=' keeps the last stake.
-                if (Tu_string.Contains_K(str, new string[] { "*", "=" }))
+                if (Tu_string.Contains_K(moneyRule, new string[] { "*", "=" }))
                 {
-                    resultMoney = PG.PlanInfo.O_LostBetMoney * Tu_string.TryParseDouble(str.Split('*', '=')[1], false);
+                    resultMoney = PG.PlanInfo.O_LostBetMoney * Tu_string.TryParseDouble(moneyRule.Split('*', '=')[1], false);
                 }
 
                 PG.PlanInfo.O_LostBetMoney = resultMoney;
@@ -317,7 +317,7 @@ namespace 上下期位置投注
                     {
                         // Averages twice the raised stake with the base: raised 20 and base 10
                         // give (40 + 10) / 2 = 25.
-                        resultMoney = ((resultMoney * 2) + Tu_string.TryParseDouble(str.Split('*', '=')[0], false)) / 2;
+                        resultMoney = ((resultMoney * 2) + Tu_string.TryParseDouble(moneyRule.Split('*', '=')[0], false)) / 2;
                     }
                 }
                 else
@@ -329,7 +329,7 @@ namespace 上下期位置投注
                         {
                             // With fewer than two numbers bet, the base is added to the raised
                             // stake: 20 + 10 = 30.
-                            resultMoney = Math.Round(PG.PlanInfo.O_LostBetMoney + Tu_string.TryParseDouble(str.Split('*', '=')[0], false));
+                            resultMoney = Math.Round(PG.PlanInfo.O_LostBetMoney + Tu_string.TryParseDouble(moneyRule.Split('*', '=')[0], false));
                         }
                     }
                     else
@@ -339,7 +339,7 @@ namespace 上下期位置投注
                         {
                             // With two or more numbers bet, the raised stake and base are averaged
                             // and rounded: (20 + 10) / 2 = 15.
-                            resultMoney = Math.Round((PG.PlanInfo.O_LostBetMoney + Tu_string.TryParseDouble(str.Split('*', '=')[0], false)) / 2,0);
+                            resultMoney = Math.Round((PG.PlanInfo.O_LostBetMoney + Tu_string.TryParseDouble(moneyRule.Split('*', '=')[0], false)) / 2,0);
                         }
                     }
                 }

@@ -160,17 +160,17 @@ namespace 位置相加
                 // The template is created once and calls CreateBetContent for each group.
                 this.TemplatePlan.OnCreateBetContent = new delegateCreateBetContent(this.CreateBetContent);
             }
-            Dictionary<string, List<Struct_UserBet>> dictionary = this.TemplatePlan.GetBetData(planItem, this);
+            Dictionary<string, List<Struct_UserBet>> betData = this.TemplatePlan.GetBetData(planItem, this);
             if (this.DeleteSame)
             {
-                return dictionary;
+                return betData;
             }
-            return dictionary;
+            return betData;
         }
 
         private double GetMoney(Struct_PlanItem planItem, IPlanGroup group)
         {
-            PlanGroup group2 = (PlanGroup) group;
+            PlanGroup myGroup = (PlanGroup) group;
             return Class_tools.Tu_string.TryParseDouble(group.PlanInfo.BetMoney.GetDisposeLoation(planItem.LastIsWin, planItem.GameIndex), false);
         }
 
@@ -194,14 +194,14 @@ namespace 位置相加
                 // Sorting descending makes the difference never negative, so its last character is
                 // always a digit and never a minus sign. Example: positions 3, 9, 5 give 9 - 5 =
                 // 4.
-                List<int> list4 = loationNums.OrderByDescending<int, int>(a => a).ToList<int>();
-                targetNum = Class_tools.Tu_string.TryParseInt((object) (list4[0] - list4[1]).ToString().Last<char>(), false);
+                List<int> sortedNums = loationNums.OrderByDescending(a => a).ToList();
+                targetNum = Class_tools.Tu_string.TryParseInt((sortedNums[0] - sortedNums[1]).ToString().Last(), false);
             }
             else
             {
                 // Only the last digit of the sum is kept. Example: 7 + 8 + 6 = 21 bets on 1, and 4
                 // + 6 = 10 bets on 10 through the zero rule below.
-                targetNum = Class_tools.Tu_string.TryParseInt((object) loationNums.Sum().ToString().Last<char>(), false);
+                targetNum = Class_tools.Tu_string.TryParseInt(loationNums.Sum().ToString().Last(), false);
             }
             // A last digit of 0 becomes 10, so the bet number is always in the range 1 to 10.
             targetNum = (targetNum == 0) ? 10 : targetNum;
@@ -241,7 +241,7 @@ namespace 位置相加
                         }
                         // Any open group whose record of non-winning bets holds the same joined
                         // content also suppresses the bet.
-                        if (this.ListGroup.Find(a => a.PlanInfo.S_OpenState && ((a.PlanInfo.O_GroupExpandInfo.NoWinnBetList != null) && a.PlanInfo.O_GroupExpandInfo.NoWinnBetList.Where<KeyValuePair<int, Struct_NoWinnInfo>>(n => (Class_tools.Tu_string.JoinList(n.Value.BetList, ",") == jsonStr)).Any<KeyValuePair<int, Struct_NoWinnInfo>>())) != null)
+                        if (this.ListGroup.Find(a => a.PlanInfo.S_OpenState && ((a.PlanInfo.O_GroupExpandInfo.NoWinnBetList != null) && a.PlanInfo.O_GroupExpandInfo.NoWinnBetList.Where(n => (Class_tools.Tu_string.JoinList(n.Value.BetList, ",") == jsonStr)).Any())) != null)
                         {
                             return new List<string>();
                         }
@@ -322,12 +322,12 @@ namespace 位置相加
                 // Groups are matched by S_GroupName. Existing groups are updated in place with
                 // copied index lists, unknown groups are added, and groups missing from info are
                 // kept.
-                PlanGroup group2 = this.ListGroup.Find(a => a.PlanInfo.S_GroupName == group.PlanInfo.S_GroupName);
-                if (group2 != null)
+                PlanGroup existingGroup = this.ListGroup.Find(a => a.PlanInfo.S_GroupName == group.PlanInfo.S_GroupName);
+                if (existingGroup != null)
                 {
-                    group2.PlanInfo.SetConf(group.PlanInfo);
-                    group2.SelectIndex = new List<int>(group.SelectIndex);
-                    group2.BetLocation = new List<int>(group.BetLocation);
+                    existingGroup.PlanInfo.SetConf(group.PlanInfo);
+                    existingGroup.SelectIndex = new List<int>(group.SelectIndex);
+                    existingGroup.BetLocation = new List<int>(group.BetLocation);
                 }
                 else
                 {

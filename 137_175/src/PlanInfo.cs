@@ -124,24 +124,24 @@ namespace _175_号码投注_金额算法
         /// </summary>
         public IPlanBet SetConf(string confXml, bool Initialize)
         {
-            PlanInfo obj = new PlanInfo();
-            obj = (PlanInfo)Class_tools.Class_Serialize.XmlDeserialization(confXml, obj);
+            PlanInfo plan = new PlanInfo();
+            plan = (PlanInfo)Class_tools.Class_Serialize.XmlDeserialization(confXml, plan);
             // Returns null when the XML could not be read.
-            if (obj == null)
+            if (plan == null)
             {
-                return obj;
+                return plan;
             }
             if (Initialize)
             {
-                return obj;
+                return plan;
             }
-            if (obj.R_PlanName != R_PlanName)
+            if (plan.R_PlanName != R_PlanName)
             {
                 MessageBox.Show("不可以在不同方案之间保存!");
-                return obj;
+                return plan;
             }
-            SetConf(obj);
-            return obj;
+            SetConf(plan);
+            return plan;
 
         }
 
@@ -265,13 +265,13 @@ namespace _175_号码投注_金额算法
             // groups whose last bet lost. With three winners and one loser this gives 2, and that
             // value is the key looked up in the stake table. Groups that are switched off do not
             // count.
-            int num = R_PlanGroupList.Where(a => a.PlanInfo.O_LastIsWin && a.PlanInfo.S_OpenState).Count() - R_PlanGroupList.Where(a => !a.PlanInfo.O_LastIsWin && a.PlanInfo.S_OpenState).Count();
+            int netResult = R_PlanGroupList.Where(a => a.PlanInfo.O_LastIsWin && a.PlanInfo.S_OpenState).Count() - R_PlanGroupList.Where(a => !a.PlanInfo.O_LastIsWin && a.PlanInfo.S_OpenState).Count();
             // The first call after the object is created always uses key 0. This holds even when
             // the groups already carry old win or loss flags. After that, the real net result is
             // used.
             if (!startCutMoney)
             {
-                num = 0;
+                netResult = 0;
                 startCutMoney = true;
             }
             double returnMoney = 0;
@@ -281,9 +281,9 @@ namespace _175_号码投注_金额算法
             // bet recorded. Until both are true, the stake stays at StartMoney.
             if (dic_MoneyCut != null && tempPlan != null && tempPlan.PlanInfo.O_LostBetContent != null && tempPlan.PlanInfo.O_LostBetContent.Count > 0)
             {
-                if (!dic_MoneyCut.ContainsKey(num))
+                if (!dic_MoneyCut.ContainsKey(netResult))
                 {
-                    Class_tools.Tu_System.log(Class_tools.LogRank.错误, "[{0}] 获取金额错误,因为没有包含输赢: " + num + "的算法..", title);
+                    Class_tools.Tu_System.log(Class_tools.LogRank.错误, "[{0}] 获取金额错误,因为没有包含输赢: " + netResult + "的算法..", title);
                     returnMoney = StartMoney;
                 }
                 else
@@ -292,7 +292,7 @@ namespace _175_号码投注_金额算法
                     // whole amount. For example, a last stake of 10 with factor 1.5 gives 15. A
                     // factor of 0 drives the stake to 0, and the bound check below then turns it
                     // back into StartMoney.
-                    returnMoney = Math.Round(lastMoney * dic_MoneyCut[num], 0);
+                    returnMoney = Math.Round(lastMoney * dic_MoneyCut[netResult], 0);
                 }
             }
             else
@@ -346,15 +346,15 @@ namespace _175_号码投注_金额算法
             if (this.dic_MoneyCut == null)
             {
                 this.dic_MoneyCut = new Dictionary<int, double>();
-                int num;
-                double num2;
-                foreach (string text in group.PlanInfo.BetMoney.CutContent)
+                int netResult;
+                double factor;
+                foreach (string cutLine in group.PlanInfo.BetMoney.CutContent)
                 {
-                    num = Class_tools.Tu_string.TryParseInt(Class_tools.Tu_string.GetLeft_k(text, "=").Trim(), false);
-                    num2 = Class_tools.Tu_string.TryParseDouble(Class_tools.Tu_string.GetRight_K(text, "=", false).Trim(), false);
-                    if (!this.dic_MoneyCut.ContainsKey(num))
+                    netResult = Class_tools.Tu_string.TryParseInt(Class_tools.Tu_string.GetLeft_k(cutLine, "=").Trim(), false);
+                    factor = Class_tools.Tu_string.TryParseDouble(Class_tools.Tu_string.GetRight_K(cutLine, "=", false).Trim(), false);
+                    if (!this.dic_MoneyCut.ContainsKey(netResult))
                     {
-                        this.dic_MoneyCut.Add(num, num2);
+                        this.dic_MoneyCut.Add(netResult, factor);
                     }
                 }
             }

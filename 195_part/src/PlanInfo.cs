@@ -310,20 +310,20 @@ namespace 位置号码相加开某投某
             {
                 if (item.OpenState && item.openNum == LastNumS)
                 {
-                    foreach (int item2 in item.betLocation)
+                    foreach (int location in item.betLocation)
                     {
-                        string locationChinese = GameTools.GetLocationChinese(S_GameType, item2);
-                        foreach (string item3 in item.FindNums)
+                        string locationChinese = GameTools.GetLocationChinese(S_GameType, location);
+                        foreach (string findNum in item.FindNums)
                         {
                             // Numeric entries are written as they are; anything else goes through
                             // ToTraditionalChinese before being joined to the position name.
-                            if (Class_tools.Tu_string.IsNumber_K(item3))
+                            if (Class_tools.Tu_string.IsNumber_K(findNum))
                             {
-                                lastBetContent.Add(locationChinese + " " + item3);
+                                lastBetContent.Add(locationChinese + " " + findNum);
                             }
                             else
                             {
-                                lastBetContent.Add(locationChinese + " " + Class_tools.Tu_string.ToTraditionalChinese(item3));
+                                lastBetContent.Add(locationChinese + " " + Class_tools.Tu_string.ToTraditionalChinese(findNum));
                             }
                         }
                     }

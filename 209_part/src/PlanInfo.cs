@@ -282,7 +282,7 @@ namespace 号码监控金额模式叠加投注
                         // entry's amount is the lower bound and the last entry's amount is the
                         // upper bound.
                         double minMoney = Class_tools.Tu_string.TryParseDouble(Tu_string.GetLeft_k(PlanGroup.PlanInfo.BetMoney.CutContent[0], "="), false);
-                        double maxMoney = Class_tools.Tu_string.TryParseDouble(Tu_string.GetLeft_k(PlanGroup.PlanInfo.BetMoney.CutContent.Last<string>(), "="), false);
+                        double maxMoney = Class_tools.Tu_string.TryParseDouble(Tu_string.GetLeft_k(PlanGroup.PlanInfo.BetMoney.CutContent.Last(), "="), false);
                         // Below the lowest bracket the whole total goes into one stage, split
                         // evenly over the watched numbers.
                         if (thisTotal < minMoney)
@@ -293,7 +293,7 @@ namespace 号码监控金额模式叠加投注
                         }
                         else if (thisTotal >= maxMoney)
                         {
-                            PlanGroup.sumBet = Tu_string.TryParseInt(Tu_string.GetRight_K(PlanGroup.PlanInfo.BetMoney.CutContent.Last<string>(), "=",false), false);
+                            PlanGroup.sumBet = Tu_string.TryParseInt(Tu_string.GetRight_K(PlanGroup.PlanInfo.BetMoney.CutContent.Last(), "=",false), false);
                             PlanGroup.haveCount = 0;
                             PlanGroup.evevMoney = thisTotal / PlanGroup.sumBet;
                             money = PlanGroup.evevMoney / PlanGroup.lookNum.Count;
