@@ -306,12 +306,11 @@ namespace _133_指定位置统计号码
 
                     {
                         string loationStr = GameTools.GetLocationChinese(S_GameType, itemPlan.SelectIndex);
-                    // The bets go on the numbers that did appear, that is, the full range minus
-                    // the missing set, each written as the position label, a space, then the
-                    // number.
+                    // The bets go on the missing numbers, each written as the position label, a
+                    // space, then the number.
                     StaticTools.GetGameScopeNum(S_GameType).ForEach(a =>
                     {
-                        if (!hasApper.Contains(a))
+                        if (hasApper.Contains(a))
                         {
                             betList.Add(loationStr + " " + a);
                         }
