@@ -128,15 +128,15 @@ namespace _035_双面取多大于设定
                     // past the draw length throws.
                     int SelectGameNum = item.GameNum[GroupNew.SelectIndex - 1];
                     if (GroupNew.ShuangMian == Struct_ShuangMianGroup.单双)
-                    { GameNum = GameTools.GetBallNumDaXiao(S_GameType, SelectGameNum); }
-                    else if (GroupNew.ShuangMian == Struct_ShuangMianGroup.大小)
                     { GameNum = GameTools.GetBallNumDanShuang(SelectGameNum); }
+                    else if (GroupNew.ShuangMian == Struct_ShuangMianGroup.大小)
+                    { GameNum = GameTools.GetBallNumDaXiao(S_GameType, SelectGameNum); }
                     else if (GroupNew.ShuangMian == Struct_ShuangMianGroup.龙虎)
                     { GameNum = GameTools.GetBallNumLongHu(S_GameType, item.GameNum, GroupNew.SelectIndex); }
                     else if (GroupNew.ShuangMian == Struct_ShuangMianGroup.尾单双)
-                    { GameNum = GameTools.GetBallNumWeiDaXiao(S_GameType, SelectGameNum); }
+                    { GameNum = "尾" + GameTools.GetBallNumDanShuang(SelectGameNum % 10); }
                     else if (GroupNew.ShuangMian == Struct_ShuangMianGroup.尾大小)
-                    { GameNum = GameTools.GetBallNumHeShuDanShuang(SelectGameNum); }
+                    { GameNum = GameTools.GetBallNumWeiDaXiao(S_GameType, SelectGameNum); }
                     // Keys are whatever strings the GameTools helpers return, so the two sides are
                     // discovered from the data rather than fixed in advance.
                     if (!GroupNew.O_SidedStatistics.ContainsKey(GameNum))
