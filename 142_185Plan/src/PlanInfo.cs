@@ -291,9 +291,9 @@ namespace _185_位置相加指定位置投注_Plan
 
 
 
-            // When the group's previous bet lost, its position and money settings are snapshotted
-            // into a new NoWin entry. The group's own sequences then restart.
-            if (QiQiGun && !WinningStop)
+            // The group's previous bet is judged. When it lost, with QiQiGun on and WinningStop off,
+            // its position and money settings are snapshotted into a new NoWin entry and the
+            // group's own sequences then restart.
             {
                 //上一盘是否中奖
                 //上次有下注
@@ -311,7 +311,7 @@ namespace _185_位置相加指定位置投注_Plan
                     //结果计算完毕
                     {
                         //如果没中
-                        if (!lastIsWin)
+                        if (!lastIsWin && QiQiGun && !WinningStop)
                         {
                             if (itemGroup.NoWinList == null)
                             {
@@ -378,8 +378,8 @@ namespace _185_位置相加指定位置投注_Plan
             List<int> betNum = groupCut.BetNums;
 
 
-            // lastIsWin stays false unless QiQiGun is on and WinningStop is off, so in other cases
-            // the sequences are always advanced as if the last bet lost.
+            // The sequences move on lastIsWin, the result of the group's previous bet (false when
+            // it had none).
             string thisMoney = itemGroup.PlanInfo.BetMoney.GetDisposeLoation(lastIsWin, planItem.GameIndex);
 
 

@@ -1,4 +1,7 @@
+using System;
+using System.IO;
 using System.Linq;
+using PlanHost;
 using Xunit;
 
 namespace Tests.Plans
@@ -27,6 +30,23 @@ namespace Tests.Plans
             string[] first = { "冠军 1@9.8|10", "冠军 2@9.8|10", "亚军 1@9.8|10", "亚军 2@9.8|10" };
             Assert.Equal(first.Concat(new[] { "第三名 1@9.8|20", "第三名 2@9.8|20" }).Concat(first).Select(a => "733008|第1组|" + a),
                 bets.For("733008"));
+        }
+
+        [Fact]
+        public void WithoutQiQiGunAWinStartsTheStepsAgain()
+        {
+            string xml = File.ReadAllText(PlanTest.Data("142_185Plan.xml")).Replace("<QiQiGun>true", "<QiQiGun>false");
+            var plan = PlanRunner.ApplySettings(PlanRunner.CreatePlan(Path.Combine(PlanTest.Root, "142_185Plan")), xml);
+            // 冠军 + 亚军 = 3 both times picks group 1's numbers 1 and 2; 733002's 冠军 2 wins the bet on them.
+            var draws = new[] { "1,2,3,4,5,6,7,8,9,10", "2,1,3,4,5,6,7,8,9,10" }.Select((a, i) => new Draw
+            {
+                Issue = "73300" + (i + 1),
+                OpenTime = new DateTime(2026, 12, 14, 9, 10 + 5 * i, 0),
+                Numbers = a.Split(',').Select(int.Parse).ToList()
+            }).ToList();
+            var bets = PlanTest.Lines(PlanRunner.Run(plan, draws, null)).Where(a => a.Contains("第1组"));
+            Assert.Equal(new[] { "733003|第1组|冠军 1@9.8|10", "733003|第1组|冠军 2@9.8|10", "733003|第1组|亚军 1@9.8|10", "733003|第1组|亚军 2@9.8|10" },
+                bets.ToList().For("733003"));
         }
     }
 }
