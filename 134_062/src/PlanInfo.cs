@@ -216,9 +216,8 @@ namespace _062_指定长龙统计
                 }
             });
             // Streak length per position: each history entry whose two-sided result equals the
-            // current draw's result adds one. The first mismatch sets the count back to zero and
-            // stops the scan. So a count survives only when every history entry matches. With
-            // current result 大, history 大,大,大 gives 3 and 大,大,小 gives 0.
+            // current draw's result adds one, and the first mismatch stops the scan. With current
+            // result 大, history 大,大,大 gives 3 and 大,大,小 gives 2.
             foreach (int itemID in itemGroup.SelectIndex)
             {
                 string botBall2 = GameTools.GetBallShuangMian(S_GameType, itemGroup.SmType, planItem.WinningNums, itemID);
@@ -231,7 +230,6 @@ namespace _062_指定长龙统计
                     }
                     else
                     {
-                        loationCut[itemID] = 0;
                         break;
                     }
                 }
