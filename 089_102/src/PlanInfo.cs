@@ -222,7 +222,6 @@ namespace _102_号码分组统计下注
 				// two groups with equal numbers still get separate counters.
 				Dictionary<List<int>, int> apperNumCut = new Dictionary<List<int>, int>();
 				Group.StatisticsNum.ForEach(a => apperNumCut.Add(a, 0));
-				int index = 0;
 				//统计出现次数
 				foreach (var item in Group.Winhistory.OrderByDescending(a=>Tu_string.TryParseLong(a.GameIndex,false)))
 				{
@@ -239,17 +238,9 @@ namespace _102_号码分组统计下注
 								// A drawn number that sits in several groups counts once for each
 								// group, and each selected position adds its own hit.
 								apperNumCut[itemList] += 1;
-								// Any group hit in the draw at position statisticsNum - 1 of the
-								// newest-first order has its count reset to 0. With statisticsNum
-								// = 10, a hit in the tenth-newest draw clears that group's total.
-								if (index == statisticsNum - 1)
-								{
-									apperNumCut[itemList] = 0;
-								}
 							}
 						}
 					}
-					index++;
 				}
 
 				foreach (var item in apperNumCut)

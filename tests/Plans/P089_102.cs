@@ -1,3 +1,5 @@
+using System.IO;
+using PlanHost;
 using Xunit;
 
 namespace Tests.Plans
@@ -17,6 +19,16 @@ namespace Tests.Plans
             // 006 wins (第二球 2): every group repeats its last bets; group 1 lost, so its stake steps to 20.
             Assert.Contains("20261214007|第1组|第一球 0@9.8|20", bets);
             Assert.Contains("20261214007|第2组|第三球 4@9.8|5", bets);
+        }
+
+        [Fact]
+        public void AHitInTheOldestDrawCounts()
+        {
+            string xml = File.ReadAllText(PlanTest.Data("089_102.xml")).Replace("<int>8</int><int>9</int>", "<int>6</int>")
+                .Replace("<ApperNum><int>0</int></ApperNum>", "<ApperNum><int>2</int></ApperNum>");
+            var bets = PlanTest.Run(PlanRunner.ApplySettings(PlanRunner.CreatePlan(Path.Combine(PlanTest.Root, "089_102")), xml), "ssc", 5);
+            // 第一球 of 001..005 is 6,5,7,3,6: 6 twice, the first time in the oldest draw.
+            Assert.Equal("20261214006|第1组|第一球 6@9.8|10", bets[0]);
         }
     }
 }
