@@ -263,15 +263,15 @@ namespace _069_和值排名
 
         int sum = 0;
         sNums.ForEach(a=> sum +=a);
-        // A sum ending in 0 maps to 10 for BJPK10 and 0 for SSC; the other games add no bet for
-        // that position. Example: 7+8+5=20 gives 10 on BJPK10.
+        // A sum ending in 0 maps to 10 for BJPK10 and XYFT and 0 for SSC and CQSSC. Example:
+        // 7+8+5=20 gives 10 on BJPK10.
         if (sum % 10 == 0)
         {
-          if (this.S_GameType == GameType.BJPK10)
+          if (this.S_GameType == GameType.BJPK10 || this.S_GameType == GameType.XYFT)
           {
             res.Add(pName + " " + 10);
           }
-          else if (this.S_GameType == GameType.SSC)
+          else if (this.S_GameType == GameType.SSC || this.S_GameType == GameType.CQSSC)
           {
             res.Add(pName + " " + 0);
           }

@@ -19,6 +19,14 @@ namespace Tests.Plans
         }
 
         [Fact]
+        public void XyftAlsoBetsTenForASumEndingInZero()
+        {
+            string xml = File.ReadAllText(PlanTest.Data("068_069.xml")).Replace("<S_GameType>BJPK10", "<S_GameType>XYFT");
+            var plan = PlanHost.PlanRunner.ApplySettings(PlanHost.PlanRunner.CreatePlan(Path.Combine(PlanTest.Root, "068_069")), xml);
+            Assert.Equal("733053|第1组|冠军 10@9.8|10", PlanTest.Run(plan, "pk10", 53).For("733053")[0]);
+        }
+
+        [Fact]
         public void ReverseBetsEveryOtherNumber()
         {
             string xml = File.ReadAllText(PlanTest.Data("068_069.xml")).Replace("<FanTou>false</FanTou>", "<FanTou>true</FanTou>");
