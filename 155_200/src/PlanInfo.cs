@@ -375,15 +375,15 @@ namespace _200_金额投注
                 groupPlan.MoneyIndex = 0;
             }
             // Past the end of the list the sequence wraps to the first amount. With amounts
-            // "1","2","4" and three losses in a row the index goes 0,1,2 and then wraps to 0. An
-            // empty BetMoneys list still leaves index 0, which the read below cannot use.
+            // "1","2","4" and three losses in a row the index goes 0,1,2 and then wraps to 0.
             if (groupPlan.MoneyIndex >= groupPlan.BetMoneys.Count)
             {
                 groupPlan.MoneyIndex = 0;
             }
 
-            // Amounts are kept as strings as typed by the user and parsed here on every call.
-            double ms = Tu_string.TryParseDouble(groupPlan.BetMoneys[groupPlan.MoneyIndex], false);
+            // Amounts are kept as strings as typed by the user and parsed here on every call. An
+            // empty list gives no amount, 0, as an amount that does not parse does.
+            double ms = groupPlan.BetMoneys.Count == 0 ? 0 : Tu_string.TryParseDouble(groupPlan.BetMoneys[groupPlan.MoneyIndex], false);
             return ms;
         }
 
