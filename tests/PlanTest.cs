@@ -66,5 +66,17 @@ namespace Tests
         {
             return lines.Where(a => a.StartsWith(issue + "|")).ToList();
         }
+
+        /// <summary>
+        /// The mode that the plan saves when it ran one draw in mode and then had its settings applied again in back.
+        /// </summary>
+        public static BetPlanMode ModeSavedAfterSwitchingBack(string folder, string draws, BetPlanMode mode, BetPlanMode back)
+        {
+            IPlanBet plan = Plan(folder, folder + ".xml");
+            plan.S_PlanMode = mode;
+            Run(plan, draws, 1);
+            plan.SetConf(plan.GetConf().Replace(mode.ToString(), back.ToString()), false);
+            return PlanRunner.ApplySettings(PlanRunner.CreatePlan(Path.Combine(Root, folder)), plan.GetConf()).S_PlanMode;
+        }
     }
 }

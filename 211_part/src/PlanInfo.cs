@@ -111,6 +111,7 @@ namespace 号码追踪位置冷热排名
 
             this.S_Index = info.S_Index;
             this.S_PlanMode = info.S_PlanMode;
+            this.planMode = BetPlanMode.过滤投注;
             this.S_QQGconf = info.S_QQGconf;
             this.S_GetMoneyEnd = info.S_GetMoneyEnd;
             this.S_LostMoneyEnd = info.S_LostMoneyEnd;
@@ -249,8 +250,8 @@ namespace 号码追踪位置冷热排名
         List<string> CreateBetContent(Struct_PlanItem planItem, IPlanGroup group)
         {
             // The mode is latched: a stored 断续投注 is copied into planMode, then S_PlanMode is
-            // forced to 过滤投注, so later calls see 过滤投注 here while planMode keeps 断续投注 for the life
-            // of this instance.
+            // forced to 过滤投注, so later calls see 过滤投注 here while planMode keeps 断续投注 until
+            // SetConf applies settings again.
             PlanGroup itemGroup = (PlanGroup)group;
             if (this.S_PlanMode == BetPlanMode.断续投注)
             {

@@ -78,6 +78,7 @@ namespace 开某投某增号投注
             }
             this.S_Index = info.S_Index;
             this.S_PlanMode = info.S_PlanMode;
+            this.planMode = OpenForYouyi.BetPlanMode.ExpandNumbers;
             this.S_QQGconf = info.S_QQGconf;
             this.S_GetMoneyEnd = info.S_GetMoneyEnd;
             this.S_LostMoneyEnd = info.S_LostMoneyEnd;

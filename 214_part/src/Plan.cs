@@ -81,6 +81,7 @@ namespace 冷热排名切换投注
 
             this.S_Index = info.S_Index;
             this.S_PlanMode = info.S_PlanMode;
+            this.planMode = BetPlanMode.常规投注;
             this.S_QQGconf = info.S_QQGconf;
             this.S_GetMoneyEnd = info.S_GetMoneyEnd;
             this.S_LostMoneyEnd = info.S_LostMoneyEnd;
@@ -256,8 +257,8 @@ namespace 冷热排名切换投注
             }
             // The mode choice is moved into the private planMode and S_PlanMode is forced to 常规投注,
             // so the host template always runs the regular path while this method still branches
-            // on planMode. Once 多组单号 has been seen, planMode stays 多组单号 for the life of this
-            // instance.
+            // on planMode. Once 多组单号 has been seen, planMode stays 多组单号 until SetConf applies
+            // settings again.
             this.S_PlanMode = BetPlanMode.常规投注;
             var jlist = itemGroup.PlanInfo.HistoryWinLog;
 

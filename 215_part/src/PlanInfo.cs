@@ -78,6 +78,7 @@ namespace 位置号码开某投某指定规则投注
 
             this.S_Index = info.S_Index;
             this.S_PlanMode = info.S_PlanMode;
+            this.planMode = BetPlanMode.方案模式;
             this.S_QQGconf = info.S_QQGconf;
             this.S_GetMoneyEnd = info.S_GetMoneyEnd;
             this.S_LostMoneyEnd = info.S_LostMoneyEnd;
@@ -244,8 +245,8 @@ namespace 位置号码开某投某指定规则投注
                 this.planMode = OpenForYouyi.BetPlanMode.重新开始模式;
             }
             // The requested mode is latched into planMode before S_PlanMode is forced back to
-            // 方案模式. Once 重新开始模式 has been seen, planMode stays there for every later call on this
-            // instance.
+            // 方案模式. Once 重新开始模式 has been seen, planMode stays there for every later call until
+            // SetConf applies settings again.
             this.S_PlanMode = BetPlanMode.方案模式;
 
 

@@ -1,3 +1,4 @@
+using OpenForYouyi;
 using Xunit;
 
 namespace Tests.Plans
@@ -13,6 +14,12 @@ namespace Tests.Plans
             Assert.Equal(new[] { "740501|第1组|第七名 3@9.8|10", "740501|第1组|第十名 3@9.8|10", "740501|第2组|第五名 7@9.8|5" }, bets.For("740501"));
             // 740501 puts 3 at 冠军, now rank 1; group 1 lost, so 20.
             Assert.Equal(new[] { "740502|第1组|冠军 3@9.8|20", "740502|第1组|第十名 3@9.8|20", "740502|第2组|第三名 7@9.8|5" }, bets.For("740502"));
+        }
+
+        [Fact]
+        public void SettingsAppliedAgainSwitchBackFromTheLatchedMode()
+        {
+            Assert.Equal(BetPlanMode.过滤投注, PlanTest.ModeSavedAfterSwitchingBack("211_part", "pk10long", BetPlanMode.断续投注, BetPlanMode.过滤投注));
         }
     }
 }

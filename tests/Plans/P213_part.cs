@@ -1,4 +1,5 @@
 using System.IO;
+using OpenForYouyi;
 using Xunit;
 
 namespace Tests.Plans
@@ -28,6 +29,12 @@ namespace Tests.Plans
             plan.SetConf(File.ReadAllText(PlanTest.Data("213_part.xml")), false);
             Assert.Equal(new[] { "733002|第1组|冠军 1@9.8|10", "733002|第1组|冠军 2@9.8|10", "733002|第2组|第三名 8@9.8|5" },
                 PlanTest.Run(plan, "pk10", 1).For("733002"));
+        }
+
+        [Fact]
+        public void SettingsAppliedAgainSwitchBackFromTheLatchedMode()
+        {
+            Assert.Equal(BetPlanMode.ExpandNumbers, PlanTest.ModeSavedAfterSwitchingBack("213_part", "pk10", BetPlanMode.Press, BetPlanMode.ExpandNumbers));
         }
     }
 }

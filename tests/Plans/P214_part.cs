@@ -26,5 +26,11 @@ namespace Tests.Plans
             PlanTest.Run(plan, "pk10", 3);
             Assert.Equal(BetPlanMode.多组单号, PlanRunner.ApplySettings(PlanRunner.CreatePlan(Path.Combine(PlanTest.Root, "214_part")), plan.GetConf()).S_PlanMode);
         }
+
+        [Fact]
+        public void SettingsAppliedAgainSwitchBackFromTheLatchedMode()
+        {
+            Assert.Equal(BetPlanMode.常规投注, PlanTest.ModeSavedAfterSwitchingBack("214_part", "pk10", BetPlanMode.多组单号, BetPlanMode.常规投注));
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System.IO;
+using OpenForYouyi;
 using PlanHost;
 using Xunit;
 
@@ -29,6 +30,12 @@ namespace Tests.Plans
             // after two periods and holds it after 733005 too, so 733006 bets 8's rule (第十名's 4) twice: for it and
             // for the waiting bet from 733004, both on their second stake.
             Assert.Equal(new[] { "733006|第1组|冠军 4@9.8|20", "733006|第1组|冠军 4@9.8|20" }, bets.For("733006"));
+        }
+
+        [Fact]
+        public void SettingsAppliedAgainSwitchBackFromTheLatchedMode()
+        {
+            Assert.Equal(BetPlanMode.方案模式, PlanTest.ModeSavedAfterSwitchingBack("215_part", "pk10", BetPlanMode.重新开始模式, BetPlanMode.方案模式));
         }
     }
 }
