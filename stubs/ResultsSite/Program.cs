@@ -2,8 +2,9 @@
 // and can't be had). One small HTTP server on 127.0.0.1 answers every source's requests in the format that source
 // parses (Sites.cs, one handler per format family), from draws it computes from the clock (Draws.cs).
 // One port serves http and https: a connection that starts with a TLS handshake gets TLS with the certificate of
-// this machine that .ci/run makes (the sources accept only certificates the machine trusts). It is a plain
-// TcpListener, since Mono's HttpListener takes its TLS certificate only from files per port in the user's profile.
+// this machine that .ci/run makes (the sources accept only certificates the machine trusts), in TLS 1.2 only, as sites
+// that refuse the obsolete versions do. It is a plain TcpListener, since Mono's HttpListener takes its TLS certificate
+// only from files per port in the user's profile.
 //   ResultsSite <port> [certificate.pfx] [--lag seconds]
 //   (certificate: /etc/ssl/results-site/site.pfx by default; --lag: the site is that many seconds behind the clock)
 using System;
@@ -93,7 +94,7 @@ namespace ResultsSite
                     if (client.Client.Receive(first, 0, 1, SocketFlags.Peek) == 1 && first[0] == 0x16 && certificate != null)
                     {
                         SslStream ssl = new SslStream(stream, false);
-                        ssl.AuthenticateAsServer(certificate, false, SslProtocols.Tls | SslProtocols.Tls11 | SslProtocols.Tls12, false);
+                        ssl.AuthenticateAsServer(certificate, false, SslProtocols.Tls12, false);
                         stream = ssl;
                     }
                     string[] line = ReadLine(stream).Split(' ');

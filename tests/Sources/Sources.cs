@@ -159,10 +159,8 @@ namespace Tests.Sources
             {
                 AssertNext(result.Next, current);
             }
-            // The day's page and the next day's; the pages give the time of day, which it dates with the asked day.
-            Assert.True(result.Day.Ok);
-            Assert.Equal(Draws.Between("jssc", Day, Day.AddDays(2)).Select(a => a.Issue + a.Time.ToString(" HH:mm:ss ") + a.Code),
-                result.Day.HistoryList.OrderBy(a => a.GameIndex).Select(a => a.GameIndex + a.OpenTime.ToString(" HH:mm:ss ") + string.Join(",", a.OpenNums)));
+            // The day's page and the next day's; the pages give the time of day, which it dates with each page's day.
+            AssertDay(result.Day, "jssc", Day, Day.AddDays(2));
         }
 
         [Fact]
@@ -233,7 +231,8 @@ namespace Tests.Sources
             Draw current;
             SourceRunner.Result result = Ask("迪士尼彩乐园", Site, GameType.jssc, "jssc", Day, out current);
             AssertNext(result.Next, current);
-            AssertDay(result.Day, "jssc", Day, Day.AddDays(2));
+            // The day's page and the next day's, kept from 07:00 to 06:00.
+            AssertDay(result.Day, "jssc", Day.AddHours(7), Day.AddHours(30));
         }
 
         [Fact]

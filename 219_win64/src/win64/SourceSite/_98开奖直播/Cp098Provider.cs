@@ -339,7 +339,7 @@ namespace win64.SourceSite._98开奖直播
             obj.Header.Add("X-Requested-With", "XMLHttpRequest");
             obj.Referer = refer;
             ServicePointManager.SecurityProtocol =
-         SecurityProtocolType.Tls;
+         SecurityProtocolType.Tls12;
             HttpHelper m = new HttpHelper
             {
                 Allowautoredirect = true,

@@ -91,7 +91,7 @@ namespace win64.SourceSite.幸运飞艇极速开奖
             //正确
             if (date.ToString("yyyy-MM-dd") == DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") && DateTime.Now.Hour < 6)
             {
-                string url1 = $"https://{Host}/data/{GameStr[Game]}/lotteryList/{date.AddDays(-1).ToString("yyyy-MM-dd")}.json";
+                string url1 = $"https://{Host}/data/{GameStr[Game]}/lotteryList/{date.ToString("yyyy-MM-dd")}.json";
                 html = http.SeedGet(url1);
                 return new List<string> { html, nextHtml };
             }

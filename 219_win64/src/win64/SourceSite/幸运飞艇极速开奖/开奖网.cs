@@ -83,9 +83,9 @@ namespace win64.SourceSite.幸运飞艇极速开奖
             //正确
             if (date.ToString("yyyy-MM-dd") == DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") && DateTime.Now.Hour < 6)
             {
-                string url1 = $"http://{Host}/draw-{GameStr[Game]}-{date.AddDays(-1).ToString("yyyyMMdd")}.html";
+                string url1 = $"http://{Host}/draw-{GameStr[Game]}-{date.ToString("yyyyMMdd")}.html";
                 html = http.SeedGet(url1);
-                string url2 = $"http://{Host}/draw-{GameStr[Game]}-{date.ToString("yyyyMMdd")}.html";
+                string url2 = $"http://{Host}/draw-{GameStr[Game]}-{date.AddDays(1).ToString("yyyyMMdd")}.html";
                 nextHtml = http.SeedGet(url2);
                 return new List<string> { html, nextHtml };
             }
@@ -113,7 +113,7 @@ namespace win64.SourceSite.幸运飞艇极速开奖
                 }
                 if (!string.IsNullOrWhiteSpace(html[1]))
                 {
-                    resolvelottery(Game, html[1], date, ref result);
+                    resolvelottery(Game, html[1], date.AddDays(1), ref result);
                 }
                 result.Ok = result.HistoryList.Count > 0;
                 return result;

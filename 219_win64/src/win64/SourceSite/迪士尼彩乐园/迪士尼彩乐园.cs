@@ -135,6 +135,8 @@ namespace win64.SourceSite.迪士尼彩乐园
                 {
                     GetCurrentHistory(ref result, html2, Game, date.AddDays(1));
                 }
+                var scope = Game.GetGameScopeTime(date);
+                result.HistoryList = result.HistoryList.Where(a => a.OpenTime > scope.StartTime && a.OpenTime < scope.EndTime).ToList();
                 if (result.HistoryList == null || result.HistoryList.Count <= 0)
                 {
                     result.Ok = false;
