@@ -44,9 +44,8 @@ namespace Tests.Plans
                 OpenTime = new DateTime(2026, 12, 14, 9, 10 + 5 * i, 0),
                 Numbers = a.Split(',').Select(int.Parse).ToList()
             }).ToList();
-            var bets = PlanTest.Lines(PlanRunner.Run(plan, draws, null)).Where(a => a.Contains("第1组"));
-            Assert.Equal(new[] { "733003|第1组|冠军 1@9.8|10", "733003|第1组|冠军 2@9.8|10", "733003|第1组|亚军 1@9.8|10", "733003|第1组|亚军 2@9.8|10" },
-                bets.ToList().For("733003"));
+            var bets = PlanTest.Lines(PlanRunner.Run(plan, draws, null)).For("733003").FindAll(a => a.Contains("第1组"));
+            Assert.Equal(new[] { "733003|第1组|冠军 1@9.8|10", "733003|第1组|冠军 2@9.8|10", "733003|第1组|亚军 1@9.8|10", "733003|第1组|亚军 2@9.8|10" }, bets);
         }
     }
 }
